@@ -21,21 +21,21 @@ public class ClAIBehaviorFollow : ClAIBehavior {
         // The table is shared by every follower instance and filled once by the static
         // constructor.
         transitions = new System.Action<ClAIBehavior, EventArgs>[(int)EBehaviorType.BT_COUNT, (int)EEventType.EVT_COUNT];
-        transitions[(int)EBehaviorType.BT_FOLLOW, (int)EEventType.EVT_TOO_FAR            ] = TMove;
-        transitions[(int)EBehaviorType.BT_FOLLOW, (int)EEventType.EVT_ATTACKED           ] = TAttacked;
+        transitions[(int)EBehaviorType.BT_NONE,   (int)EEventType.EVT_TOO_FAR            ] = TMove;
+        transitions[(int)EBehaviorType.BT_NONE,   (int)EEventType.EVT_ATTACKED           ] = TAttacked;
         // Sighting an enemy and an ally's call for help both go through Attacked, so their event
         // args must be AttackEventArgs carrying the unit to fight.
-        transitions[(int)EBehaviorType.BT_FOLLOW, (int)EEventType.EVT_SIGHT              ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
-        transitions[(int)EBehaviorType.BT_FOLLOW, (int)EEventType.EVT_ALLY_NEEDS_HELP    ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
+        transitions[(int)EBehaviorType.BT_NONE,   (int)EEventType.EVT_SIGHT              ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
+        transitions[(int)EBehaviorType.BT_NONE,   (int)EEventType.EVT_ALLY_NEEDS_HELP    ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_DONE               ] = TDone;
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_TOO_FAR            ] = TMove;
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_ATTACKED           ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked);
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_SIGHT              ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_ALLY_NEEDS_HELP    ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked); // Same as attacked
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ARRIVE             ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_COMMAND_MOVE       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_COMMAND_ATTACK     ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ATTACKED           ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ARRIVE             ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_COMMAND_MOVE       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_COMMAND_ATTACK     ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ATTACKED           ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked);
     }
 
     // Constructor

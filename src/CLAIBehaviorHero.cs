@@ -45,20 +45,20 @@ public class ClAIBehaviorHero : ClAIBehaviorAttackMove {
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_ON_NOT_FRONT_LINE  ] = new System.Action<ClAIBehavior, EventArgs>(TOnNotFrontLine);
         transitions[(int)EBehaviorType.BT_IDLE,   (int)EEventType.EVT_IDLE_TIMEOUT       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
 
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ARRIVE             ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_COMMAND_MOVE       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_COMMAND_ATTACK     ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ATTACKED           ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_SEE_TURRET         ] = new System.Action<ClAIBehavior, EventArgs>(TSeeTurret);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_SKILL_READY        ] = new System.Action<ClAIBehavior, EventArgs>(TOnSkillReady);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_LEVELUP            ] = new System.Action<ClAIBehavior, EventArgs>(TOnLevelUp);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ON_FRONT_LINE      ] = new System.Action<ClAIBehavior, EventArgs>(TOnFrontLine);
-        transitions[(int)EBehaviorType.BT_MOVE,   (int)EEventType.EVT_ON_NOT_FRONT_LINE  ] = new System.Action<ClAIBehavior, EventArgs>(TOnNotFrontLine);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ARRIVE             ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_COMMAND_MOVE       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_COMMAND_ATTACK     ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ATTACKED           ] = new System.Action<ClAIBehavior, EventArgs>(TAttacked);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_SEE_TURRET         ] = new System.Action<ClAIBehavior, EventArgs>(TSeeTurret);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_SKILL_READY        ] = new System.Action<ClAIBehavior, EventArgs>(TOnSkillReady);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_LEVELUP            ] = new System.Action<ClAIBehavior, EventArgs>(TOnLevelUp);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ON_FRONT_LINE      ] = new System.Action<ClAIBehavior, EventArgs>(TOnFrontLine);
+        transitions[(int)EBehaviorType.BT_ATTACKTARGET, (int)EEventType.EVT_ON_NOT_FRONT_LINE  ] = new System.Action<ClAIBehavior, EventArgs>(TOnNotFrontLine);
 
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_ARRIVE             ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_COMMAND_MOVE       ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_COMMAND_ATTACK     ] = new System.Action<ClAIBehavior, EventArgs>(TMove);
-        transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_TARGET_LOST        ] = new System.Action<ClAIBehavior, EventArgs>(TAttackPreviousTarget);
+        transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_FINISHED_SKILL     ] = new System.Action<ClAIBehavior, EventArgs>(TAttackPreviousTarget);
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_LEVELUP            ] = new System.Action<ClAIBehavior, EventArgs>(TOnLevelUp);
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_ON_FRONT_LINE      ] = new System.Action<ClAIBehavior, EventArgs>(TOnFrontLine);
         transitions[(int)EBehaviorType.BT_ATTACK, (int)EEventType.EVT_ON_NOT_FRONT_LINE  ] = new System.Action<ClAIBehavior, EventArgs>(TOnNotFrontLine);

@@ -56,7 +56,7 @@ public class ClAIBehaviorSkillTarget : ClAIBehavior
     {
         transitions = new System.Action<ClAIBehavior, EventArgs>[13, 25];
 
-        transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DIED]                           = TDone;
+        transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_TARGET_LOST]                    = TDone;
         transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DEAD]                           = TDone;
         // When the target despawns, Approach is called again; it does nothing once target is null.
         transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DESPAWNED]                      = TApproach;
@@ -69,7 +69,7 @@ public class ClAIBehaviorSkillTarget : ClAIBehavior
         transitions[(int)EBehaviorType.BT_APPROACHTARGET, (int)EEventType.EVT_PATH_SEARCH_FAIL]     = TApproach;
         transitions[(int)EBehaviorType.BT_APPROACHTARGET, (int)EEventType.EVT_REACHED_DESTINATION]  = TDoSkill;
 
-        transitions[(int)EBehaviorType.BT_APPROACHTARGET, (int)EEventType.EVT_DIED]                 = TDone;
+        transitions[(int)EBehaviorType.BT_APPROACHTARGET, (int)EEventType.EVT_TARGET_LOST]          = TDone;
         transitions[(int)EBehaviorType.BT_APPROACHTARGET, (int)EEventType.EVT_DEAD]                 = TDone;
     }
 

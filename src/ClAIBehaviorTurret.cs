@@ -19,7 +19,7 @@ public class ClAIBehaviorTurret : ClAIBehavior
     {
         transitions = new System.Action<ClAIBehavior, EventArgs>[13, 25];
 
-        transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DIED]       = TDropTarget;
+        transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_TARGET_LOST] = TDropTarget;
         transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DEAD]       = TDropTarget;
         transitions[(int)EBehaviorType.BT_NONE, (int)EEventType.EVT_DESPAWNED]  = TDropTarget;
 

@@ -657,8 +657,8 @@ public class ClChamp : ClMobileUnit
             return false;
         }
         
-        // CCState is a bit mask indexed by ECCState values.
-        if( (CCState & (1 << ((int)ECCState.CCS_CANNOT_ACTIVE_SKILL) )) > 0 )
+        // Silence blocks skill casting.
+        if( (CCState & ECCStatus.CC_SILENCE) > 0 )
         {
             return false;
         }

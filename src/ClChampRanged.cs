@@ -46,7 +46,7 @@ public class ClChampRanged : ClChamp
         }
 
         // Miss 판정
-        if ((CCState & ECharacterControlState.ST_BLIND) > 0) {
+        if ((CCState & ECCStatus.CC_BLIND) > 0) {
             // Miss
             projectile.isMiss = true;
         }

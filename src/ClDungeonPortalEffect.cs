@@ -137,7 +137,7 @@ public class ClDungeonPortalEffect : MonoBehaviour
 		GetAreaUnit( myTransform.position, 0f, 5f, EUnitType.UT_LIFE, ETeamType.TT_RED, 
 			( ClUnit unit, float dist ) =>
 			{
-				if ( unit.controller.currentBehavior.CurrentBehaviorType() != EAIBehavior.BT_NONE )
+				if ( unit.controller.currentBehavior.CurrentBehaviorType() != EBehaviorType.BT_NONE )
 					canClear = false;
 			}
 		);

@@ -160,7 +160,7 @@ public class ClForestArcher : ClChampRanged
 
 		// This runs even when no projectile exists, so it depends on a spawn above having
 		// succeeded.
-		if ((CCState & (int)EUnitCCState.UCCF_BLIND) > 0)
+		if ((CCState & ECCStatus.CC_BLIND) > 0)
 		{
 			projectile.isMiss = true;
 		}

@@ -39,7 +39,11 @@ public partial class ClGame : MonoBehaviour {
 		ANIM = 0,
 		SKILL = 1,
 		ETC = 2,
+		STAT = 3,
 	}
+
+	// The animation editor drives animation speeds itself.
+	public static class TBMode { public const EDITOR_MODE TB_MODE_INTERIOR = EDITOR_MODE.ANIM; }
 
 	/// <summary>
 	/// Enemy units are shown or hidden by the fog alpha of their tile; own units are always added

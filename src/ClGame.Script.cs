@@ -451,7 +451,7 @@ public partial class ClGame : MonoBehaviour
 
                         switch (missionInfo.type)
                         {
-                            case MissionInfo.Type.CampaignInField:
+                            case MissionInfo.Type.RegularWar:
                                 break;
                             case MissionInfo.Type.PvP:
                                 break;

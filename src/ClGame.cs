@@ -579,9 +579,9 @@ public partial class ClGame : MonoBehaviour {
 		// The scene file name is set for every mission type, even ones that add no teams below.
 		si.stageFileName = GetCurrentScene();
 
-		// Story and ClanWar share the else branch; PvP is handled here; any other mission type
+		// RegularWar and ClanWar share the else branch; PvP is handled here; any other mission type
 		// leaves the stage with only its file name and no buildings or turrets.
-		if (missionInfo.type != MissionInfo.Type.Story && missionInfo.type != MissionInfo.Type.ClanWar)
+		if (missionInfo.type != MissionInfo.Type.RegularWar && missionInfo.type != MissionInfo.Type.ClanWar)
 		{
 			if (missionInfo.type == MissionInfo.Type.PvP)
 			{

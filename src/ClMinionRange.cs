@@ -92,8 +92,8 @@ public class ClMinionRange : ClMinion
 			projectile.MagicalDamage = curAP * (projectile.isCrit ? 2 : 1);
 		}
 
-		// Bit 12 of CCState makes the shot miss while it is still spawned.
-		if ((CCState & ((uint)1 << 12)) > 0)
+		// A blinded unit's shot misses while it is still spawned.
+		if ((CCState & ECCStatus.CC_BLIND) > 0)
 		{
 			projectile.isMiss = true;
 		}

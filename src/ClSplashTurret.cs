@@ -37,7 +37,7 @@ public class ClSplashTurret : ClTurret
     /// </summary>
     public override void TurretAttackProcess(ClUnit target)
     {
-		int     projectileLayer	= GetProjectileLayer();	
+		int     projectileLayer	= (int)GetProjectileLayer();	
 		
         Vector3	firePos			= myTransform.position + fireOffset;
 		

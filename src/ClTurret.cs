@@ -266,7 +266,7 @@ public class ClTurret : ClUnit
 	
     public virtual void TurretAttackProcess(ClUnit target)
     {
-        int     projectileLayer	= GetProjectileLayer();
+        int     projectileLayer	= (int)GetProjectileLayer();
         Vector3	firePos			= myTransform.position + fireOffset;
 		
 		if(fireSound != null)

@@ -70,6 +70,7 @@ public class EventData {
 		TRANSFORM,
 		
 		BLUETEAM_HERO,
+		MAP_CENTER_POS,
 		
 		/// <summary>
 		/// Red team targets start at 10, so inserting blue entries before it keeps red values

@@ -799,7 +799,7 @@ public class SceneScriptData : MonoBehaviour
 		// matter.
 		float speed = 1.0f / eventValue.zoomInTime;
 		
-		if( eventValue.zoomInOutState == EventData.ZOOMINOUTSTATE.ZOOMIN )
+		if( eventValue.zoomInOutState == EventData.ZOOMINOUT.ZOOM_IN )
 		{
 			while( clCamera.zoom > eventValue.zoomValue )
 			{

@@ -32,6 +32,7 @@ public enum EUnitCommandState
 /// </summary>
 public enum EUnitType
 {
+	UT_INVALID = 0,
 	UT_CHAMP = 0x0001,
 	UT_MINION = 0x0010,
 	UT_MINION_RANGE = 0x0100,
@@ -48,6 +49,10 @@ public enum EUnitType
 	/// Combines the four moving unit kinds; turrets, nexus and structures are excluded.
 	/// </summary>
 	UT_LIFE = UT_CHAMP | UT_MINION | UT_MINION_RANGE | UT_SUMMON_CREATURE,
+	UT_MONSTER = UT_MINION_RANGE,
+	UT_GUARDIAN = UT_SUMMON_CREATURE,
+	UT_DEPLOYABLE = UT_NEXUS,
+	UT_BUILDING = UT_STRUCTURE,
 };
 
 public enum EUnitID

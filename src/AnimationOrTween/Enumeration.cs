@@ -664,6 +664,7 @@ public enum TILE_MOVE_DIR
 public enum REQUEST_PATH_RESULT
 {
 	RPR_FAILED = 0,	// 실피패 
+	RPR_NO_PATH_AVAILABLE = RPR_FAILED,
 	RPR_REGISTERED = 1,	// 등록됨 ( 남은 이동 경로 계속 이동함 )
 	/// <summary>
 	/// Movement stops without a stop() call.
