@@ -104,6 +104,8 @@ namespace UnityEngine
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
 		{
 			t = Mathf.Clamp01(t);
+			a = a.Normalized();
+			b = b.Normalized();
 			float cos = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 			if (cos < 0f)
 			{
@@ -132,23 +134,25 @@ namespace UnityEngine
 			get
 			{
 				Quaternion q = Normalized();
-				float m02 = 2f * (q.x * q.z + q.w * q.y);
-				float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
-				float m10 = 2f * (q.x * q.y + q.w * q.z);
-				float m11 = 1f - 2f * (q.x * q.x + q.z * q.z);
-				float m12 = 2f * (q.y * q.z - q.w * q.x);
-				float m00 = 1f - 2f * (q.y * q.y + q.z * q.z);
-				float m20 = 2f * (q.x * q.z - q.w * q.y);
-				double ex, ey, ez;
-				double sx = Math.Max(-1.0, Math.Min(1.0, -m12));
-				ex = Math.Asin(sx);
-				if (Math.Abs(sx) < 0.9999)
+				double qx = q.x, qy = q.y, qz = q.z, qw = q.w;
+				double m00 = 1.0 - 2.0 * (qy * qy + qz * qz);
+				double m02 = 2.0 * (qx * qz + qw * qy);
+				double m10 = 2.0 * (qx * qy + qw * qz);
+				double m11 = 1.0 - 2.0 * (qx * qx + qz * qz);
+				double m12 = 2.0 * (qy * qz - qw * qx);
+				double m20 = 2.0 * (qx * qz - qw * qy);
+				double m22 = 1.0 - 2.0 * (qx * qx + qy * qy);
+				// The matrix is Ry * Rx * Rz: m12 = -sin x, (m02, m22) = cos x (sin y, cos y), (m10, m11) = cos x (sin z, cos z).
+				double cx = Math.Sqrt(m02 * m02 + m22 * m22);
+				double ex = Math.Atan2(-m12, cx), ey, ez;
+				if (cx > 1e-6)
 				{
 					ey = Math.Atan2(m02, m22);
 					ez = Math.Atan2(m10, m11);
 				}
 				else
 				{
+					// Looking straight up or down: only y and z together are fixed; put it all in y.
 					ey = Math.Atan2(-m20, m00);
 					ez = 0.0;
 				}
