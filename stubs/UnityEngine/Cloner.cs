@@ -1,4 +1,5 @@
 // Stand-in for Unity's Instantiate: clones a GameObject with its children and components, field values copied.
+#pragma warning disable SYSLIB0050 // the serialization flags tell which fields Unity would copy
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -92,7 +93,7 @@ namespace UnityEngine
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(Fields))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					object v = CloneValue(f.GetValue(from), map, depth);
 					if (v != Skip) f.SetValue(to, v);
 				}
@@ -133,7 +134,7 @@ namespace UnityEngine
 				}
 				return list;
 			}
-			if (type.IsSerializable && (type.Namespace == null || !type.Namespace.StartsWith("System")))
+			if ((type.Attributes & TypeAttributes.Serializable) != 0 && (type.Namespace == null || !type.Namespace.StartsWith("System")))
 			{
 				object copy = RuntimeHelpers.GetUninitializedObject(type);
 				CopyScriptFields(v, copy, type, map, depth + 1);

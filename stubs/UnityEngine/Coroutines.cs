@@ -90,7 +90,7 @@ namespace UnityEngine
 				if (!more)
 				{
 					c.m_Stack.Pop();
-					if (c.m_Stack.Count == 0) Finish(c);
+					if (c.m_Stack.Count == 0) Finish(c, true);
 					continue;
 				}
 				object y = top.Current;
@@ -113,10 +113,16 @@ namespace UnityEngine
 			}
 		}
 
-		static void Finish(Coroutine c)
+		// Ends a coroutine; one waiting for it (yield return StartCoroutine(...)) goes on at once.
+		static void Finish(Coroutine c) { Finish(c, false); }
+
+		static void Finish(Coroutine c, bool completed)
 		{
 			c.m_Done = true;
 			s_Routines.Remove(c);
+			if (!completed) return;
+			foreach (Coroutine w in s_Routines.ToArray())
+				if (!w.m_Done && w.m_Wait == Coroutine.Wait.Routine && w.m_WaitOn == c && w.m_Owner && w.m_Owner.gameObject.activeInHierarchy) Step(w);
 		}
 
 		static bool Ready(Coroutine c, bool fixedPhase, bool endPhase)

@@ -69,7 +69,14 @@ namespace UnityEngine
 		internal static void CallMessage(MonoBehaviour b, string name)
 		{
 			MethodInfo m = FindMessage(b.GetType(), name);
-			if (m != null) Invoke(b, m, null);
+			if (m != null) RunAsCoroutineIfOne(b, Invoke(b, m, null));
+		}
+
+		// A message written as a coroutine (IEnumerator Start and the like) runs as one.
+		static void RunAsCoroutineIfOne(MonoBehaviour b, object result)
+		{
+			IEnumerator routine = result as IEnumerator;
+			if (routine != null) Scheduler.Start(b, routine, null);
 		}
 
 		static bool SendTo(GameObject go, string name, object value, bool hasValue)
@@ -82,7 +89,7 @@ namespace UnityEngine
 				MethodInfo m = Pick(c.GetType(), name, value, hasValue, out pass);
 				if (m == null) continue;
 				received = true;
-				Invoke(c, m, pass ? new object[] { value } : null);
+				RunAsCoroutineIfOne((MonoBehaviour)c, Invoke(c, m, pass ? new object[] { value } : null));
 			}
 			return received;
 		}
