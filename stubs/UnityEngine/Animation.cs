@@ -14,9 +14,6 @@ namespace UnityEngine
 		public float time { get; set; }
 		public string functionName { get; set; }
 		public int intParameter { get; set; }
-		public float floatParameter { get; set; }
-		public string stringParameter { get; set; }
-		public Object objectReferenceParameter { get; set; }
 	}
 
 	public sealed class AnimationClip : Object
@@ -58,8 +55,6 @@ namespace UnityEngine
 		public string name { get; set; }
 		public float speed { get; set; } = 1f;
 		public float time { get; set; }
-		public bool enabled { get { return m_Playing; } set { m_Playing = value; } }
-		public float weight { get; set; }
 		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }
 
@@ -77,7 +72,6 @@ namespace UnityEngine
 		List<AnimationState> m_States = new List<AnimationState>();
 
 		public AnimationCullingType cullingType { get; set; }
-		public bool playAutomatically { get; set; } = true;
 
 		public AnimationState this[string name]
 		{
@@ -124,7 +118,6 @@ namespace UnityEngine
 			foreach (AnimationState s in m_States)
 				if (s != target && s.m_Playing) { s.m_Playing = false; s.time = 0f; }
 			target.m_Playing = true;
-			target.weight = 1f;
 			return true;
 		}
 
@@ -212,10 +205,7 @@ namespace UnityEngine
 					{
 						System.Type t = ps[0].ParameterType;
 						if (t == typeof(int)) arg = e.intParameter;
-						else if (t == typeof(float)) arg = e.floatParameter;
-						else if (t == typeof(string)) arg = e.stringParameter;
 						else if (t == typeof(AnimationEvent)) arg = e;
-						else if (typeof(Object).IsAssignableFrom(t)) arg = e.objectReferenceParameter;
 						else continue;
 					}
 					Messages.Invoke(c, m, ps.Length == 1 ? new object[] { arg } : null);

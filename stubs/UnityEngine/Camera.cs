@@ -6,12 +6,10 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		public float fieldOfView { get; set; } = 60f;
-		public bool orthographic { get; set; }
-		public bool isOrthoGraphic { get { return orthographic; } set { orthographic = value; } }
+		public bool isOrthoGraphic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
@@ -25,7 +23,7 @@ namespace UnityEngine
 		// Half extents of the view at distance z from the camera.
 		void HalfExtents(float z, out float hw, out float hh)
 		{
-			hh = orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			hh = isOrthoGraphic ? orthographicSize : z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			hw = hh * Aspect;
 		}
 
@@ -36,7 +34,7 @@ namespace UnityEngine
 				foreach (Object o in FindObjectsOfType(typeof(Camera)))
 				{
 					Camera c = (Camera)o;
-					if (c.enabled && c.gameObject.CompareTag("MainCamera")) return c;
+					if (c.enabled && c.gameObject.tag == "MainCamera") return c;
 				}
 				return null;
 			}
@@ -65,7 +63,7 @@ namespace UnityEngine
 			return new Vector3((position.x - p.xMin) / p.width, (position.y - p.yMin) / p.height, position.z);
 		}
 
-		public Vector3 ViewportToScreenPoint(Vector3 position)
+		internal Vector3 ViewportToScreenPoint(Vector3 position)
 		{
 			Rect p = pixelRect;
 			return new Vector3(p.xMin + position.x * p.width, p.yMin + position.y * p.height, position.z);

@@ -6,11 +6,15 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { Console.WriteLine(exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace); }
+		// As Unity logs an exception out of a script: type, message and the script's part of the stack.
+		internal static void LogException(Exception exception)
+		{
+			var lines = new System.Collections.Generic.List<string>();
+			foreach (string line in (exception.StackTrace ?? "").Split('\n'))
+				if (!line.Contains("System.Reflection.") && !line.Contains("InvokeStub_")) lines.Add(line.TrimEnd('\r'));
+			LogError(exception.GetType().Name + ": " + exception.Message + "\n" + string.Join("\n", lines));
+		}
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine
 			float dt = FrameStep * Time.timeScale;
 			Time.frameCount++;
 			Time.s_DeltaTime = dt;
-			Time.unscaledDeltaTime = FrameStep;
 			Time.time += dt;
 			Time.realtimeSinceStartup += FrameStep;
 			Input.BeginFrame();
@@ -72,7 +71,6 @@ namespace UnityEngine
 			while (Time.fixedDeltaTime > 0f && s_FixedAccum >= Time.fixedDeltaTime - 1e-6f)
 			{
 				s_FixedAccum -= Time.fixedDeltaTime;
-				Time.fixedTime += Time.fixedDeltaTime;
 				Time.s_InFixed = true;
 				try
 				{
@@ -119,7 +117,7 @@ namespace UnityEngine
 				n++;
 			}
 			Engine.SendToAll("OnApplicationQuit");
-			PlayerPrefs.Save();
+			PlayerPrefs.SaveIfUsed();
 			return n;
 		}
 

@@ -65,6 +65,5 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return s_MousePosition; } }
 		public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
 		public static int touchCount { get { return s_Touches.Length; } }
-		public static Touch GetTouch(int index) { return s_Touches[index]; }
 	}
 }

@@ -20,8 +20,6 @@ namespace UnityEngine
 			return Scheduler.Start(this, routine, methodName);
 		}
 
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-
 		// Unity's rule: only coroutines started by this name stop.
 		public void StopCoroutine(string methodName) { Scheduler.StopByName(this, methodName); }
 

@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
-		public int GetInstanceID() { return m_InstanceId; }
-
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }

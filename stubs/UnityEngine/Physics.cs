@@ -4,42 +4,29 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 
 	public sealed class CapsuleCollider : Collider
 	{
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public Vector3 center { get; set; }
 	}
 
 	public sealed class SphereCollider : Collider
 	{
 		public float radius { get; set; } = 0.5f;
-		public Vector3 center { get; set; }
-	}
-
-	public sealed class BoxCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; set; }
 		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 		public Collider collider { get; set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics

@@ -58,6 +58,9 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
+		// On quit, as Unity writes the keys when the player exits.
+		internal static void SaveIfUsed() { if (s_Values != null) Save(); }
+
 		public static void Save()
 		{
 			Dictionary<string, object> values = Values;

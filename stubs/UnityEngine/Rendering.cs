@@ -66,7 +66,7 @@ namespace UnityEngine
 	{
 		Color[] m_Pixels;
 
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+		internal Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
 		{

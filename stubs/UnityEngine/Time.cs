@@ -10,11 +10,9 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get { return s_InFixed ? fixedDeltaTime : s_DeltaTime; } }
 		public static float smoothDeltaTime { get { return s_DeltaTime; } }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float fixedTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 
 		public static float timeScale
 		{

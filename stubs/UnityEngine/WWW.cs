@@ -23,13 +23,9 @@ namespace UnityEngine
 
 		public byte[] data { get { return Encoding.UTF8.GetBytes(m_Data.ToString()); } }
 
-		public Hashtable headers
-		{
-			get { var h = new Hashtable(); h["Content-Type"] = "application/x-www-form-urlencoded"; return h; }
-		}
 	}
 
-	public sealed class WWW : IDisposable
+	public sealed class WWW
 	{
 		static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseCookies = false }) { Timeout = TimeSpan.FromSeconds(30) };
 		static readonly List<WWW> s_Pending = new List<WWW>();
@@ -41,13 +37,9 @@ namespace UnityEngine
 		Dictionary<string, string> m_Headers = new Dictionary<string, string>();
 		Texture2D m_Texture;
 
-		public string url { get; private set; }
+		string url;
 
 		public WWW(string url) : this(url, null, null) { }
-
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
-		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
 
 		public WWW(string url, byte[] postData, Hashtable headers)
 		{
@@ -121,10 +113,8 @@ namespace UnityEngine
 		}
 
 		public string error { get { return isDone ? m_Error : null; } }
-		public byte[] bytes { get { return isDone ? m_Bytes : new byte[0]; } }
 		public string text { get { return isDone ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
 		public Dictionary<string, string> responseHeaders { get { return isDone ? m_Headers : new Dictionary<string, string>(); } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 
 		public Texture2D texture
 		{
@@ -134,7 +124,5 @@ namespace UnityEngine
 				return m_Texture;
 			}
 		}
-
-		public void Dispose() { }
 	}
 }
