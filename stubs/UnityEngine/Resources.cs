@@ -22,7 +22,7 @@ namespace UnityEngine
 		public static Object Load(string path) { return Load(path, null); }
 
 		// A text asset where a data file ships for the path (the file path.* under Host.ResourcesFolder); otherwise
-		// a blank placeholder of the type asked, or for an untyped load an empty prefab (a clip when the path is a sound's).
+		// a blank placeholder of the type asked, or for an untyped load an empty prefab (a clip in a sound folder).
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
@@ -51,10 +51,13 @@ namespace UnityEngine
 			return null;
 		}
 
+		// A clip when the path lies in a sound folder ("Sound/...", as the scripts' sound paths do).
 		static bool IsSoundPath(string path)
 		{
-			string p = path.ToLowerInvariant();
-			return p.Contains("sound") || p.Contains("sfx") || p.Contains("bgm") || p.Contains("voice");
+			string[] parts = path.ToLowerInvariant().Split('/');
+			for (int i = 0; i < parts.Length - 1; i++)
+				if (parts[i] == "sound" || parts[i] == "sounds" || parts[i] == "sfx" || parts[i] == "bgm" || parts[i] == "audio") return true;
+			return false;
 		}
 
 		static string FindFile(string path)

@@ -27,7 +27,7 @@ namespace UnityEngine
 
 	public sealed class WWW
 	{
-		static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseCookies = false }) { Timeout = TimeSpan.FromSeconds(30) };
+		static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseCookies = false, UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
 		static readonly List<WWW> s_Pending = new List<WWW>();
 
 		readonly Task<HttpResponseMessage> m_Task;
