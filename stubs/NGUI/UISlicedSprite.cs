@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UISlicedSprite: a nine-sliced UISprite; the slicing is drawing only.
+public class UISlicedSprite : UISprite
+{
+}
