@@ -1,9 +1,9 @@
 // Stand-in for NGUI's Localization: the text table of the current language. Each language is a text asset named
 // after it (from `languages`, else Resources.Load(name)) holding "KEY = value" lines ("//" comments, "\n" for a
 // line break). Get(key) answers the current language's text, or the key itself when missing. Setting
-// currentLanguage loads that language (an empty table when it has no asset), remembers it in PlayerPrefs
-// "Language" and sends OnLocalize(Localization) to every active root object and its children. The instance is
-// made on first use, on a kept "_Localization" object, when none exists.
+// currentLanguage loads that language (an empty table when it has no asset) and sends OnLocalize(Localization) to
+// every active root object and its children (the game keeps the chosen language itself, in HQ's save). The
+// instance is made on first use, on a kept "_Localization" object, when none exists.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -57,7 +57,6 @@ public class Localization : MonoBehaviour
 				if (asset != null) mDictionary = Parse(asset.ToString());
 			}
 			mLanguage = value;
-			PlayerPrefs.SetString("Language", value ?? "");
 			Broadcast();
 		}
 	}
@@ -68,7 +67,7 @@ public class Localization : MonoBehaviour
 		{
 			mInstance = this;
 			Object.DontDestroyOnLoad(gameObject);
-			currentLanguage = PlayerPrefs.GetString("Language", startingLanguage ?? "");
+			if (!string.IsNullOrEmpty(startingLanguage)) currentLanguage = startingLanguage;
 			if (string.IsNullOrEmpty(mLanguage) && languages != null && languages.Length > 0 && languages[0] != null)
 			{
 				currentLanguage = languages[0].name;
@@ -110,24 +109,15 @@ public class Localization : MonoBehaviour
 		return dict;
 	}
 
-	// As BroadcastMessage from each root: every object below it that is active receives the message.
 	void Broadcast()
 	{
 		foreach (Object o in Object.FindObjectsOfType(typeof(GameObject)))
 		{
 			GameObject go = o as GameObject;
-			if (go != null && go.transform.parent == null) SendDown(go.transform);
-		}
-	}
-
-	void SendDown(Transform t)
-	{
-		List<Transform> children = new List<Transform>();
-		foreach (Transform child in t) children.Add(child);
-		if (t.gameObject.active) t.gameObject.SendMessage("OnLocalize", this, SendMessageOptions.DontRequireReceiver);
-		foreach (Transform child in children)
-		{
-			if (child != null) SendDown(child);
+			if (go != null && go.transform.parent == null && go.active)
+			{
+				go.BroadcastMessage("OnLocalize", this, SendMessageOptions.DontRequireReceiver);
+			}
 		}
 	}
 }

@@ -71,7 +71,7 @@ public class iTween : MonoBehaviour
 	public static void Stop(GameObject target)
 	{
 		if (target == null) return;
-		foreach (iTween tween in target.transform.GetComponents<iTween>())
+		foreach (iTween tween in target.GetComponents<iTween>())
 		{
 			tween.Dispose();
 		}
@@ -84,7 +84,7 @@ public class iTween : MonoBehaviour
 
 		if (kind != Kind.Value)
 		{
-			foreach (iTween other in target.transform.GetComponents<iTween>())
+			foreach (iTween other in target.GetComponents<iTween>())
 			{
 				if (!other.finished && other.kind == kind) other.Dispose();
 			}
@@ -109,6 +109,12 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		if (finished) return;
+		// A copy made by Instantiate has no arguments (Unity would not copy them either): it ends.
+		if (args == null)
+		{
+			Dispose();
+			return;
+		}
 
 		float step;
 		if (ignoreTimeScale)
