@@ -89,7 +89,7 @@ namespace GameServer
 				{
 					return 0;
 				}
-				Gift gift = new Gift { Id = ++_state.LastId, To = to, IsGold = isGold, IsCash = isCash, ItemCode = itemCode, Storage = storage, Amount = amount };
+				Gift gift = new Gift { Id = _state.Gifts.Count + 1, To = to, IsGold = isGold, IsCash = isCash, ItemCode = itemCode, Storage = storage, Amount = amount };
 				_state.Gifts.Add(gift);
 				return gift.Id;
 			}
@@ -233,12 +233,12 @@ namespace GameServer
 			foreach (string part in text.Split("--" + boundary))
 			{
 				int headEnd = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-				int nameAt = part.IndexOf("name=\"", StringComparison.Ordinal);
+				int nameAt = part.IndexOf("name=", StringComparison.Ordinal);
 				if (headEnd < 0 || nameAt < 0 || nameAt > headEnd)
 				{
 					continue;
 				}
-				string name = part.Substring(nameAt + 6, part.IndexOf('"', nameAt + 6) - nameAt - 6);
+				string name = part.Substring(nameAt + 5, headEnd - nameAt - 5).Split(';', '\r')[0].Trim().Trim('"');
 				string value = part.Substring(headEnd + 4);
 				form[name] = value.EndsWith("\r\n", StringComparison.Ordinal) ? value.Substring(0, value.Length - 2) : value;
 			}
@@ -399,7 +399,7 @@ namespace GameServer
 							|| (type == RankTypeChallenger ? value < entry.Value : value > entry.Value);
 						if (better)
 						{
-							me.Ranks[type] = new RankEntry { Value = value, Extra1 = Str(root, "extra1"), Extra2 = Str(root, "extra2"), Order = ++_state.LastId };
+							me.Ranks[type] = new RankEntry { Value = value, Extra1 = Str(root, "extra1"), Extra2 = Str(root, "extra2"), Order = ++_state.RankAdds };
 						}
 						return One("notify", "is_rank_add_ok", 1);
 					}
@@ -466,7 +466,7 @@ namespace GameServer
 			Player me = _state.Players.FirstOrDefault(p => p.Uid == uid);
 			if (me == null)
 			{
-				me = new Player { Id = ++_state.LastId, Uid = uid };
+				me = new Player { Uid = uid };
 				_state.Players.Add(me);
 			}
 			me.Phone = phone;
@@ -561,7 +561,7 @@ namespace GameServer
 							isSent = (pending || me.Friends.Contains(to)) ? 2 : 1;
 							if (isSent == 1)
 							{
-								_state.Invites.Add(new Invite { Id = ++_state.LastId, From = me, To = to });
+								_state.Invites.Add(new Invite { Id = ++_state.InvitesMade, From = me, To = to });
 							}
 						}
 						return One("recfriendinviteresult", "is_sent", isSent);
@@ -649,7 +649,6 @@ namespace GameServer
 
 		sealed class Player
 		{
-			public int Id;
 			public string Uid, Phone, Email, Nickname, FacebookId, Version, Market;
 			public int MultitouchCount;
 			public Dictionary<int, RankEntry> Ranks = new Dictionary<int, RankEntry>();
@@ -693,7 +692,7 @@ namespace GameServer
 
 		sealed class ServerState
 		{
-			public int LastId;
+			public int InvitesMade, RankAdds;
 			public List<Player> Players = new List<Player>();
 			public List<Gift> Gifts = new List<Gift>();
 			public List<Invite> Invites = new List<Invite>();
