@@ -151,7 +151,8 @@ namespace GameServer
 					form.TryGetValue("param", out param);
 					form.TryGetValue("timestamp", out timestamp);
 					JsonElement root;
-					if (param != null && timestamp == Timestamp(param).ToString() && TryParseObject(param, out root))
+					int stamp;
+					if (param != null && int.TryParse(timestamp, out stamp) && stamp == Timestamp(param) && TryParseObject(param, out root))
 					{
 						lock (_gate)
 						{
