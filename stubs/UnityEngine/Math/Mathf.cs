@@ -34,6 +34,8 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
+		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
 		// Like Unity: halves round to the even number.
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
