@@ -731,8 +731,7 @@ public class ClItemBonus
                         {
                             if (first)
                             {
-                                GameObject resource = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("effect/items effect/heros item/thunder"));
-                                ParticleHelper.StartParticleEffect(unit.myTransform, resource, new Vector3(0, unit.unitHeight, 0));
+                                ParticleHelper.StartParticleEffect(unit.myTransform, "effect/items effect/heros item/thunder", new Vector3(0, unit.unitHeight, 0));
 
                                 unit.TakeMagicalDamage(GetPowerScroll_Thunder(), haveItemUnit);
 
