@@ -618,7 +618,7 @@ public partial class ClGame : MonoBehaviour {
 	/// The projectile ignores units by layer: 8 ignores red units, 9 ignores blue units, and 10
 	/// ignores both. In every case the target itself can still be hit.
 	/// </summary>
-	public ClProjectile SpawnTargetProjectile(string prefabName, ClUnit parent, Vector3 firePos, ClUnit target, int projectileLayer, bool isBaseAttack) {
+	public ClProjectile SpawnTargetProjectile(string prefabName, ClUnit parent, Vector3 firePos, ClUnit target, int projectileLayer, bool isBaseAttack = false) {
 		Vector3 tpos = target.myTransform.position;
 		tpos.y += target.unitHeight * 0.5f;
 
@@ -658,7 +658,7 @@ public partial class ClGame : MonoBehaviour {
 		return projectile;
 	}
 
-	public ClProjectile SpawnDirectionProjectile(string prefabName, ClUnit parent, Vector3 firePos, Vector3 fireDir, int projectileLayer, bool isBaseAttack) {
+	public ClProjectile SpawnDirectionProjectile(string prefabName, ClUnit parent, Vector3 firePos, Vector3 fireDir, int projectileLayer, bool isBaseAttack = false) {
 		Quaternion rot = Quaternion.LookRotation(fireDir);
 		ClProjectile projectile= CreateProjectileObject(prefabName, parent, firePos, rot, projectileLayer, isBaseAttack);
 		projectile.targetType = EProjectileTargetType.PTT_DIRECTION;

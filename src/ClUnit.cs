@@ -782,7 +782,7 @@ public class ClUnit : MonoBehaviour
 		}
 	}
 	
-	public void RecoverHp(float hpAdd, bool forceUiUpdate)
+	public void RecoverHp(float hpAdd, bool forceUiUpdate = false)
 	{
 		// Exact equality with HPMax is the full-health guard. Any HP above max is clamped on the
 		// next heal.
@@ -985,7 +985,7 @@ public class ClUnit : MonoBehaviour
 
 	}
 	
-	public virtual float TakePhysicalDamage( float AD, ClUnit attacker, bool isBaseAttack )
+	public virtual float TakePhysicalDamage( float AD, ClUnit attacker, bool isBaseAttack = false )
 	{
 		if(unitState == EUnitState.US_DEAD || unitState == EUnitState.US_DONT)
 		{
@@ -1069,7 +1069,7 @@ public class ClUnit : MonoBehaviour
 		return resultDamage;
 	}
 	
-	public virtual float TakeMagicalDamage( float MD, ClUnit attacker , bool isBaseAttack){
+	public virtual float TakeMagicalDamage( float MD, ClUnit attacker , bool isBaseAttack = false){
 		if(unitState == EUnitState.US_DEAD || unitState == EUnitState.US_DONT)
 		{
 			return 0f;
@@ -1139,7 +1139,7 @@ public class ClUnit : MonoBehaviour
 		return resultDamage;
 	}
 	
-	public virtual void TakeTrueDamage ( float fDmg, ClUnit attacker, bool isBaseAttack )
+	public virtual void TakeTrueDamage ( float fDmg, ClUnit attacker, bool isBaseAttack = false )
 	{
 		// True damage skips armor, resist, dodge and ModifyIncomingDamage. Unlike the other damage
 		// types it also still applies to units in US_DONT.
@@ -2137,7 +2137,7 @@ public class ClUnit : MonoBehaviour
 	}
 
 	/// 유닛 상태 변경과 공격이 겹칠 시 유닛 움직임은 공격이 끝난 후 실행되도록 큐에 넣는다.
-	public virtual void ChangeUnitState(EUnitState eState, bool force)
+	public virtual void ChangeUnitState(EUnitState eState, bool force = false)
 	{
 		// A forced move command always overrides base-attack queuing and the controllability
 		// check.
@@ -3086,7 +3086,7 @@ public class ClUnit : MonoBehaviour
 		}
 	}
 	
-	public void MakeBuff(EUnitBuffType type, int makerID, int iParam1, int iParam2, float fParam1, float fParam2, float fParam3, float fParam4)
+	public void MakeBuff(EUnitBuffType type, int makerID, int iParam1, int iParam2, float fParam1, float fParam2 = 0f, float fParam3 = 0f, float fParam4 = 0f)
 	{
 		if(unitState == EUnitState.US_DEAD)
 		{
@@ -3098,7 +3098,7 @@ public class ClUnit : MonoBehaviour
 	}
 	
 	public ClDebuff MakeDebuff(EUnitDebuffType type, int makerID, int iParam1, int iParam2, float fParam1,
-							 float fParam2, float fParam3, float fParam4)
+							 float fParam2 = 0f, float fParam3 = 0f, float fParam4 = 0f)
 	{
 		if(unitState == EUnitState.US_DEAD)
 		{

@@ -120,7 +120,7 @@ public class UnitInfo {
 	{
 		animEventSounds.Add(new SoundEventInfo(anim, time, clip));
 	}
-	public void BaseAttackEvt(string anim, float time, int param)
+	public void BaseAttackEvt(string anim, float time, int param = 0)
 	{
 		animEventBaseAttacks.Add(new BaseAttackEventInfo(anim, time, param));
 	}
