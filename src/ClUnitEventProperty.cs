@@ -59,7 +59,7 @@ public class ParticleEventInfo : AnimEventInfo
 	public Vector3 pos = Vector3.zero;
 	public Vector3 rot = Vector3.zero;
 	public float advance;
-	public bool bEnable;
+	public bool bEnable = true;
 	public EPSpawnType spawnType;
 
 	public ParticleEventInfo(string ani, float time, string obj, string node, float advance, EPSpawnType spawnType) : base (ani, time)
