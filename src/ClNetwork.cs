@@ -295,7 +295,7 @@ public class ClNetwork : MonoBehaviour
 	void pushWebRequest(string url, JsonParam param)
 	{
 		if ((SKIP_NETWORK == true) || 
-			(CustomBuild.instance.storeID == CustomBuild.MarketType.NONE))
+			(CustomBuild.instance.storeID == StoreID.NoNetwork))
 		{
 			return;
 		}
@@ -346,7 +346,7 @@ public class ClNetwork : MonoBehaviour
 	public void WebRequestLogin(string phoneNumber, string clientUid)
 	{
 		if ((SKIP_NETWORK == true)||
-			(CustomBuild.instance.storeID == CustomBuild.MarketType.NONE))
+			(CustomBuild.instance.storeID == StoreID.NoNetwork))
 		{
 			if (LoginSuccess != null)
 			{

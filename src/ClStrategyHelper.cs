@@ -1,4 +1,5 @@
 using UnityEngine;
+using Strategy = UIDatabase.Strategy;
 
 public class ClStrategyHelper {
     public static UIDatabase      uiDatabase = null;

@@ -23,6 +23,17 @@ public class CustomBuild : MonoBehaviour
 		GoogleGlobal
 	}
 	
+	// Sent to the server as "rank_type": the same numbers as UIPageRanking.RankingType.
+	public enum RankType
+	{
+		TOTAL = 1,
+		HERO,
+		CHALLENGER,
+		STRATEGIST,
+		DUNGEONMASTER,
+		TREASUREHUNTER
+	}
+	
 	public BuildConfigType _activatedBuildConfig;
 	
 	/// <summary>

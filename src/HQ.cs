@@ -775,7 +775,7 @@ public class HQ : MonoBehaviour
 		UIDatabase.Hero[] heroes = database.GetHeroes();
 		foreach( UIDatabase.Hero hero in heroes ){
 			
-			if(hero.state == UIDatabase.DataState.Playable){
+			if(hero.state == UIDatabase.Hero.State.Playable){
 				
 				_quickMatchHeroList.Add(hero.ID);
 			}
@@ -787,7 +787,7 @@ public class HQ : MonoBehaviour
 		UIDatabase.Clan[] clans = database.GetClans();
 		foreach( UIDatabase.Clan clan in clans ){
 			
-			if(clan.state == UIDatabase.DataState.Playable){
+			if(clan.state == UIDatabase.Clan.State.Playable){
 				
 				_quickMatchClanList.Add(clan.ID);
 			}
@@ -881,7 +881,7 @@ public class HQ : MonoBehaviour
 		{
 			// The reward hero and clan are left out of the shuffled pools. This keeps them from
 			// showing up again as campaign picks.
-			if (hero.state == UIDatabase.DataState.Playable && hero.ID != campaignCompensationHeroID)
+			if (hero.state == UIDatabase.Hero.State.Playable && hero.ID != campaignCompensationHeroID)
 			{
 				_campaignHeroList.Add(hero.ID);
 			}
@@ -892,7 +892,7 @@ public class HQ : MonoBehaviour
 		UIDatabase.Clan[] clans = database.GetClans();
 		foreach (UIDatabase.Clan clan in clans)
 		{
-			if (clan.state == UIDatabase.DataState.Playable && clan.ID != campaignCompensationClanID)
+			if (clan.state == UIDatabase.Clan.State.Playable && clan.ID != campaignCompensationClanID)
 			{
 				_campaignClanList.Add(clan.ID);
 			}
@@ -1329,7 +1329,7 @@ public class HQ : MonoBehaviour
 		
 		// Any storage value other than "campaign", including null, sends the gift to the
 		// inventory.
-		GiftData.Target target = giftStorage == "campaign" ? GiftData.Target.Campaign : GiftData.Target.Inventory;
+		GiftData.Target target = giftStorage == "campaign" ? GiftData.Target.Campaign : GiftData.Target.Collection;
 		
 		if (isGold) {
 			AddGiftGold(target, amount);

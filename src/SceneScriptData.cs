@@ -173,7 +173,7 @@ public class SceneScriptData : MonoBehaviour
 				// every other case the state stays NO_RONIN.
 				RONINEVENTSTATE state = RONINEVENTSTATE.NO_RONIN;
 				
-				PlayerClanData playerClanData = HQ.instance.playerData.GetClanData( ClanID.SwordOfInvincibility);
+				ClanData playerClanData = HQ.instance.playerData.GetClanData( ClanID.SwordOfInvincibility);
 				if( playerClanData != null )
 				{
 					if( HQ.instance.campaignCompensationClanID == ClanID.SwordOfInvincibility )

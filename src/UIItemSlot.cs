@@ -187,7 +187,7 @@ public abstract class UIItemSlot : MonoBehaviour
 
             if (_enchantment != null)
             {
-                if (itemData.rank == (int)ItemData.Rank.S)
+                if (itemData.rank == ItemData.MaxRank)
                 {
                     string spriteName = "Enchantment_" + itemData.enchantment;
                     _enchantment.spriteName = Utilities.CheckSpriteName(_enchantment, spriteName, "no_icon");

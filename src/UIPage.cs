@@ -1,3 +1,4 @@
+global using ActivateOption = UIPageRoot.ActivateOption;
 using UnityEngine;
 
 [RequireComponent(typeof(UIPanel))]

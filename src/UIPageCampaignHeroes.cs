@@ -28,7 +28,7 @@ public class UIPageCampaignHeroes : UIPage
                 {
                     // A hero is listed when it is enabled in the database or the player already
                     // owns it.
-                    if (hero.state == UIDatabase.State.Enable || HQ.instance.collectionPlayerData.HasHero(hero.ID) == true)
+                    if (hero.state == UIDatabase.Hero.State.Playable || HQ.instance.collectionPlayerData.HasHero(hero.ID) == true)
                     {
                         GameObject gameObject = NGUITools.AddChild(_grid.gameObject, _template.gameObject);
                         // The numeric prefix keeps the grid order the same as the enum order.

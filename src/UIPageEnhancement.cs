@@ -351,7 +351,7 @@ public class UIPageEnhancement : UIPage
 
 				// Each named scroll fits only one item ID; placing it on another target returns it
 				// to the inventory.
-				if (_targetItemData.ID != ItemID.SpellBlade  && _powerScrollItemData.ID == ItemID.PowerScroll_Ravage)
+				if (_targetItemData.ID != ItemID.Sword  && _powerScrollItemData.ID == ItemID.PowerScroll_Ravage)
 				{
 					HQ.instance.playerData.inventory.AddItem(_powerScrollSlot.ReplaceItem(null));
 					return;

@@ -117,7 +117,7 @@ public class UIPageHeroEquipments : UIPage
             // The hero is removed before the currency is credited. The list is then refreshed and
             // the page hidden.
             HQ.instance.playerData.RemoveHero(_heroData);
-            if (item.sellCurrency == UIDatabase.CurrencyType.Gold)
+            if (item.sellCurrency == Currency.Gold)
             {
                 HQ.instance.playerData.gold += rank;
             }

@@ -36,7 +36,7 @@ public class UITurretStats : MonoBehaviour
             {
                 range += turret.prefab.AdditionalStatPerLevel(item.GetUpgradeCount(TurretData.UpgradePart.Range), Stat.AttackRange);
                 //에너지 타워는 AP.
-                offense += turret.prefab.AdditionalStatPerLevel(item.GetUpgradeCount(TurretData.UpgradePart.Offense), turret.ID == TurretID.EnergyTurret ? Stat.AP : Stat.AD);
+                offense += turret.prefab.AdditionalStatPerLevel(item.GetUpgradeCount(TurretData.UpgradePart.Offense), turret.ID == TurretID.EnergyTurret ? Stat.AbilityPower : Stat.AttackDamage);
                 // The Defense upgrade count raises both armor and magic resist.
                 armor += turret.prefab.AdditionalStatPerLevel(item.GetUpgradeCount(TurretData.UpgradePart.Defense), Stat.Armor);
                 magicResist += turret.prefab.AdditionalStatPerLevel(item.GetUpgradeCount(TurretData.UpgradePart.Defense), Stat.MagicResist);

@@ -8,7 +8,7 @@ public class UiShowHideButton : MonoBehaviour {
     /// </summary>
     void OnClick()
     {
-        if (showState == UISHOWSTATE.Show)
+        if (showState == UISHOWSTATE.SHOW)
         {
             itemBoxUiAnchorManager.ShowWindow();
         }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
 
-public class Utilities
+public static class Utilities
 {
 	/// <summary>
 	/// Depth-first, pre-order search that includes root itself; it returns the first match or null.
@@ -81,7 +81,7 @@ public class Utilities
 		return 1.0f;
 	}
 	
-	public static string CheckSpriteName(UISprite sprite, string name, string defaultName)
+	public static string CheckSpriteName(this UISprite sprite, string name, string defaultName)
 	{
 		if (CheckSprite (sprite, name))
 			return name;
@@ -109,10 +109,15 @@ public class Utilities
 			formatInfo = Localization.instance.Get ("Price_" + currency);
 
 		// Both branches format the same way.
-		if (currency == Currency.Cash && CustomBuild.instance.storeUnit == StoreUnit.USD)
+		if (currency == Currency.Cash && CustomBuild.instance.storeUnit == StoreUnit.US_Dollar)
 			return string.Format(formatInfo, price > 0 ? price.ToString("#,#") : "0");
 		
 		return string.Format(formatInfo, price > 0 ? price.ToString("#,#") : "0");
+	}
+	
+	public static void LogError(string message)
+	{
+		Debug.LogError(message);
 	}
 	
 	public static string ConvertToStringAddSign(int value)

@@ -45,6 +45,8 @@ public enum ItemType
 	Quest,	// 퀘스트
 
 	Hero,
+
+	Weapon = HeroItem, Artifact = HeroItem, Item = HeroItem, Upgrade = HeroItem, All = HeroItem, None = HeroItem, // other names for hero equipment
 }
 public enum ITEMBOX_ITEM
 {

@@ -1,0 +1,9 @@
+public class BuildConfigGoogleGlobal : BuildConfigDefault
+{
+	public BuildConfigGoogleGlobal()
+	{
+		buildConfigName = "GoogleGlobal";
+		storeID = StoreID.GooglePlayGlobal;
+		storeUnit = StoreUnit.US_Dollar;
+	}
+}
