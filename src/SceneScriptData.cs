@@ -173,7 +173,7 @@ public class SceneScriptData : MonoBehaviour
 				// every other case the state stays NO_RONIN.
 				RONINEVENTSTATE state = RONINEVENTSTATE.NO_RONIN;
 				
-				PlayerClanData playerClanData = HQ.instance.playerData.GetClanData( ClanID.SwordOfInvincibility);
+				ClanData playerClanData = HQ.instance.playerData.GetClanData( ClanID.SwordOfInvincibility);
 				if( playerClanData != null )
 				{
 					if( HQ.instance.campaignCompensationClanID == ClanID.SwordOfInvincibility )
@@ -799,7 +799,7 @@ public class SceneScriptData : MonoBehaviour
 		// matter.
 		float speed = 1.0f / eventValue.zoomInTime;
 		
-		if( eventValue.zoomInOutState == EventData.ZOOMINOUTSTATE.ZOOMIN )
+		if( eventValue.zoomInOutState == EventData.ZOOMINOUT.ZOOM_IN )
 		{
 			while( clCamera.zoom > eventValue.zoomValue )
 			{
