@@ -764,7 +764,7 @@ public class ClChamp : ClMobileUnit
             game.heroInfoUiManager.UpdateExp(fRatio);
     }
 
-    public void GetGold(float recv_gold, ClUnit giver)
+    public void GetGold(float recv_gold, ClUnit giver = null)
     {
         if (getGoldRatio > 0)
         {
@@ -953,7 +953,7 @@ public class ClChamp : ClMobileUnit
         }
     }
 
-    protected void ProcessSkillEffect(int skillIndex, bool toggle, Transform node)
+    protected void ProcessSkillEffect(int skillIndex, bool toggle, Transform node = null)
     {
         if (skillEffect[skillIndex] != null)
         {

@@ -146,7 +146,7 @@ public class ClDoomCaster : ClChampRanged
                     continue;
 
                 SelectSkill(2);
-                controller.currentBehavior.DoTransition(new ClAIBehaviorSkillTarget(this, ally));
+                controller.currentBehavior.DoTransition(new ClAIBehaviorSkillTarget(this, ally, currentSkillRange));
                 break;
             }
         }

@@ -102,7 +102,7 @@ public class ClDungeonPortalManager : MonoBehaviour
 		if( startedRecovery )
 			return;
 		
-		ClUnit unit = other.GetUnit();
+		ClUnit unit = ClHelper.GetUnit(other);
 
 		if( unit != ClGame.Instance().currentControlUnit )
 			return;

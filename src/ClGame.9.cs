@@ -680,7 +680,7 @@ public partial class ClGame : MonoBehaviour {
 		return projectile;
 	}
 
-	public ClProjectile SpawnFollowProjectile(string prefabName, ClUnit parent, int projectileLayer, bool isBaseAttack) {
+	public ClProjectile SpawnFollowProjectile(string prefabName, ClUnit parent, int projectileLayer, bool isBaseAttack = false) {
 		Quaternion rot = parent.myTransform.rotation;
 		ClProjectile projectile = CreateProjectileObject(prefabName, parent, parent.myTransform.position, rot, projectileLayer, isBaseAttack);
 		projectile.targetType = EProjectileTargetType.PTT_FOLLOW_PARENT;
