@@ -59,7 +59,7 @@ public class ParticleEventInfo : AnimEventInfo
 	public Vector3 pos = Vector3.zero;
 	public Vector3 rot = Vector3.zero;
 	public float advance;
-	public bool bEnable;
+	public bool bEnable = true;
 	public EPSpawnType spawnType;
 
 	public ParticleEventInfo(string ani, float time, string obj, string node, float advance, EPSpawnType spawnType) : base (ani, time)
@@ -120,7 +120,7 @@ public class UnitInfo {
 	{
 		animEventSounds.Add(new SoundEventInfo(anim, time, clip));
 	}
-	public void BaseAttackEvt(string anim, float time, int param)
+	public void BaseAttackEvt(string anim, float time, int param = 0)
 	{
 		animEventBaseAttacks.Add(new BaseAttackEventInfo(anim, time, param));
 	}
