@@ -890,11 +890,11 @@ public class HQ : MonoBehaviour
 
 		_campaignClanList.Clear();
 		UIDatabase.Clan[] clans = database.GetClans();
-		foreach (UIDatabase.Clan clan in clans)
+		foreach (UIDatabase.Clan clan_i in clans)
 		{
-			if (clan.state == UIDatabase.Clan.State.Playable && clan.ID != campaignCompensationClanID)
+			if (clan_i.state == UIDatabase.Clan.State.Playable && clan_i.ID != campaignCompensationClanID)
 			{
-				_campaignClanList.Add(clan.ID);
+				_campaignClanList.Add(clan_i.ID);
 			}
 		}
 		Utilities.Shuffle(_campaignClanList);
