@@ -1,0 +1,29 @@
+// The start: does Unity's part for the game's scripts and nothing more. It runs the game-server stand-in on this
+// machine and points the server setting at it, registers a builder per scene (the root objects the scripts hang on,
+// named as the scripts look them up), loads the boot scene and runs frames until the game quits or time runs out.
+using System;
+using UnityEngine;
+
+static class Start
+{
+	const int MaxFrames = 30 * 60;
+
+	static int Main(string[] args)
+	{
+		using (GameServer.GameServerHost server = GameServer.GameServerHost.Start())
+		{
+			Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", server.Prefix);
+			CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.GoogleGlobal;
+			if (args.Length > 0)
+				build = (CustomBuild.BuildConfigType)Enum.Parse(typeof(CustomBuild.BuildConfigType), args[0]);
+
+			Host.RegisterScene("Boot", () => Scenes.Boot(build));
+			Host.RegisterScene("UI Main", Scenes.MainMenu);
+			Host.RegisterScene("UI Loading", Scenes.Loading);
+			Application.LoadLevel("Boot");
+			int frames = Host.RunUntilQuit(MaxFrames);
+			Debug.Log("Start: ran " + frames + " frames in scene '" + Application.loadedLevelName + "'");
+		}
+		return 0;
+	}
+}
