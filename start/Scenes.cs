@@ -2,10 +2,13 @@
 // children they look up by name. They add the game's own scripts and set no game values; the tests use them too.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
-	/// <summary>The boot scene: the persistent managers, then the splash and first-run pages.</summary>
-	public static void Boot(CustomBuild.BuildConfigType build)
+	/// <summary>
+	/// The boot scene: the persistent managers, then the splash and first-run pages. The game's tables (UIDatabase) are
+	/// scene data that is not in the tree: a test may fill them before HQ wakes, as the scene's inspector values would.
+	/// </summary>
+	public static void Boot(CustomBuild.BuildConfigType build, System.Action<UIDatabase> database = null)
 	{
 		// The build's own choice, set before CustomBuild wakes as a scene's inspector value is.
 		GameObject custom = new GameObject("CustomBuild");
@@ -19,7 +22,10 @@ public static class Scenes
 		GameObject hq = new GameObject("_HQ");
 		Child(hq, "SoundManager").AddComponent<SoundManager>();
 		hq.active = false;
-		hq.AddComponent<HQ>()._database = hq.AddComponent<UIDatabase>();
+		HQ hqScript = hq.AddComponent<HQ>();
+		hqScript._database = hq.AddComponent<UIDatabase>();
+		if (database != null)
+			database(hqScript._database);
 		hq.active = true;
 		FBManager fb = FBManager.Instance;
 

@@ -31,9 +31,9 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>Boots the persistent managers as the start's boot scene does, with the given build.</summary>
-	protected static void Boot(CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.Default)
+	protected static void Boot(CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.Default, Action<UIDatabase> database = null)
 	{
-		Host.RegisterScene("Boot", () => Scenes.Boot(build));
+		Host.RegisterScene("Boot", () => Scenes.Boot(build, database));
 		Application.LoadLevel("Boot");
 		Host.Frame();
 	}
