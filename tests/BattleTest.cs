@@ -1,0 +1,115 @@
+// Battle test base: a mission scene as the start builds it (Scenes.Mission, with the battle prefabs of
+// Scenes.BattlePrefabs), the unit prefabs a stage loads with their inspector values and animation clips, units spawned
+// through the game's own ClGame.SpawnUnit, and frames run through the host.
+using System;
+using System.IO;
+using UnityEngine;
+
+public abstract class BattleTest : GameTest
+{
+	// The engine logs a script's exception instead of throwing it, as Unity does: the log is kept to look into.
+	protected readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected BattleTest()
+	{
+		Console.SetOut(log);
+		// Each test is a fresh run of the program: the unit database is built again by the first ClGame.Start.
+		ClGlobal.initGameData = false;
+	}
+
+	public override void Dispose()
+	{
+		base.Dispose();
+		Console.SetOut(console);
+	}
+
+	protected static ClGame game { get { return ClGame.Instance(); } }
+
+	/// <summary>
+	/// Loads a mission scene for the stage (with HQ if the test booted it first) and runs frames until the match has
+	/// started (ClGame.Start, the stage set-up, the opening and the heroes). The unit prefabs the stage spawns are
+	/// filled in by <paramref name="prefabs"/> (default: <see cref="StagePrefabs"/>) once the scene's objects are awake
+	/// and the unit database knows their paths (ClGlobal.Start builds it once; ClGame.Start's own call then keeps it).
+	/// </summary>
+	protected void Mission(int stageID, Action prefabs = null, MissionInfo.Type type = MissionInfo.Type.RegularWar)
+	{
+		Host.RegisterScene("Mission", () =>
+		{
+			// A small map (16 tiles a side) holds a stage's bases and keeps the path searches short.
+			Scenes.Mission(stageID, type, false, 16);
+			ClGlobal.Start();
+			(prefabs ?? StagePrefabs)();
+		});
+		Application.LoadLevel("Mission");
+		Run(4);
+	}
+
+	/// <summary>
+	/// The prefabs of stages 1 and 2 without HQ: the castle and ogre camp, the red turret, their minions and the hero
+	/// Pele, with plain stats (HP, attack damage, armor, move speed) as a designer would set them.
+	/// </summary>
+	protected static void StagePrefabs()
+	{
+		Clips(Prefab<ClNexus>(EUnitID.UIDS_EternianCastle, 3000f), "idle", 1f, "destroy building", 1f);
+		Clips(Prefab<ClNexus>(EUnitID.UIDS_OgreCamp, 3000f), "idle", 1f, "destroy building", 1f);
+		ClTurret turret = Prefab<ClTurret>(EUnitID.UIDT_StandardTurret, 1500f, 40f, 20f);
+		turret.attackSpeed = 1f;
+		Clips(turret, "idle", 1f, "attack", 1f, "destroy building", 1f);
+		foreach (EUnitID minion in new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDM_Ogre })
+			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+		ClPele pele = Prefab<ClPele>(EUnitID.UIDC_Pele, 500f, 30f, 10f, 4f);
+		pele.SPMax = 300f;
+		pele.growingFireEffect = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+			pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
+		Clips(pele, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f, "skill1", 1f, "skill2", 1f, "skill3", 1f, "skill4", 1f);
+	}
+
+	/// <summary>The prefab of a unit, with its script and the inspector values a designer would set.</summary>
+	protected static T Prefab<T>(EUnitID id, float hpMax, float ad = 0f, float armor = 0f, float moveSpeed = 0f) where T : ClUnit
+	{
+		GameObject prefab = (GameObject)Resources.Load(ClGlobal.GetUnitInfo(id).prefabName);
+		T unit = prefab.AddComponent<T>();
+		unit.unitID = id;
+		unit.HPMax = hpMax;
+		unit.AD = ad;
+		unit.armor = armor;
+		unit.moveSpeed = moveSpeed;
+		return unit;
+	}
+
+	/// <summary>Gives a prefab its animation clips (name, length in seconds, ...), as the model asset would.</summary>
+	protected static Animation Clips(ClUnit prefab, params object[] nameAndLength)
+	{
+		Animation animation = prefab.gameObject.GetComponent<Animation>() ?? prefab.gameObject.AddComponent<Animation>();
+		for (int i = 0; i < nameAndLength.Length; i += 2)
+		{
+			AnimationClip clip = new AnimationClip();
+			clip.name = (string)nameAndLength[i];
+			clip.length = Convert.ToSingle(nameAndLength[i + 1]);
+			animation.AddClip(clip, clip.name);
+		}
+		return animation;
+	}
+
+	/// <summary>Spawns a unit through the game's own SpawnUnit (prefab, animation events, team lists, stats).</summary>
+	protected static T Spawn<T>(EUnitID id, ETeamType team, Vector3 position) where T : ClUnit
+	{
+		return game.SpawnUnit(id, team, position, Quaternion.identity).GetComponent<T>();
+	}
+
+	/// <summary>Two opposing units a few metres apart in the middle of the map: a blue one and a red one.</summary>
+	protected static void Opponents<TBlue, TRed>(EUnitID blueID, EUnitID redID, out TBlue blue, out TRed red, float distance = 2f)
+		where TBlue : ClUnit where TRed : ClUnit
+	{
+		Vector3 centre = new Vector3(game.GetWorldMapWidth() * 0.5f, 0f, game.GetWorldMapHeight() * 0.5f);
+		blue = Spawn<TBlue>(blueID, ETeamType.TT_BLUE, centre);
+		red = Spawn<TRed>(redID, ETeamType.TT_RED, centre + new Vector3(distance, 0f, 0f));
+	}
+
+	protected static void Run(int frames) { Host.Step(frames); }
+
+	/// <summary>Runs frames for about the given game time.</summary>
+	protected static void RunSeconds(float seconds) { Host.Step(Mathf.CeilToInt(seconds / Host.FrameStep)); }
+}
