@@ -37,10 +37,9 @@ public class ClBambooWarrior : ClChamp
 				Flexible_Stack = 0;
 				return 0.0f;
 			}
-			else if (Flexible_Stack == 4)
+			else if (++Flexible_Stack == 4)
 			{
 				bFlexibility = true;
-				Flexible_Stack++;
 			}
 
 			return base.TakePhysicalDamage(AD, attacker, isBaseAttack);
@@ -61,10 +60,9 @@ public class ClBambooWarrior : ClChamp
 				Flexible_Stack = 0;
 				return 0.0f;
 			}
-			else if (Flexible_Stack == 4)
+			else if (++Flexible_Stack == 4)
 			{
 				bFlexibility = true;
-				Flexible_Stack++;
 			}
 			return base.TakeMagicalDamage(AP, attacker, isBaseAttack);
 		}

@@ -1441,12 +1441,12 @@ public class ClChamp : ClMobileUnit
                 float addValue = ClItemBonus.GetPowerScroll_Saint() + ClItemBonus.GetPowerScroll_Saint_AddValueByLevel() * (lev - 1);
                 if (unit.CanAddBuffBySuperpositionCnt(EUnitBuffType.UB_INCREASE_ARMOR_POWERSCROLL, 1))
                 {
-                    unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR_POWERSCROLL, ID, 0, 0, duration, 0f, addValue, 0f);
+                    unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR_POWERSCROLL, ID, 0, 0, duration, 1f, addValue, 0f);
                     bApply = true;
                 }
                 if (unit.CanAddBuffBySuperpositionCnt(EUnitBuffType.UB_INCREASE_MR_POWERSCROLL, 1))
                 {
-                    unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR_POWERSCROLL, ID, 0, 0, duration, 0f, addValue, 0f);
+                    unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR_POWERSCROLL, ID, 0, 0, duration, 1f, addValue, 0f);
                     bApply = true;
                 }
 

@@ -76,7 +76,7 @@ public class ClDriller : ClChamp {
                 first++;
             }
 
-            for (var i=first; i<last; ++i) {
+            for (var i=first; i<=last; ++i) {
                 // If damage summed since a hit within the last 3 s exceeds 70% max HP, it gains
                 // armor and MR x1.5 for 5 s and one skill cooldown resets. Then all tracking
                 // restarts.

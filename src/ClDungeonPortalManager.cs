@@ -114,7 +114,6 @@ public class ClDungeonPortalManager : MonoBehaviour
 		
 		ClGame.Instance().CreateInGameText( unit.gameObject, UITEXTTYPE.RECOVERHP, (int)recoveryHPValue );
 		
-		// The SP amount is passed to the same RecoverHp call as HP.
-		unit.RecoverHp( recoverySPValue, false );
+		unit.RecoverSp( recoverySPValue );
     }
 }

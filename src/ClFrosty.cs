@@ -123,8 +123,7 @@ public class ClFrosty : ClChampRanged
 					unit.MakeDebuff(EUnitDebuffType.UDB_DECREASE_MOVE, ID, 0, 0, 1f, IceFieldDebuff, 0f, 0f);
 				});
 
-				// Buff goes to blue-team champions only, not to this unit's own team as such.
-				GetAreaUnit(IceFieldPos, 0f, skillValidAttackRange[1], EUnitType.UT_CHAMP, ETeamType.TT_BLUE, 
+				GetAreaUnit(IceFieldPos, 0f, skillValidAttackRange[1], EUnitType.UT_CHAMP, teamType, 
 					delegate (ClUnit unit, float dist) {
 					unit.MakeBuff(EUnitBuffType.UB_INCREASE_MOVE, ID, 0, 0, 1f, IceFieldBuff, 0f, 0f);
 				});
@@ -204,6 +203,7 @@ public class ClFrosty : ClChampRanged
 			
 			IceFieldPos = skillGroundPos;
 			IceFieldTick = 3;
+			isFieldDamage = false;
 		}
 		else if (param == 300)
 		{

@@ -31,6 +31,7 @@ public partial class ClGame : MonoBehaviour {
 		float addExp = 0f;
 
 		bool isResetRebirthTime = false;
+		bool isInstantRespawn;
 
 		// Clears every unit's target on the dead unit and notifies it, so no one keeps attacking a
 		// corpse.
@@ -260,10 +261,11 @@ public partial class ClGame : MonoBehaviour {
 			}
 
 			// Minion and champion deaths are reported to every DoomCaster on both teams. Each call
-			// overwrites isResetRebirthTime, so the last DoomCaster checked decides its value.
+			// can set isResetRebirthTime; none clears what the Phoenix branch or another call set.
 			foreach(ClChamp _unit in listChampTeamRed) {
 				if(_unit.unitID == EUnitID.UIDC_DoomCaster) {
-					(_unit as ClDoomCaster).OnUnitDeath(deathUnit, out isResetRebirthTime);
+					(_unit as ClDoomCaster).OnUnitDeath(deathUnit, out isInstantRespawn);
+					isResetRebirthTime |= isInstantRespawn;
 				}
 
                 // Aeshma
@@ -275,7 +277,8 @@ public partial class ClGame : MonoBehaviour {
 
 			foreach(ClChamp _unit in listChampTeamBlue) {
 				if(_unit.unitID == EUnitID.UIDC_DoomCaster) {
-					(_unit as ClDoomCaster).OnUnitDeath(deathUnit, out isResetRebirthTime);
+					(_unit as ClDoomCaster).OnUnitDeath(deathUnit, out isInstantRespawn);
+					isResetRebirthTime |= isInstantRespawn;
 				}
 
                 // Aeshma

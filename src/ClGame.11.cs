@@ -494,10 +494,6 @@ public partial class ClGame : MonoBehaviour {
         {   // 금 상자
             CreateGoldTreasureBox();
         }
-
-        AchievementSubmitProcess(AchievementInfo.Type.GENERAL_1, 1);
-        AchievementSubmitProcess(AchievementInfo.Type.GENERAL_2, 1);
-        AchievementSubmitProcess(AchievementInfo.Type.GENERAL_3, 1);
     }
     /// <summary>
     /// 획득 아이템은   HP, MP 회복 포션, 골드 이다

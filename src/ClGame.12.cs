@@ -489,15 +489,13 @@ public partial class ClGame : MonoBehaviour {
 				{
 					if(CustomBuild.instance._isfacebook)
 					{
-						// The HERO_0 item is granted only on builds with _isfacebook set; on
-						// others the achievement is marked clear with no item.
 						FBManager.Instance.TryLogin();
 						FBManager.PostAchievement("Gained the Assassin Achievement!", "The best mobile AOS action game!", "http://www.studio.example/facebook_icons/achievement.jpg");
-						ItemData item = new ItemData(AchievementInfo.GetHero0_ItemID());
-						item.amount = AchievementInfo.GetHero0_Amount();
-					
-						HQ.instance.campaignPlayerData.inventory.AddItem(item);
 					}
+					ItemData item = new ItemData(AchievementInfo.GetHero0_ItemID());
+					item.amount = AchievementInfo.GetHero0_Amount();
+					
+					HQ.instance.campaignPlayerData.inventory.AddItem(item);
 				}
 				else if(type == AchievementInfo.Type.HERO_1)
 				{

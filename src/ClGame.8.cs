@@ -339,12 +339,11 @@ public partial class ClGame : MonoBehaviour {
 			if(resultUnits.Length==0)
 				return;
 			meleeID = resultUnits[0].ID;
-			// On stages 29 and 34, the second entry replaces the melee ID and the ranged unit
-			// keeps the default Archer. Those stages therefore need at least two minions at the HQ
-			// camp.
+			// On stages 29 and 34, the second entry is the ranged unit. Those stages therefore need
+			// at least two minions at the HQ camp.
 			if(stageID == 29 || stageID == 34)
 			{
-				meleeID = resultUnits[1].ID;
+				rangedID = resultUnits[1].ID;
 			}
 			else
 			{
@@ -562,15 +561,15 @@ public partial class ClGame : MonoBehaviour {
 				dungeonRanged = champObject.GetComponent<ClUnit>();
 			}
 			
-			// Both minions follow the controlled unit at a distance of 3, and each list also holds
-			// the ranged minion.
+			// Both minions follow the controlled unit at a distance of 3, each with the other in its
+			// list.
 			List<ClUnit> followTargetList = new List<ClUnit>();
 			followTargetList.Add(dungeonRanged);
 			ClAIBehavior meleeFollowBehavior = new ClAIBehaviorFollow(dungeonMelee, currentControlUnit, 3f, followTargetList);
 			dungeonMelee.controller.SetBehavior(meleeFollowBehavior);
 
 			List<ClUnit> followTargetList2 = new List<ClUnit>();
-			followTargetList2.Add(dungeonRanged);
+			followTargetList2.Add(dungeonMelee);
 			ClAIBehavior rangedFollowBehavior = new ClAIBehaviorFollow(dungeonRanged, currentControlUnit, 3f, followTargetList2);
 			dungeonRanged.controller.SetBehavior(rangedFollowBehavior);
 		}

@@ -85,8 +85,6 @@ public static partial class ClGlobal
 		// more than twice as late, so the two variants need separate values.
 		GetUnitInfo(EUnitID.UIDM_CountStein_1).BaseAttackEvt("attack", 22f / 30f);
 		GetUnitInfo(EUnitID.UIDM_CountStein_2).BaseAttackEvt("attack", 47f / 30f);
-		GetUnitInfo(EUnitID.UIDN_GhostKnight).BaseAttackEvt("attack", 0.57f);
-		GetUnitInfo(EUnitID.UIDN_GhostKnight).BaseAttackEvt("attack2", 0.45f, 100);
 		GetUnitInfo(EUnitID.UIDM_Burlock_1).BaseAttackEvt("attack", 0.2f);
 		GetUnitInfo(EUnitID.UIDM_Burlock_1).BaseAttackEvt("attack2", 0.23f, 100);
 		GetUnitInfo(EUnitID.UIDM_Burlock_2).BaseAttackEvt("attack", 0.54f);
@@ -204,8 +202,6 @@ public static partial class ClGlobal
 		GetUnitInfo(EUnitID.UIDN_DesertDragonBlue).BaseAttackEvt("attack2", 1.79f, 100);
 		GetUnitInfo(EUnitID.UIDN_DesertDragonRed).BaseAttackEvt("attack", 0.97f);
 		GetUnitInfo(EUnitID.UIDN_DesertDragonRed).BaseAttackEvt("attack2", 1.79f, 100);
-		GetUnitInfo(EUnitID.UIDM_PlayerUnit_1).BaseAttackEvt("attack", 0.57f);
-		GetUnitInfo(EUnitID.UIDM_PlayerUnit_1).BaseAttackEvt("attack2", 0.45f, 100);
 		GetUnitInfo(EUnitID.UIDM_PlayerUnit_2).BaseAttackEvt("attack", 1.43f);
 		GetUnitInfo(EUnitID.UIDM_PlayerUnit_2).BaseAttackEvt("attack2", 1.43f, 100);
 		GetUnitInfo(EUnitID.UIDM_ElviraClone).BaseAttackEvt("attack", 0.67f);

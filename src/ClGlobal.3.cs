@@ -159,8 +159,6 @@ public static partial class ClGlobal
         GetUnitInfo(EUnitID.UIDM_StonePazuzu).AnimEndEvt("attack2", 1.76f, 100);
         GetUnitInfo(EUnitID.UIDM_Aeshma_1).AnimEndEvt("attack", 1.33f, 0);
         GetUnitInfo(EUnitID.UIDM_Aeshma_1).AnimEndEvt("attack2", 1.76f, 100);
-        GetUnitInfo(EUnitID.UIDM_StonePazuzu).AnimEndEvt("attack", 1.33f, 0);
-        GetUnitInfo(EUnitID.UIDM_StonePazuzu).AnimEndEvt("attack2", 1.76f, 100);
         GetUnitInfo(EUnitID.UIDM_Andi_1).AnimEndEvt("attack", 1.06f, 0);
         GetUnitInfo(EUnitID.UIDM_Andi_1).AnimEndEvt("attack2", 0.9f, 100);
         GetUnitInfo(EUnitID.UIDM_Andi_2).AnimEndEvt("attack", 0.96f, 0);

@@ -71,10 +71,8 @@ public static partial class ClGlobal
         ClGlobal.GetUnitInfo(EUnitID.UIDC_Aeshma).SkillEvt("command of pit lord", 0.69f, 600);
 
         // Durante Demon
-        ClGlobal.GetUnitInfo(EUnitID.UIDC_DuranteDemon).SkillEvt("tongue bite", 0.96f, 100);
-        // The animation name must match the clip name exactly as written, spelling included, so it
-        // is kept here as it stands.
-        ClGlobal.GetUnitInfo(EUnitID.UIDC_DuranteDemon).SkillEvt("gravity shpere", 0.1f, 200);
+        ClGlobal.GetUnitInfo(EUnitID.UIDC_DuranteDemon).SkillEvt("tongue bite", 0.96f, 200);
+        ClGlobal.GetUnitInfo(EUnitID.UIDC_DuranteDemon).SkillEvt("gravity sphere", 0.1f, 100);
 
         // Max
         ClGlobal.GetUnitInfo(EUnitID.UIDC_Max).SkillEvt("fire blade", 0.7f, 100);

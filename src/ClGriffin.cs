@@ -84,7 +84,7 @@ public class ClGriffin : ClChamp
 				ProcessAttributeEffect(true);
 				bFortitude = true;
 			}
-			ADMultiply = 1.5f;
+			ADMultiply *= 1.5f;
 		}
 		else
 		{

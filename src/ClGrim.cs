@@ -130,7 +130,7 @@ public class ClGrim : ClChamp
 			float[] projectileDamage = new float[] { 40, 80, 120};			
 			
 			// Damage-over-time uses this unit's AP at hit time, not at cast time.
-			ClDebuff debuff = unit.MakeDebuff(EUnitDebuffType.UDB_DOT_GRIM, ID, 5, 1, 1f, 1f, projectileDamage[arraySkillStatus[3].level-1]+0.5f*AP, 0f);
+			ClDebuff debuff = unit.MakeDebuff(EUnitDebuffType.UDB_DOT_GRIM, ID, 5, 1, 1f, 1f, projectileDamage[arraySkillStatus[3].level-1]+0.5f*curAP, 0f);
 			if (debuff!=null)
 			{
 				debuff.effectObj = ParticleHelper.StartParticleEffect(unit.myTransform, skillEffect[3], skillEffectPos[3]);

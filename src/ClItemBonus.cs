@@ -967,7 +967,7 @@ public class ClItemBonus
                     {
                         if (unit.unitType == EUnitType.UT_MINION || unit.unitType == EUnitType.UT_MINION_RANGE)
                         {
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_AD, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_AD, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
 
                             GameObject go = ClHelper.CreateItemParticleForUnit(unit.myTransform, "effect/items effect/strength", lifeTime);
                             go.transform.position = unit.myTransform.position + new Vector3(0, unit.unitHeight * 0.2f, 0);
@@ -980,7 +980,7 @@ public class ClItemBonus
                     {
                         if (unit.unitType == EUnitType.UT_MINION || unit.unitType == EUnitType.UT_MINION_RANGE)
                         {
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_AD, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_AD, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
 
                             GameObject go = ClHelper.CreateItemParticleForUnit(unit.myTransform, "effect/items effect/strength", lifeTime);
                             go.transform.position = unit.myTransform.position + new Vector3(0, unit.unitHeight * 0.2f, 0);
@@ -1002,9 +1002,9 @@ public class ClItemBonus
                     {
                         if (unit.unitType == EUnitType.UT_MINION || unit.unitType == EUnitType.UT_MINION_RANGE)
                         {
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
                             
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
 
                             GameObject go = ClHelper.CreateItemParticleForUnit(unit.myTransform, "effect/items effect/protection", lifeTime);
                             // The height offset uses the caster's height, not the minion's.
@@ -1018,9 +1018,9 @@ public class ClItemBonus
                     {
                         if (unit.unitType == EUnitType.UT_MINION || unit.unitType == EUnitType.UT_MINION_RANGE)
                         {
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_ARMOR, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
                             
-                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR, champ.ID, 0, 0, lifeTime, 0, addValue, 0);
+                            unit.MakeBuff(EUnitBuffType.UB_INCREASE_MR, champ.ID, 0, 0, lifeTime, 1, addValue, 0);
 
                             GameObject go = ClHelper.CreateItemParticleForUnit(unit.myTransform, "effect/items effect/protection", lifeTime);
                             go.transform.position = unit.myTransform.position + new Vector3(0, champ.unitHeight * 0.5f,0);

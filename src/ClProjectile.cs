@@ -389,9 +389,9 @@ public class ClProjectile : MonoBehaviour
 	{
         yield return null;    //Wait for another player's local transform.rotation
         
-		// Bounds are twice the map width on both axes.
+		// Bounds are twice the map width and height.
 		float worldMaxWidth = ClGame.Instance ().GetWorldMapWidth () * 2;
-		float worldMaxHeight = ClGame.Instance ().GetWorldMapWidth () * 2;
+		float worldMaxHeight = ClGame.Instance ().GetWorldMapHeight () * 2;
 		Vector3 move_vec = targetVec * flyingSpeed;
 		// Assumes targetVec is a unit direction: the stop point is flyingMaxDistance along it, and
 		// speed is flyingSpeed.

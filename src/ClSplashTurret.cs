@@ -77,9 +77,9 @@ public class ClSplashTurret : ClTurret
             //만약 챔프일 경우에는 건물 보너스만큼 데미지 감소
             if( unit.unitType == EUnitType.UT_CHAMP )
             {
-                // Champions take less by the team's building bonus; if the bonus exceeds the
+                // Champions take less by their own team's building bonus; if the bonus exceeds the
                 // damage the result goes negative.
-                damage -= ClBuildingBonus.GetMatherTree( teamType );
+                damage -= ClBuildingBonus.GetMatherTree( unit.teamType );
             }
 
             unit.TakeTrueDamage( damage, this );

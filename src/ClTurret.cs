@@ -410,7 +410,7 @@ public class ClTurret : ClUnit
 		}
 		else
 		{
-			enemyMinion	= game.FindAttackableEnemyUnit(this, EUnitType.UT_CHAMP);
+			enemyMinion	= game.FindAttackableEnemyUnit(this, EUnitType.UT_MINION | EUnitType.UT_MINION_RANGE | EUnitType.UT_SUMMON_CREATURE);
 			
 			if(enemyMinion)
 			{

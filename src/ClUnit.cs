@@ -1059,9 +1059,7 @@ public class ClUnit : MonoBehaviour
 			attacker.OnDealDamage(this, resultDamage, EBaseAttackType.BAT_PHYSICAL);
 			if(attacker.lifeSteal > 0f)
 			{
-				// Life steal takes this unit's lifeSteal field, not the attacker's, so it heals
-				// the attacker by resultDamage times the victim's value.
-				attacker.RecoverHp(resultDamage * lifeSteal, false);
+				attacker.RecoverHp(resultDamage * attacker.lifeSteal, false);
 
 				ParticleHelper.StartParticleEffect(attacker.myTransform, "effect/etc/life steal", new Vector3(0f, attacker.unitHeight * .5f, 0f));
 			}
@@ -1131,7 +1129,7 @@ public class ClUnit : MonoBehaviour
 			attacker.OnDealDamage(this, resultDamage, EBaseAttackType.BAT_MAGICAL);
 			if(attacker.lifeSteal > 0f)
 			{
-				attacker.RecoverHp(resultDamage * lifeSteal, false);
+				attacker.RecoverHp(resultDamage * attacker.lifeSteal, false);
 				
 				ParticleHelper.StartParticleEffect(attacker.myTransform, "effect/etc/life steal", new Vector3(0f, attacker.unitHeight * .5f, 0f));
 			}
@@ -2733,7 +2731,7 @@ public class ClUnit : MonoBehaviour
 			Vector3 firePos2;
 			if(mr.fireNode2.Length > 0)
 			{
-				firePos2 = ClGlobal.FindChild(myTransform, mr.fireNode).position + mr.firePos;
+				firePos2 = ClGlobal.FindChild(myTransform, mr.fireNode2).position + mr.firePos2;
 			}
 			else
 			{
@@ -3691,6 +3689,9 @@ public class ClUnit : MonoBehaviour
 						break;
 						
 					case EUnitDebuffType.UDB_DOT_SENTINEL:
+					case EUnitDebuffType.UDB_DOT_BESERKERKING:
+					case EUnitDebuffType.UDB_DOT_POISONELEMENTAL:
+					case EUnitDebuffType.UDB_DOT_MAX:
 						debuff.fParam1 += debuff.fParam2;
 						debuff.iParam1--;
 
@@ -3852,16 +3853,6 @@ public class ClUnit : MonoBehaviour
 				TakeTrueDamage(fDotTrueStackDmg, target, false);
 				fDotTrueTick = 1.0f;
 				bProcesDotTrueStack = false;
-				
-				if(elviraDebuffs.Count > 0)
-				{
-					foreach( ClDebuff debuff2 in elviraDebuffs )
-					{
-						// This decrements the elvira list, not the true damage list, so true
-						// damage stacks count down only in their own per-debuff case.
-						debuff2.iParam1--;
-					}
-				}
 			}
 			
 			dotTrueDebuffs.Clear();

@@ -496,13 +496,12 @@ public class ClMobileUnit : ClUnit
 			{
 				if( Math.Abs( bestNode.x - targetUnit.smallTileIndexX ) < 4 && Math.Abs( bestNode.z - targetUnit.smallTileIndexZ ) < 4 )
 				{
-					// The OR with a nonzero flag makes each term nonzero, so any node within 3
-					// tiles of a nexus counts as reached. These indices are [x, z] while the table
-					// elsewhere is [z, x].
-					if( (game.smallTileInfo[bestNode.x + 1, bestNode.z].pathType | EPathType.PT_BLOCK_STRUCTURE) != 0
-					  ||(game.smallTileInfo[bestNode.x - 1, bestNode.z].pathType | EPathType.PT_BLOCK_STRUCTURE) != 0
-					  ||(game.smallTileInfo[bestNode.x, bestNode.z + 1].pathType | EPathType.PT_BLOCK_STRUCTURE) != 0
-					  ||(game.smallTileInfo[bestNode.x, bestNode.z - 1].pathType | EPathType.PT_BLOCK_STRUCTURE) != 0 )
+					// A node within 3 tiles of a nexus counts as reached when a tile beside it is
+					// blocked by a structure.
+					if( (game.smallTileInfo[bestNode.z, bestNode.x + 1].pathType & EPathType.PT_BLOCK_STRUCTURE) != 0
+					  ||(game.smallTileInfo[bestNode.z, bestNode.x - 1].pathType & EPathType.PT_BLOCK_STRUCTURE) != 0
+					  ||(game.smallTileInfo[bestNode.z + 1, bestNode.x].pathType & EPathType.PT_BLOCK_STRUCTURE) != 0
+					  ||(game.smallTileInfo[bestNode.z - 1, bestNode.x].pathType & EPathType.PT_BLOCK_STRUCTURE) != 0 )
    							bReached = true;
 				}
 			}

@@ -208,7 +208,7 @@ public class SkillUiManager : MonoBehaviour {
 	}
 	
 	public void ShowNoManaText(){
-		game.CreateInGameText(champ.gameObject,UITEXTTYPE.NOMANA,0);		
+		game.CreateInGameText(champ.gameObject,UITEXTTYPE.NOMANA);		
 	}
 
 	public bool IsNeedManaForUseSkill(int skillIdx, int skillLevel){

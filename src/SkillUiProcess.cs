@@ -153,10 +153,10 @@ public class SkillUiProcess : MonoBehaviour
     }
 
     public void AddSkillLevel(int _level){
-		// A level below 1 only shows the lev1 sprite and leaves the skill blocked; levels above 4
+		// A level below 1 only shows the lev0 sprite and leaves the skill blocked; levels above 4
 		// are ignored.
 		if(_level<1){
-			levelImg.spriteName = "lev1";
+			levelImg.spriteName = "lev0";
 			return;
 		}else if(_level>4){
 			return;
