@@ -736,7 +736,7 @@ public partial class ClGame : MonoBehaviour {
         if(fogUseOn == true)
         {
             //Fog Alpha Change
-            if( listFogMesh[0].active == false ) FogOnOffInGameTime(true);
+            if( listFogMesh.Count > 0 && listFogMesh[0].active == false ) FogOnOffInGameTime(true);
 
             for(int z=0; z < smallTileHeightNum+1; z++)
             {
