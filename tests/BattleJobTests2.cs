@@ -18,13 +18,41 @@ public class BattleJobTests2 : BattleTest
 			pele.growingFireEffect = new GameObject[5];
 			for (int i = 0; i < 5; i++)
 				pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
+			// The models carry their sound source (the animation events play their sounds on it).
+			foreach (EUnitID unit in new EUnitID[] { EUnitID.UIDC_Pele, EUnitID.UIDM_Ogre })
+			{
+				GameObject model = Asset(ClGlobal.GetUnitInfo(unit).prefabName);
+				if (model.GetComponent<AudioSource>() == null)
+					model.AddComponent<AudioSource>();
+			}
+			string[] skills = { "fire blow", "fire elemental", "fire trap", "volcano" };
+			Clips(pele, skills[0], 1f, skills[1], 1f, skills[2], 1f, skills[3], 1f);
+			for (int i = 0; i < 4; i++)
+			{
+				pele.skillAnimations[i] = skills[i];
+				pele.skillManaCost[i] = Levels(40f + 10f * i);
+				pele.skillCooldownTime[i] = Levels(8f);
+				pele.skillRange[i] = Levels(6f);
+				pele.skillTargetFilter[i] = SkillTargetFilter.STF_OPPOSITE_TEAM;
+			}
+			pele.skillTypes = new SkillType[] { SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE };
 			BattleInfoWindowPrefab();
+			TextPrefabs();
 			ClGame stage = GameObject.Find("ClGame").GetComponent<ClGame>();
 			stage.dungeonSpawnPos = spawn;
 			if (scene != null)
 				scene(stage);
 		}, type);
 		return (ClChamp)game.currentControlUnit;
+	}
+
+	// A skill table's value, the same at each of the four levels.
+	static SkillValueByLevel Levels(float value)
+	{
+		SkillValueByLevel table = new SkillValueByLevel();
+		for (int i = 0; i < 4; i++)
+			table[i] = value;
+		return table;
 	}
 
 	// The asset Resources gives for a path (a prefab the test fills in, as Scenes.BattlePrefabs does).
@@ -50,6 +78,19 @@ public class BattleJobTests2 : BattleTest
 		foreach (System.Reflection.FieldInfo field in window.GetType().GetFields())
 			if (field.GetValue(window) == null && (field.FieldType == typeof(UISprite) || field.FieldType == typeof(UILabel)))
 				field.SetValue(window, field.FieldType == typeof(UISprite) ? (object)Part<UISprite>(window.gameObject, field.Name) : Part<UILabel>(window.gameObject, field.Name));
+	}
+
+	// The floating texts (damage, gold, XP, level-up, ...), one prefab a kind.
+	static void TextPrefabs()
+	{
+		foreach (UITEXTTYPE type in Enum.GetValues(typeof(UITEXTTYPE)))
+		{
+			GameObject text = Asset("text_" + type);
+			if (text.GetComponent<UiTextShowProcess>() != null)
+				continue;
+			text.AddComponent<UILabel>();
+			text.AddComponent<UiTextShowProcess>().uiTextType = type;
+		}
 	}
 
 	// The battle statistics window: its widgets, and the four players' item, enchantment and miracle slots.
@@ -103,5 +144,190 @@ public class BattleJobTests2 : BattleTest
 		Assert.True((hero.myTransform.position - goal).magnitude < 1f, "arrived at " + hero.myTransform.position);
 		Assert.True(widest > 5f, "went round the wall: " + widest);
 		NoErrors();
+	}
+
+	[Fact]
+	public void B15_FogOfWar()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, stage => stage.fogUseOn = true);
+		ClMinion near = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(13f, 0f, 10f));
+		ClMinion far = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(34f, 0f, 34f));
+		Run(2);
+		Assert.True(near.insideFogReveal);
+		Assert.False(far.insideFogReveal);
+		Assert.True(game.fogTileCornerInfoCurrent[hero.smallTileIndexZ, hero.smallTileIndexX].targetAlpha < game.fogMaxAlpha);
+		Assert.Equal(game.fogMaxAlpha, game.fogTileCornerInfoCurrent[far.smallTileIndexZ, far.smallTileIndexX].targetAlpha);
+		Assert.Contains(hero, game.listSightTeamBlue);
+		Assert.Contains(far, game.listSightTeamRed);
+
+		// The fog follows the hero: across the map the far ogre comes into sight and the near one goes into the fog.
+		hero.myTransform.position = new Vector3(31f, 0f, 34f);
+		Run(2);
+		Assert.True(far.insideFogReveal);
+		Assert.False(near.insideFogReveal);
+		Assert.True(game.fogTileCornerInfoCurrent[far.smallTileIndexZ, far.smallTileIndexX].currentAlpha < game.fogMaxAlpha);
+		NoErrors();
+	}
+
+	[Fact]
+	public void B17_SkillCastingAndSkillPoints()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f));
+		SkillUiProcess[] buttons = game.skillUiManager.skillUiProcess;
+		RunSeconds(1f);
+		Assert.Equal(1, hero.skillLevelUpPoint);
+		Assert.True(buttons[0].addSkillMove.gameObject.active);
+
+		// A touch on a skill not learned yet aims nothing.
+		buttons[0].SendMessage("OnClick");
+		Assert.Equal(ESkillUIStatus.ST_NONE, game.selectedSkillStatus);
+
+		// The "+" spends the point on its skill.
+		buttons[0].addSkillMove.SendMessage("OnClick");
+		Assert.Equal(1, hero.arraySkillStatus[0].level);
+		Assert.Equal(0, hero.skillLevelUpPoint);
+		Assert.Equal("lev1", buttons[0].transform.FindChild("level").GetComponent<UISprite>().spriteName);
+		Assert.False(buttons[1].addSkillMove.gameObject.active || buttons[3].addSkillMove.gameObject.active);
+
+		// Touch the skill, then the ground: the fire blow is cast there, its mana paid and its cooldown running.
+		float sp = hero.SP;
+		buttons[0].SendMessage("OnClick");
+		Assert.Equal(ESkillUIStatus.ST_GROUND_READY, game.selectedSkillStatus);
+		hero.controller.SendEvent(EEventType.EVT_CLICKED_GROUND, new PositionEventArgs(new Vector3(13f, 0f, 10f)));
+		RunSeconds(1.5f);
+		Assert.Equal(ESkillUIStatus.ST_NONE, game.selectedSkillStatus);
+		Assert.True(hero.arraySkillStatus[0].isCoolDown);
+		Assert.InRange(hero.SP, sp - 40f, sp - 35f);
+		NoErrors();
+	}
+
+	[Fact]
+	public void B19_BattleWindows()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f));
+		foreach (float z in new float[] { 12f, 14f })
+		{
+			ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(10f, 0f, z));
+			ogre.ReduceHP(ogre.HP + 1f, hero);
+		}
+		OptionButton option = (OptionButton)UnityEngine.Object.FindObjectOfType(typeof(OptionButton));
+		BattleInfo info = (BattleInfo)UnityEngine.Object.FindObjectOfType(typeof(BattleInfo));
+
+		// The option window pauses the game.
+		float time = Time.time;
+		option.SendMessage("TouchOptionButton");
+		Run(10);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(time, Time.time);
+		Assert.True(option.optionWindow.gameObject.active);
+
+		// The battle statistics open over it: the hero's kills, deaths and minion kills.
+		info.SendMessage("OnClick");
+		Assert.Equal("[ffffff]0 /  [ff0000]0 [ffffff] /  2", info.battleinfoWindow.Player1_KDA_Txt.text);
+		// Closing one window keeps the pause while the other is open; closing both lets the game run again.
+		option.optionWindow.SendMessage("TouchOptionCancel");
+		Assert.Equal(0f, Time.timeScale);
+		info.battleinfoWindow.SendMessage("TouchOptionCancel");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(option.optionWindow.gameObject.active || info.battleinfoWindow.gameObject.active);
+
+		// Without HQ there is no menu to go back to: Main Menu only closes the window. Game End quits the program.
+		option.SendMessage("TouchOptionButton");
+		option.optionWindow.SendMessage("TouchMainMenu");
+		Run(1);
+		Assert.Equal("Mission", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
+		option.SendMessage("TouchOptionButton");
+		option.optionWindow.SendMessage("TouchGameEnd");
+		Assert.True(Host.QuitRequested);
+		Assert.Equal(1f, Time.timeScale);
+		NoErrors();
+	}
+
+	[Fact]
+	public void B20_DeathRespawnAndRevival()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, stage =>
+		{
+			GameObject revival = Asset("_GameResultUI/DungeonRevivalWindow");
+			revival.AddComponent<DungeonRevivalWindow>().label = Part<UILabel>(revival, "Label");
+		});
+		ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(12f, 0f, 10f));
+		ClMinion ogre2 = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(10f, 0f, 12f));
+		float gold = hero.gold;
+		float exp = hero.exp;
+		ogre.ReduceHP(ogre.HP + 1f, hero);
+		Assert.Equal(EUnitState.US_DEAD, ogre.unitState);
+		Assert.Equal(gold + ogre.giveGold, hero.gold, 1);
+		Assert.True(hero.exp > exp);
+		// A blow on the dead ogre pays nothing more.
+		ogre.ReduceHP(100f, hero);
+		Assert.Equal(gold + ogre.giveGold, hero.gold, 1);
+
+		// The hero falls; after a pause the revival window is offered, and OK brings the hero back at the floor's start.
+		hero.myTransform.position = new Vector3(20f, 0f, 20f);
+		hero.ReduceHP(hero.HP + 1f, ogre2);
+		Assert.Equal(EUnitState.US_DEAD, hero.unitState);
+		RunSeconds(1f);
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DungeonRevivalWindow)));
+		RunSeconds(3f);
+		DungeonRevivalWindow window = (DungeonRevivalWindow)UnityEngine.Object.FindObjectOfType(typeof(DungeonRevivalWindow));
+		Assert.NotNull(window);
+		window.SendMessage("TouchedOK");
+		Run(3);
+		Assert.NotEqual(EUnitState.US_DEAD, hero.unitState);
+		Assert.Equal(hero.HPMax, hero.HP);
+		Assert.True((hero.myTransform.position - new Vector3(10f, 0f, 10f)).magnitude < 0.01f);
+		Assert.True(window == null);
+		NoErrors();
+	}
+
+	// The stage editor: the mission scene opened in editor mode.
+	void Editor()
+	{
+		Host.RegisterScene("Mission", () =>
+		{
+			Scenes.Mission(301, MissionInfo.Type.Dungeon, true, 16);
+			ClGlobal.Start();
+			StagePrefabs();
+			BattleInfoWindowPrefab();
+		});
+		Application.LoadLevel("Mission");
+		Run(3);
+	}
+
+	[Fact]
+	public void B26_StageEditor()
+	{
+		string tileFile = Application.dataPath + "/scene file/RawData/Mission.TileInfo";
+		try
+		{
+			Editor();
+			Assert.Null(game.currentControlUnit);
+			// The engine's GUI pass reaches the editor's panels: the camera toolbar (Front by default) takes the camera.
+			game.SendMessage("OnGUI");
+			Assert.Equal(ClCameraState.CLCAM_FRONT, ClCamera.Instance().cameraState);
+
+			// Edit Block Mode on, three taps on the ground (as ClGameControl passes them): the second tile is tapped
+			// twice, which clears it again. Then Save Tile Info.
+			game.editorEditBlock = true;
+			Vector3 a = new Vector3(5.2f, 0f, 5.2f), b = new Vector3(6.2f, 0f, 5.2f), c = new Vector3(5.2f, 0f, 9.2f);
+			foreach (Vector3 tap in new Vector3[] { a, b, c, b })
+				game.OnClickTerrainPosition(tap);
+			Assert.True(game.IsBlockedAreaByObject(a) && game.IsBlockedAreaByObject(c));
+			Assert.False(game.IsBlockedAreaByObject(b));
+			game.SendMessage("SaveTileInfo");
+
+			// Opening the scene in the editor again loads the saved tiles.
+			Editor();
+			Assert.True(game.IsBlockedAreaByObject(a) && game.IsBlockedAreaByObject(c));
+			Assert.False(game.IsBlockedAreaByObject(b));
+			NoErrors();
+		}
+		finally
+		{
+			System.IO.File.Delete(tileFile);
+			System.IO.File.Delete(System.IO.Path.ChangeExtension(tileFile, ".txt"));
+		}
 	}
 }
