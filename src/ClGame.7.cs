@@ -792,7 +792,7 @@ public partial class ClGame : MonoBehaviour
 			clCamera.MoveToCamera(currentControlUnit.myTransform.position, 10f);
 		}
 
-		if (SceneScriptData.Instance().IsRightEventData(SCRIPTTYPE._Ending_))
+		if (SceneScriptData.Instance() && SceneScriptData.Instance().IsRightEventData(SCRIPTTYPE._Ending_))
 		{
 			StartCoroutine(ShowScriptProcess(SCRIPTTYPE._Ending_, EndGameProcess, winnerTeam, 1f, false));
 		}

@@ -6,6 +6,11 @@ using Xunit;
 
 public class BattleJobTests2 : BattleTest
 {
+	public BattleJobTests2(ServerFixture server)
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", server.Server.Prefix);
+	}
+
 	// A floor of the Ogre Cave dungeon (stage 301: no bases, no minion waves): the player's Pele starts at the floor's
 	// spawn point, given as the scene's inspector value.
 	ClChamp Floor(Vector3 spawn, MissionInfo.Type type = MissionInfo.Type.Dungeon, Action<ClGame> scene = null)
@@ -25,17 +30,7 @@ public class BattleJobTests2 : BattleTest
 				if (model.GetComponent<AudioSource>() == null)
 					model.AddComponent<AudioSource>();
 			}
-			string[] skills = { "fire blow", "fire elemental", "fire trap", "volcano" };
-			Clips(pele, skills[0], 1f, skills[1], 1f, skills[2], 1f, skills[3], 1f);
-			for (int i = 0; i < 4; i++)
-			{
-				pele.skillAnimations[i] = skills[i];
-				pele.skillManaCost[i] = Levels(40f + 10f * i);
-				pele.skillCooldownTime[i] = Levels(8f);
-				pele.skillRange[i] = Levels(6f);
-				pele.skillTargetFilter[i] = SkillTargetFilter.STF_OPPOSITE_TEAM;
-			}
-			pele.skillTypes = new SkillType[] { SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE };
+			Skills(pele, SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE);
 			BattleInfoWindowPrefab();
 			TextPrefabs();
 			ClGame stage = GameObject.Find("ClGame").GetComponent<ClGame>();
@@ -44,6 +39,24 @@ public class BattleJobTests2 : BattleTest
 				scene(stage);
 		}, type);
 		return (ClChamp)game.currentControlUnit;
+	}
+
+	// A hero's skill tables as its prefab holds them: each skill's type, animation (the clip its events are on), mana
+	// cost (40, 50, 60, 70), cooldown (8 s), range (6) and targets (enemies).
+	static void Skills(ClChamp hero, params SkillType[] types)
+	{
+		string[] clips = { "fire blow", "fire elemental", "fire trap", "volcano" };
+		for (int i = 0; i < 4; i++)
+		{
+			hero.skillAnimations[i] = hero is ClPele ? clips[i] : "";
+			hero.skillManaCost[i] = Levels(40f + 10f * i);
+			hero.skillCooldownTime[i] = Levels(8f);
+			hero.skillRange[i] = Levels(6f);
+			hero.skillTargetFilter[i] = SkillTargetFilter.STF_OPPOSITE_TEAM;
+		}
+		hero.skillTypes = types;
+		if (hero is ClPele)
+			Clips(hero, clips[0], 1f, clips[1], 1f, clips[2], 1f, clips[3], 1f);
 	}
 
 	// A skill table's value, the same at each of the four levels.
@@ -72,12 +85,43 @@ public class BattleJobTests2 : BattleTest
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	// A window's widgets, one child each for its sprite and label fields, as the window's prefab holds them.
-	static void Widgets(MonoBehaviour window)
+	// A window's widgets (its sprite, label, slider and group fields), one child each, as the window's prefab or scene
+	// object holds them.
+	static void Widgets(MonoBehaviour window, bool inScene = false)
 	{
 		foreach (System.Reflection.FieldInfo field in window.GetType().GetFields())
-			if (field.GetValue(window) == null && (field.FieldType == typeof(UISprite) || field.FieldType == typeof(UILabel)))
-				field.SetValue(window, field.FieldType == typeof(UISprite) ? (object)Part<UISprite>(window.gameObject, field.Name) : Part<UILabel>(window.gameObject, field.Name));
+		{
+			if (field.GetValue(window) != null || !(typeof(UIWidget).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(UISlider) || field.FieldType == typeof(GameObject)))
+				continue;
+			GameObject child = inScene ? new GameObject(field.Name) : Part<Transform>(window.gameObject, field.Name).gameObject;
+			child.transform.parent = window.transform;
+			field.SetValue(window, field.FieldType == typeof(GameObject) ? (object)child : child.AddComponent(field.FieldType));
+		}
+	}
+
+	// The reward dialog the mission scene holds ("_Reward"): its collection window with its panels and atlases.
+	static void RewardScene()
+	{
+		GameObject reward = new GameObject("_Reward");
+		reward.active = false;
+		GameObject collection = new GameObject("Collection");
+		collection.transform.parent = reward.transform;
+		AddCollectionManager manager = collection.AddComponent<AddCollectionManager>();
+		Widgets(manager, true);
+		manager.okButtons = new UILabel[0];
+		manager._atlas = new List<UIAtlas>();
+		for (int i = 0; i < 4; i++)
+			manager._atlas.Add(Asset("Atlas/Reward " + i).AddComponent<UIAtlas>());
+		UITreasureBoxManager boxes = manager.rewardTreasureBoxWindow.AddComponent<UITreasureBoxManager>();
+		foreach (string part in new string[] { "Grid", "Label - Gold", "Button - OK" })
+			new GameObject(part).transform.parent = boxes.transform;
+		boxes.transform.FindChild("Grid").gameObject.AddComponent<UIGrid>();
+		boxes.transform.FindChild("Label - Gold").gameObject.AddComponent<UILabel>();
+		reward.AddComponent<RewardDialog>().manager = manager;
+		reward.active = true;
+		// The network client the boot scene left (the reward log and ranking requests go through it).
+		if (ClNetwork.Instance() == null)
+			new GameObject("ClNetwork").AddComponent<ClNetwork>();
 	}
 
 	// The floating texts (damage, gold, XP, level-up, ...), one prefab a kind.
@@ -110,6 +154,12 @@ public class BattleJobTests2 : BattleTest
 			for (int i = 1; i <= 2; i++)
 				Part<UISprite>(player, "Miracel " + i);
 		}
+	}
+
+	public override void Dispose()
+	{
+		System.IO.File.WriteAllText("/tmp/tb2/log-" + GetType().Name + ".txt", log.ToString());
+		base.Dispose();
 	}
 
 	// No script has thrown so far (the engine logs a script's exception and goes on, as Unity does).
@@ -330,4 +380,96 @@ public class BattleJobTests2 : BattleTest
 			System.IO.File.Delete(System.IO.Path.ChangeExtension(tileFile, ".txt"));
 		}
 	}
+
+	// A treasure hunt's scene and HUD: the rival Dahlia, the start countdown, the box counter, the time limit, and the
+	// scene's box manager with a wooden and a silver box, each guarded by an ogre.
+	static void TreasureHunt(ClGame stage)
+	{
+		ClDahlia dahlia = Prefab<ClDahlia>(EUnitID.UIDC_Dahlia, 500f, 20f, 10f, 4f);
+		dahlia.gameObject.AddComponent<AudioSource>();
+		Clips(dahlia, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+		Skills(dahlia, SkillType.ST_TARGET, SkillType.ST_TARGET, SkillType.ST_SELF_BUFF, SkillType.ST_TARGET);
+		GameObject targets = Asset("SimpleTargetHeroTreasure");
+		targets.AddComponent<UIAnchor>();
+		Widgets(targets.AddComponent<UiSimpleTargetHero>());
+		Part<Transform>(targets, "EnemyChamp");
+		stage.missionTime = 10;
+		RewardScene();
+		GameObject icon = Asset("Minimap/MinimapIconNotForUnit");
+		icon.AddComponent<UISprite>();
+		icon.AddComponent<PositionToMinimapPos>();
+		GameObject start = Asset("TreasureMapStartTimer");
+		start.AddComponent<UiTreasureMapStartTimer>().timerLabel = Part<UILabel>(start, "Label");
+		GameObject counter = Asset("TreasureBoxCounter");
+		UiTreasureBoxCounter boxes = counter.AddComponent<UiTreasureBoxCounter>();
+		boxes.woodBoxLabel = Part<UILabel>(counter, "Wood");
+		boxes.silverBoxLabel = Part<UILabel>(counter, "Silver");
+		boxes.goldBoxLabel = Part<UILabel>(counter, "Gold");
+		GameObject limit = Asset("_GameResultUI/LimitTimer");
+		limit.AddComponent<UIAnchor>();
+		Widgets(limit.AddComponent<LimitTimer>());
+
+		GameObject spawn = new GameObject("Spawn point Blue");
+		spawn.tag = "BlueHeroSpawnArea";
+		spawn.transform.position = new Vector3(10f, 0f, 10f);
+		new GameObject("Shrine").AddComponent<ClShrine>().transform.position = new Vector3(10f, 0f, 20f);
+		GameObject manager = new GameObject("TreasureBoxManager");
+		foreach (string box in new string[] { "Tree", "Silver" })
+		{
+			GameObject chest = new GameObject(box + " box");
+			chest.transform.parent = manager.transform;
+			chest.transform.position = new Vector3(box == "Tree" ? 20f : 30f, 0f, 20f);
+			chest.AddComponent<TreasureBox>();
+			GameObject guard = new GameObject("guard");
+			guard.transform.parent = chest.transform;
+			guard.transform.localPosition = new Vector3(1f, 0f, 0f);
+			guard.AddComponent<MeshRenderer>();
+			guard.AddComponent<TreasureBoxMonster>().spawnMonsterId = EUnitID.UIDM_Ogre;
+			GameObject model = new GameObject("model");
+			model.transform.parent = chest.transform;
+			foreach (string part in new string[] { "box_close", "box_open", "box_Small" })
+				new GameObject(part).transform.parent = model.transform;
+			model.transform.FindChild("box_open").gameObject.AddComponent<OpenTresureBox>();
+		}
+		manager.AddComponent<SpawnTreasureBoxManager>();
+	}
+
+	[Fact]
+	public void B25_TreasureHunt()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.TreasureHunt, TreasureHunt);
+		ClChamp dahlia = (ClChamp)game.myTeamAiChamp;
+		UiTreasureBoxCounter counter = (UiTreasureBoxCounter)UnityEngine.Object.FindObjectOfType(typeof(UiTreasureBoxCounter));
+		// The hunt waits for its start countdown: no limit timer, no box, the rival idle.
+		Assert.True(game.isWaitForStart);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(UiTreasureMapStartTimer)));
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(LimitTimer)));
+		Assert.Contains(dahlia, game.listChampTeamRed);
+
+		// When the countdown ends the hunt starts (ClGame.FinishReadyTimer): the time limit runs and the rival hunts.
+		RunSeconds(3.6f);
+		Assert.False(game.isWaitForStart);
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(UiTreasureMapStartTimer)));
+		LimitTimer limit = (LimitTimer)UnityEngine.Object.FindObjectOfType(typeof(LimitTimer));
+		Assert.True(limit.isTimerStart);
+		Assert.IsType<ClAIBehaviorTreasureMap>(dahlia.controller.currentBehavior);
+
+		// The first box shows with its guard; the rival's blow takes it: her box and her point.
+		RunSeconds(1.1f);
+		ClUnit guard = GameObject.Find("TreasureBoxManager").transform.FindChild("Tree box").FindChild("guard").GetComponent<TreasureBoxMonster>().unit;
+		guard.ReduceHP(guard.HP + 1f, dahlia);
+		Run(2);
+		Assert.Equal(1, game.dahliaGetBoxCount);
+		Assert.Equal(1, dahlia.treasureBoxPoint);
+		Assert.Equal(0, hero.treasureBoxPoint);
+		Assert.Equal("0", counter.woodBoxLabel.text);
+
+		// The time limit ends the hunt with the silver box untaken: the rival, ahead on points, wins.
+		RunSeconds(10f);
+		Assert.True(limit == null);
+		Assert.True(game.isWaitForStart);
+		Assert.NotNull(GameObject.Find("Defeat(Clone)"));
+		NoErrors();
+	}
 }
+
