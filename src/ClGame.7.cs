@@ -648,7 +648,6 @@ public partial class ClGame : MonoBehaviour
 		if (winnerTeam == ETeamType.TT_BLUE)
 		{
 			// 여기에서 컷신인지 체크해서 무조건 _Ending_ 은 Active 시켜줘야함.
-			var scene = GetCurrentScene();
             if (CustomBuild.instance._isfacebook)
             {
 				FBManager.Instance.TryLogin();

@@ -15,7 +15,14 @@ public class BattleJobTests2 : BattleTest
 	// spawn point, given as the scene's inspector value.
 	ClChamp Floor(Vector3 spawn, MissionInfo.Type type = MissionInfo.Type.Dungeon, Action<ClGame> scene = null)
 	{
-		Mission(301, () =>
+		return Battle(301, spawn, type, scene);
+	}
+
+	// A stage's mission scene with the battle's prefabs (BattleTest's stage prefabs, and the HUD, windows and hero kit
+	// these jobs use), the scene's inspector values and objects given by scene.
+	ClChamp Battle(int stageID, Vector3 spawn, MissionInfo.Type type, Action<ClGame> scene)
+	{
+		Mission(stageID, () =>
 		{
 			StagePrefabs();
 			// Pele's growing fire has five levels (0 to 4), one effect each.
@@ -24,12 +31,13 @@ public class BattleJobTests2 : BattleTest
 			for (int i = 0; i < 5; i++)
 				pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
 			// The models carry their sound source (the animation events play their sounds on it).
-			foreach (EUnitID unit in new EUnitID[] { EUnitID.UIDC_Pele, EUnitID.UIDM_Ogre })
+			foreach (EUnitID unit in new EUnitID[] { EUnitID.UIDC_Pele, EUnitID.UIDM_Ogre, EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDS_EternianCastle, EUnitID.UIDS_OgreCamp, EUnitID.UIDT_StandardTurret })
 			{
 				GameObject model = Asset(ClGlobal.GetUnitInfo(unit).prefabName);
 				if (model.GetComponent<AudioSource>() == null)
 					model.AddComponent<AudioSource>();
 			}
+			Clips(pele, "idle2", 1f);
 			Skills(pele, SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE);
 			BattleInfoWindowPrefab();
 			TextPrefabs();
@@ -471,5 +479,36 @@ public class BattleJobTests2 : BattleTest
 		Assert.NotNull(GameObject.Find("Defeat(Clone)"));
 		NoErrors();
 	}
-}
 
+	[Fact]
+	public void B21_WinLoseRewardsAndReturn()
+	{
+		ClChamp hero = Battle(1, Vector3.zero, MissionInfo.Type.RegularWar, stage => RewardScene());
+		ClNexus camp = game.redNexus;
+		// A blow that leaves the ogre camp standing ends nothing.
+		camp.ReduceHP(camp.HP - 1f, hero);
+		Run(2);
+		Assert.False(game.finishProcess);
+
+		// The camp falls: the match ends, won, with the victory banner and the reward windows.
+		camp.ReduceHP(10f, hero);
+		RunSeconds(2f);
+		Assert.True(game.finishProcess);
+		Assert.False(game.redNexusLive);
+		Assert.NotNull(GameObject.Find("Victory(Clone)"));
+		Assert.Null(GameObject.Find("Defeat(Clone)"));
+		RewardDialog rewards = GameObject.Find("_Reward").GetComponent<RewardDialog>();
+		Assert.True(rewards.manager.rewardTreasureBoxWindow.active);
+		Assert.False(rewards.isDone);
+
+		// OK on each window: the treasure boxes, then mission complete; then the game goes back to the menus.
+		rewards.SendMessage("NextWindow");
+		RunSeconds(1f);
+		Assert.True(rewards.manager.completeButton.active);
+		Assert.Equal("Mission", Application.loadedLevelName);
+		rewards.SendMessage("NextWindow");
+		RunSeconds(2f);
+		Assert.Equal("UI Main", Application.loadedLevelName);
+		NoErrors();
+	}
+}
