@@ -38,6 +38,8 @@ public class BattleJobTests2 : BattleTest
 					model.AddComponent<AudioSource>();
 			}
 			Clips(pele, "idle2", 1f);
+			if (pele.GetComponent<Collider>() == null)
+				pele.gameObject.AddComponent<CapsuleCollider>();
 			Skills(pele, SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE);
 			BattleInfoWindowPrefab();
 			TextPrefabs();
@@ -389,6 +391,44 @@ public class BattleJobTests2 : BattleTest
 		}
 	}
 
+	// The program booted with HQ (the menus' hub: the player's save, the item and challenge tables, the campaign's
+	// missions), the player's Pele placed as the HQ hero and the mission chosen, as the menus leave it before the
+	// mission scene loads.
+	static void Campaign(MissionInfo mission)
+	{
+		Boot(CustomBuild.BuildConfigType.Default, database =>
+		{
+			foreach (ItemID item in new ItemID[] { ItemID.HealthPotion, ItemID.ManaPotion })
+				database._items.Add(new UIDatabase.Item(item));
+			// The heroes and clans the first run's challenge set is drawn from.
+			foreach (HeroID id in new HeroID[] { HeroID.Pele, HeroID.DragonKnight, HeroID.Sirena, HeroID.ForestArcher, HeroID.Atlas,
+				HeroID.Griffin, HeroID.Dahlia, HeroID.OgreChamp, HeroID.Vagabond, HeroID.DrTerror })
+			{
+				UIDatabase.Hero hero = new UIDatabase.Hero(id);
+				hero.state = database._heroes.Count < 5 ? UIDatabase.Hero.State.Playable : UIDatabase.Hero.State.Enemy;
+				hero.prefab = Asset("hero/" + id).AddComponent<ClChamp>();
+				database._heroes.Add(hero);
+			}
+			UIDatabase.Building castle = new UIDatabase.Building(BuildingID.EternianCastle);
+			castle.prefab = Asset("building/castle").AddComponent<ClNexus>();
+			database._buildings.Add(castle);
+			foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer })
+			{
+				UIDatabase.Minion minion = new UIDatabase.Minion(id);
+				minion.prefab = Asset("minion/" + id).AddComponent<ClMinion>();
+				database._minions.Add(minion);
+			}
+			for (int i = 0; i < UIChallengeDatabase.MAX_CHALLENGE; i++)
+				database._clans.Add(new UIDatabase.Clan((ClanID)i));
+		});
+		HQ hq = HQ.instance;
+		UIMissionDatabase missions = hq.gameObject.AddComponent<UIMissionDatabase>();
+		missions.missionInfos[0] = mission;
+		typeof(HQ).GetField("_missionDatabase", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(hq, missions);
+		hq.SelectMissionIndex(0, 0);
+		hq.playerData.placement.SetHero(Placement.CampType.HQ, hq.playerData.AddHeroData(HeroID.Pele));
+	}
+
 	// A treasure hunt's scene and HUD: the rival Dahlia, the start countdown, the box counter, the time limit, and the
 	// scene's box manager with a wooden and a silver box, each guarded by an ogre.
 	static void TreasureHunt(ClGame stage)
@@ -509,6 +549,68 @@ public class BattleJobTests2 : BattleTest
 		rewards.SendMessage("NextWindow");
 		RunSeconds(2f);
 		Assert.Equal("UI Main", Application.loadedLevelName);
+		NoErrors();
+	}
+
+	// A dungeon floor's portals: the spawn portal and the exit, as the floor's scene holds them.
+	static void Portals(ClGame stage)
+	{
+		GameObject portals = new GameObject("Portals");
+		foreach (float x in new float[] { 10f, 30f })
+		{
+			GameObject portal = new GameObject("portal");
+			portal.transform.parent = portals.transform;
+			portal.transform.position = new Vector3(x, 0f, 10f);
+			ClDungeonPortalEffect effect = portal.AddComponent<ClDungeonPortalEffect>();
+			Widgets(effect, true);
+			new GameObject("dungeon portal").transform.parent = portal.transform;
+		}
+		portals.AddComponent<ClDungeonPortalManager>();
+	}
+
+	[Fact]
+	public void B22_DungeonFloors()
+	{
+		MissionInfo cave = new MissionInfo();
+		cave.type = MissionInfo.Type.Dungeon;
+		cave.scenes.Add("Ogre Cave B1");
+		cave.scenes.Add("Ogre Cave B2");
+		Campaign(cave);
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, Portals);
+		Assert.Equal(1, HQ.instance.missionLevelIndex);
+
+		// The hero's progress on the first floor: levels, a skill learned, gold, wounds.
+		hero.GetEXP(400f);
+		hero.GetGold(150f);
+		game.skillUiManager.skillUiProcess[0].addSkillMove.SendMessage("OnClick");
+		hero.ReduceHP(100f, null);
+		int level = hero.lev, points = hero.skillLevelUpPoint;
+		float exp = hero.exp, hp = hero.HP, gold = hero.gold;
+		Assert.True(level > 1);
+
+		// The exit does not open in its first five seconds; then the hero's touch clears the floor.
+		Collider body = hero.GetComponent<Collider>();
+		ClDungeonPortalEffect exit = GameObject.Find("move portal").GetComponent<ClDungeonPortalEffect>();
+		exit.SendMessage("OnTriggerEnter", body);
+		Assert.Null(HQ.instance.midPlayData);
+		RunSeconds(5f);
+		exit.SendMessage("OnTriggerEnter", body);
+		Run(1);
+		Assert.Equal("UI Loading", Application.loadedLevelName);
+		Assert.Equal(level, HQ.instance.midPlayData.heroLevel);
+
+		// The loading scene opens the next floor (UILoading loads HQ.missionScene): the hero starts it as he left.
+		Assert.Equal("Ogre Cave B2", HQ.instance.missionScene);
+		hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, Portals);
+		Assert.Equal(level, hero.lev);
+		Assert.Equal(exp, hero.exp);
+		Assert.Equal(gold, hero.gold);
+		Assert.Equal(points, hero.skillLevelUpPoint);
+		Assert.Equal(1, hero.arraySkillStatus[0].level);
+		Assert.InRange(hero.HP, hp, hp + 10f);
+		// The last floor: nothing more to carry.
+		Assert.Equal(2, HQ.instance.missionLevelIndex);
+		Assert.Null(HQ.instance.midPlayData);
 		NoErrors();
 	}
 }
