@@ -157,6 +157,16 @@ public static partial class Scenes
 		heroKillUi.killer = Sprite(AssetChild(heroKillUi.group.gameObject, "Killer"));
 		heroKillUi.victim = Sprite(AssetChild(heroKillUi.group.gameObject, "Victim"));
 
+		// Floating texts, one prefab per kind ("text_" and the kind's name).
+		foreach (UITEXTTYPE kind in System.Enum.GetValues(typeof(UITEXTTYPE)))
+		{
+			GameObject text = Asset("text_" + kind);
+			if (text.GetComponent<UiTextShowProcess>() != null)
+				continue;
+			text.AddComponent<UILabel>();
+			text.AddComponent<UiTextShowProcess>().uiTextType = kind;
+		}
+
 		Sprite(Asset("SeparateLine"));
 		foreach (string team in new string[] { "Blue", "Red" })
 		{

@@ -60,10 +60,34 @@ public abstract class BattleTest : GameTest
 			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
 		ClPele pele = Prefab<ClPele>(EUnitID.UIDC_Pele, 500f, 30f, 10f, 4f);
 		pele.SPMax = 300f;
-		pele.growingFireEffect = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		pele.projectileName = "projectile/pele fire ball";
+		pele.growingFireEffect = new GameObject[5];
+		for (int i = 0; i < pele.growingFireEffect.Length; i++)
 			pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
-		Clips(pele, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f, "skill1", 1f, "skill2", 1f, "skill3", 1f, "skill4", 1f);
+		Skills(pele, new string[] { "fire blow", "fire elemental", "fire trap", "volcano" },
+			new SkillType[] { SkillType.ST_DIRECTION_SECTOR, SkillType.ST_SELF_BUFF, SkillType.ST_GROUND, SkillType.ST_GROUND },
+			new float[] { 5f, 5f, 3f, 6f });
+		Clips(pele, "idle", 1f, "run", 1f, "attack", 1.1f, "dead", 1f, "fire blow", 1f, "fire elemental", 0.6f, "fire trap", 0.7f, "volcano", 0.6f);
+		Clips(Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 20f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+	}
+
+	/// <summary>
+	/// A hero prefab's skill kit as its inspector holds it: the skills' clips, kinds and reach, mana costs of 40 to 70
+	/// and cool-downs of 8 to 5 seconds by skill level, and the order an AI hero raises its skills in (1, 2, 3, 4 ...).
+	/// </summary>
+	protected static void Skills(ClChamp prefab, string[] clips, SkillType[] types, float[] reach)
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			prefab.skillAnimations[i] = clips[i];
+			prefab.skillTypes[i] = types[i];
+			prefab.skillValidAttackRange[i] = reach[i];
+			prefab.skillManaCost[i] = new SkillValueByLevel { val = new float[] { 40f, 50f, 60f, 70f } };
+			prefab.skillCooldownTime[i] = new SkillValueByLevel { val = new float[] { 8f, 7f, 6f, 5f } };
+			prefab.skillRange[i] = new SkillValueByLevel { val = new float[] { reach[i], reach[i], reach[i], reach[i] } };
+		}
+		for (int level = 0; level < prefab.skillLevelUpTable.Length; level++)
+			prefab.skillLevelUpTable[level] = level % 4;
 	}
 
 	/// <summary>The prefab of a unit, with its script and the inspector values a designer would set.</summary>
