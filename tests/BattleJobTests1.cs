@@ -67,6 +67,30 @@ public class BattleJobTests1 : BattleTest
 	}
 
 	[Fact]
+	public void B3_FrameTickAndMinionWaves()
+	{
+		// Stage 1: the castle sends two soldiers 1.5 s apart after 5 s, the camp three ogres.
+		Mission(1);
+		UILabel blueTimer = GameObject.Find("SpawnBlueTimer(Clone)").GetComponent<UiSpawnTimer>().timerText;
+		RunSeconds(2f);
+		Assert.Equal("2", blueTimer.text);
+		Assert.Empty(game.listUnitTeamBlue.OfType<ClMinion>());
+
+		RunSeconds(6.5f);
+		EUnitID[] blue = game.listUnitTeamBlue.OfType<ClMinion>().Select(u => u.unitID).ToArray();
+		Assert.Equal(new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2 }, blue);
+		Assert.Equal(3, game.listUnitTeamRed.OfType<ClMinion>().Count(u => u.unitID == EUnitID.UIDM_Ogre));
+
+		// Each frame moves the waves on: they meet half-way and fight, soldiers against ogres.
+		ClMinion soldier = game.listUnitTeamBlue.OfType<ClMinion>().First();
+		RunSeconds(2f);
+		Assert.True((soldier.myTransform.position - game.blueNexus.spawnPos).magnitude > 1f);
+		Assert.Equal(EUnitState.US_BASE_ATTACK, soldier.unitState);
+		Assert.Equal(EUnitID.UIDM_Ogre, game.dicUnits[soldier.targetID].unitID);
+		Assert.Contains(game.listUnitTeamRed.OfType<ClMinion>(), ogre => ogre.HP < ogre.HPMax);
+	}
+
+	[Fact]
 	public void B4_StatsAndDamage()
 	{
 		Mission(1);

@@ -94,6 +94,7 @@ public abstract class BattleTest : GameTest
 	protected static T Prefab<T>(EUnitID id, float hpMax, float ad = 0f, float armor = 0f, float moveSpeed = 0f) where T : ClUnit
 	{
 		GameObject prefab = (GameObject)Resources.Load(ClGlobal.GetUnitInfo(id).prefabName);
+		prefab.AddComponent<AudioSource>();
 		T unit = prefab.AddComponent<T>();
 		unit.unitID = id;
 		unit.HPMax = hpMax;
