@@ -122,4 +122,108 @@ public class BattleJobTests1 : BattleTest
 		Assert.DoesNotContain(ogre, game.listUnitTeamRed);
 		Assert.False(game.dicUnits.ContainsKey(ogre.ID));
 	}
+
+	[Fact]
+	public void B5_BuffsDebuffsAndCrowdControl()
+	{
+		Mission(1);
+		ClMinion soldier, ogre;
+		Opponents(EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_Ogre, out soldier, out ogre, 1.5f);
+
+		// An AD buff (x1.5, +5) holds for its time, then ends.
+		soldier.MakeBuff(EUnitBuffType.UB_INCREASE_AD, soldier.ID, 0, 0, 1f, 1.5f, 5f);
+		Run(2);
+		Assert.Equal(22.5f, soldier.curAD, 3);
+		RunSeconds(1f);
+		Assert.Equal(10f, soldier.curAD, 3);
+		Assert.Empty(soldier.listBuff);
+
+		// A stun stops the unit; a second stun adds its time to the first instead of stacking a new one.
+		ogre.MakeDebuff(EUnitDebuffType.UDB_STUN, soldier.ID, 0, 0, 1f);
+		ogre.MakeDebuff(EUnitDebuffType.UDB_STUN, soldier.ID, 0, 0, 1f);
+		Assert.Single(ogre.listDebuff);
+		Assert.NotEqual(ECCStatus.CC_NONE, ogre.CCState & ECCStatus.CC_STUN);
+		Assert.False(ogre.IsControllable());
+		RunSeconds(1.5f);
+		Assert.False(ogre.IsControllable());
+		RunSeconds(0.7f);
+		Assert.True(ogre.IsControllable());
+		Assert.Equal(ECCStatus.CC_NONE, ogre.CCState);
+
+		// A blinded attacker's swing misses.
+		soldier.MakeDebuff(EUnitDebuffType.UDB_BLIND, ogre.ID, 0, 0, 2f);
+		Attack(soldier, ogre);
+		Run(20);
+		Assert.Equal(200f, ogre.HP);
+
+		// A silenced hero cannot cast a skill it otherwise could.
+		ClChamp hero = (ClChamp)game.currentControlUnit;
+		hero.arraySkillStatus[0].level = 1;
+		Assert.True(hero.IsAbleSkillCast(0));
+		hero.MakeDebuff(EUnitDebuffType.UDB_SILENCE, ogre.ID, 0, 0, 1f);
+		Assert.False(hero.IsAbleSkillCast(0));
+		RunSeconds(1.2f);
+		Assert.True(hero.IsAbleSkillCast(0));
+	}
+
+	[Fact]
+	public void B6_HeroProgression()
+	{
+		Mission(1);
+		ClChamp hero = (ClChamp)game.currentControlUnit;
+		float hpMax = hero.HPMax;
+
+		// 360 EXP passes the 150 and 350 marks: two levels, a skill point each, stat growth.
+		hero.GetEXP(360f);
+		Assert.Equal(3, hero.lev);
+		Assert.Equal(3, hero.skillLevelUpPoint);
+		Assert.Equal(hpMax + 160f, hero.HPMax);
+		hero.GetEXP(10f);
+		Assert.Equal(3, hero.lev);
+
+		hero.GetGold(120f);
+		hero.GetGold(30f);
+		Assert.Equal(150f, hero.gold);
+		Assert.Equal("150", game.uiIngameGold.goldLabel.text);
+
+		// An AI hero's level-up (sent as EVT_LEVEL_UP) reaches its hero behaviour, which raises a skill by its table.
+		ClChamp rival = Spawn<ClChamp>(EUnitID.UIDC_Pele, ETeamType.TT_RED, Field);
+		rival.controller.SetBehavior(new ClAIBehaviorHero(rival, game.redNexus, ""));
+		Run(1);
+		Assert.Equal(1, rival.arraySkillStatus.Sum(s => s.level));
+		rival.GetEXP(360f);
+		Assert.Equal(3, rival.lev);
+		Assert.Equal(new int[] { 0, 1, 1, 1 }, rival.arraySkillStatus.Select(s => s.level).ToArray());
+	}
+
+	[Fact]
+	public void B7_HeroSkills()
+	{
+		Mission(1);
+		ClChamp pele = (ClChamp)game.currentControlUnit;
+		// Facing +z, towards two ogres, with one behind and an ally beside them.
+		pele.myTransform.position = Field;
+		pele.myTransform.rotation = Quaternion.identity;
+		pele.AP = 0f;
+		ClMinion front = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(0f, 0f, 2f));
+		ClMinion side = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(1f, 0f, 3f));
+		ClMinion behind = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(0f, 0f, -2f));
+		ClMinion ally = Spawn<ClMinion>(EUnitID.UIDM_PlayerUnit_1, ETeamType.TT_BLUE, Field + new Vector3(-0.5f, 0f, 2f));
+		Run(1);
+
+		// Fire blow at level 1: mana and cool-down spent, and at the clip's skill event 80 + AP to the enemies in front.
+		pele.arraySkillStatus[0].level = 1;
+		pele.currentSkillID = 0;
+		float sp = pele.SP;
+		pele.OnStartSkill();
+		Assert.Equal(sp - 40f, pele.SP, 3);
+		Assert.True(pele.arraySkillStatus[0].isCoolDown);
+		Assert.False(pele.IsAbleSkillCast(0));
+		float damage = 80f + pele.curAP;
+		RunSeconds(0.5f);
+		Assert.Equal(200f - damage, front.HP, 3);
+		Assert.Equal(200f - damage, side.HP, 3);
+		Assert.Equal(200f, behind.HP);
+		Assert.Equal(200f, ally.HP);
+	}
 }

@@ -57,7 +57,7 @@ public abstract class BattleTest : GameTest
 		turret.attackSpeed = 1f;
 		Clips(turret, "idle", 1f, "attack", 1f, "destroy building", 1f);
 		foreach (EUnitID minion in new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDM_Ogre })
-			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
 		ClPele pele = Prefab<ClPele>(EUnitID.UIDC_Pele, 500f, 30f, 10f, 4f);
 		pele.SPMax = 300f;
 		pele.projectileName = "projectile/pele fire ball";
@@ -68,7 +68,7 @@ public abstract class BattleTest : GameTest
 			new SkillType[] { SkillType.ST_DIRECTION_SECTOR, SkillType.ST_SELF_BUFF, SkillType.ST_GROUND, SkillType.ST_GROUND },
 			new float[] { 5f, 5f, 3f, 6f });
 		Clips(pele, "idle", 1f, "run", 1f, "attack", 1.1f, "dead", 1f, "fire blow", 1f, "fire elemental", 0.6f, "fire trap", 0.7f, "volcano", 0.6f);
-		Clips(Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 20f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+		Clips(Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 20f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
 	}
 
 	/// <summary>
