@@ -226,4 +226,38 @@ public class BattleJobTests1 : BattleTest
 		Assert.Equal(200f, behind.HP);
 		Assert.Equal(200f, ally.HP);
 	}
+
+	[Fact]
+	public void B10_NexusAndTurrets()
+	{
+		Mission(2);
+		ClTurret turret = game.listUnitTeamRed.OfType<ClTurret>().Single();
+		ClChamp hero = (ClChamp)game.currentControlUnit;
+		hero.armor = 0f;
+		RunSeconds(1.5f);
+		Assert.DoesNotContain(Projectiles(), p => p.ownerID == turret.ID);
+
+		// A hero in reach: the turret picks it and fires; the shot's hit deals the turret's attack damage.
+		hero.myTransform.position = turret.myTransform.position + new Vector3(3f, 0f, 0f);
+		RunSeconds(0.5f);
+		Assert.Same(hero, turret.turretTargetUnit);
+		ClProjectile shot = Projectiles().Single(p => p.ownerID == turret.ID);
+		Assert.Equal(40f, shot.PhysicalDamage);
+		float hp = hero.HP;
+		Collide(shot, hero);
+		Assert.Equal(hp - 40f, hero.HP, 3);
+
+		// The camp takes no damage while its linked turret stands; once the turret is down it falls: its footprint is
+		// freed and its side's base is down.
+		game.redNexus.TakeTrueDamage(5000f, hero);
+		Assert.Equal(1000f, game.redNexus.HP);
+		turret.TakeTrueDamage(5000f, hero);
+		Assert.Equal(EUnitState.US_DEAD, turret.unitState);
+		int x = game.redNexus.nexusInfo.posX, z = game.redNexus.nexusInfo.posZ;
+		Assert.NotEqual((EPathType)0, game.smallTileInfo[z, x].pathType & EPathType.PT_BLOCK_STRUCTURE);
+		game.redNexus.TakeTrueDamage(5000f, hero);
+		Assert.Equal(EUnitState.US_DEAD, game.redNexus.unitState);
+		Assert.False(game.redNexusLive);
+		Assert.Equal((EPathType)0, game.smallTileInfo[z, x].pathType & EPathType.PT_BLOCK_STRUCTURE);
+	}
 }

@@ -3,6 +3,7 @@
 // through the game's own ClGame.SpawnUnit, and frames run through the host.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public abstract class BattleTest : GameTest
@@ -51,10 +52,13 @@ public abstract class BattleTest : GameTest
 	/// </summary>
 	protected static void StagePrefabs()
 	{
+		foreach (string projectile in new string[] { "projectile/turret shotBlue", "projectile/turret shotRed", "projectile/pele fire ball", "item/projectile/volcano projectile" })
+			((GameObject)Resources.Load(projectile)).AddComponent<ClProjectile>();
 		Clips(Prefab<ClNexus>(EUnitID.UIDS_EternianCastle, 3000f), "idle", 1f, "destroy building", 1f);
 		Clips(Prefab<ClNexus>(EUnitID.UIDS_OgreCamp, 3000f), "idle", 1f, "destroy building", 1f);
 		ClTurret turret = Prefab<ClTurret>(EUnitID.UIDT_StandardTurret, 1500f, 40f, 20f);
 		turret.attackSpeed = 1f;
+		turret.projectileName = "projectile/turret shot";
 		Clips(turret, "idle", 1f, "attack", 1f, "destroy building", 1f);
 		foreach (EUnitID minion in new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDM_Ogre })
 			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
@@ -95,6 +99,7 @@ public abstract class BattleTest : GameTest
 	{
 		GameObject prefab = (GameObject)Resources.Load(ClGlobal.GetUnitInfo(id).prefabName);
 		prefab.AddComponent<AudioSource>();
+		prefab.AddComponent<CapsuleCollider>();
 		T unit = prefab.AddComponent<T>();
 		unit.unitID = id;
 		unit.HPMax = hpMax;
@@ -131,6 +136,20 @@ public abstract class BattleTest : GameTest
 		Vector3 centre = new Vector3(game.GetWorldMapWidth() * 0.5f, 0f, game.GetWorldMapHeight() * 0.5f);
 		blue = Spawn<TBlue>(blueID, ETeamType.TT_BLUE, centre);
 		red = Spawn<TRed>(redID, ETeamType.TT_RED, centre + new Vector3(distance, 0f, 0f));
+	}
+
+	/// <summary>The projectiles in flight.</summary>
+	protected static ClProjectile[] Projectiles()
+	{
+		return GameObject.FindGameObjectsWithTag("Projectile").Select(go => go.GetComponent<ClProjectile>()).Where(p => p != null).ToArray();
+	}
+
+	/// <summary>A projectile touching a unit: the engine's collision message, which the physics stand-in does not simulate.</summary>
+	protected static void Collide(ClProjectile projectile, ClUnit unit)
+	{
+		Collision collision = new Collision();
+		collision.collider = unit.GetComponent<CapsuleCollider>();
+		projectile.gameObject.SendMessage("OnCollisionEnter", collision);
 	}
 
 	protected static void Run(int frames) { Host.Step(frames); }
