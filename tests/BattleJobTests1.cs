@@ -227,6 +227,93 @@ public class BattleJobTests1 : BattleTest
 		Assert.Equal(200f, ally.HP);
 	}
 
+	// Pele at the field's edge facing +z, with her growing fire held at nothing.
+	static ClChamp Pele()
+	{
+		ClChamp pele = (ClChamp)game.currentControlUnit;
+		pele.myTransform.position = Field;
+		pele.myTransform.rotation = Quaternion.identity;
+		pele.AP = 0f;
+		return pele;
+	}
+
+	static void Cast(ClChamp hero, int skill)
+	{
+		hero.arraySkillStatus[skill].level = 1;
+		hero.currentSkillID = skill;
+		hero.OnStartSkill();
+	}
+
+	[Fact]
+	public void B11_ProjectilesAreaEffectsAndTraps()
+	{
+		Mission(1);
+		ClChamp pele = Pele();
+		ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(0f, 0f, 4f));
+		ClMinion other = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(-4f, 0f, 0f));
+		ogre.HPMax = ogre.HP = 1000f;
+		Run(1);
+
+		// Pele's swing looses a fire ball at her target: touching another unit does nothing, touching the target hits.
+		Attack(pele, ogre);
+		RunSeconds(0.55f);
+		ClProjectile ball = Projectiles().Single(p => p.ownerID == pele.ID);
+		Assert.Equal(pele.curAD, ball.PhysicalDamage);
+		Collide(ball, other);
+		Assert.Equal(200f, other.HP);
+		Collide(ball, ogre);
+		Assert.Equal(1000f - pele.curAD, ogre.HP, 3);
+		RunSeconds(0.7f);
+		Assert.Empty(Projectiles());
+
+		// A blinded Pele's fire ball misses.
+		pele.MakeDebuff(EUnitDebuffType.UDB_BLIND, ogre.ID, 0, 0, 3f);
+		float hp = ogre.HP;
+		Attack(pele, ogre);
+		RunSeconds(0.55f);
+		ball = Projectiles().Single(p => p.ownerID == pele.ID);
+		Assert.True(ball.isMiss);
+		Collide(ball, ogre);
+		Assert.Equal(hp, ogre.HP);
+
+		// The fire trap burns what stands in it (3 m) once a second for four seconds: 60 + 0.3 AP a tick.
+		pele.skillGroundPos = ogre.myTransform.position;
+		Cast(pele, 2);
+		RunSeconds(0.5f);
+		float tick = 60f + 0.3f * pele.curAP;
+		RunSeconds(4.5f);
+		Assert.Equal(hp - 4 * tick, ogre.HP, 2);
+		Assert.Equal(200f, other.HP);
+	}
+
+	[Fact]
+	public void B12_SummonsAndSpecialMinions()
+	{
+		Mission(1);
+		ClChamp pele = Pele();
+		ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(0f, 0f, 3f));
+		Run(1);
+
+		// Fire elemental: a summon of Pele's side, made as strong as her skill level and AP say, that acts on its own.
+		Cast(pele, 1);
+		RunSeconds(0.3f);
+		ClSummon elemental = game.listUnitTeamBlue.OfType<ClSummon>().Single();
+		Assert.Same(pele, elemental.owner);
+		Assert.Equal(EUnitType.UT_SUMMON_CREATURE, elemental.unitType);
+		Assert.Equal(150f + pele.curAP, elemental.HPMax, 3);
+		Assert.Equal(EBehaviorType.BT_ATTACKMOVE, elemental.controller.currentBehavior.CurrentBehaviorType());
+
+		// Its time runs out after six seconds: it dies and bursts for 80 on the enemies near it, then leaves the field.
+		RunSeconds(5.5f);
+		Assert.NotEqual(EUnitState.US_DEAD, elemental.unitState);
+		float hp = ogre.HP;
+		RunSeconds(0.5f);
+		Assert.Equal(EUnitState.US_DEAD, elemental.unitState);
+		Assert.Equal(hp - 80f, ogre.HP, 3);
+		RunSeconds(3.2f);
+		Assert.DoesNotContain(elemental, game.listUnitTeamBlue);
+	}
+
 	[Fact]
 	public void B10_NexusAndTurrets()
 	{

@@ -72,7 +72,9 @@ public abstract class BattleTest : GameTest
 			new SkillType[] { SkillType.ST_DIRECTION_SECTOR, SkillType.ST_SELF_BUFF, SkillType.ST_GROUND, SkillType.ST_GROUND },
 			new float[] { 5f, 5f, 3f, 6f });
 		Clips(pele, "idle", 1f, "run", 1f, "attack", 1.1f, "dead", 1f, "fire blow", 1f, "fire elemental", 0.6f, "fire trap", 0.7f, "volcano", 0.6f);
-		Clips(Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 20f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
+		ClSummon elemental = Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 0f, 0f, 3f);
+		elemental.timeToLive = 6f;
+		Clips(elemental, "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
 	}
 
 	/// <summary>
