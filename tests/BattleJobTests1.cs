@@ -347,4 +347,42 @@ public class BattleJobTests1 : BattleTest
 		Assert.False(game.redNexusLive);
 		Assert.Equal((EPathType)0, game.smallTileInfo[z, x].pathType & EPathType.PT_BLOCK_STRUCTURE);
 	}
+
+	[Fact]
+	public void B13_AIBehaviours()
+	{
+		Mission(1);
+		// No waves for this one.
+		game.blueNexus.spawnTime = game.redNexus.spawnTime = 1000f;
+		ClChamp pele = Pele();
+		ClMinion follower = Spawn<ClMinion>(EUnitID.UIDM_PlayerUnit_1, ETeamType.TT_BLUE, Field + new Vector3(1f, 0f, 0f));
+		follower.controller.SetBehavior(new ClAIBehaviorFollow(follower, pele, 3f, new System.Collections.Generic.List<ClUnit>()));
+		RunSeconds(1.5f);
+		Assert.Equal(EBehaviorType.BT_FOLLOW, follower.controller.currentBehavior.CurrentBehaviorType());
+		Vector3 rest = follower.myTransform.position;
+
+		// A wall across the field, and the leader beyond it.
+		int wallZ = game.GetSmallTileZIndex(Field.z + 4.5f);
+		for (int x = game.GetSmallTileXIndex(Field.x) - 6; x < game.smallTileWidthNum; x++)
+			game.smallTileInfo[wallZ, x].pathType |= EPathType.PT_BLOCK_OBJ;
+		pele.myTransform.position = Field + new Vector3(0f, 0f, 8f);
+		Run(2);
+		Assert.Equal(rest, follower.myTransform.position);
+
+		// The leash check (EVT_TARGET_OUT_OF_RANGE) reaches the follow table's "too far" move; the path search's
+		// "path ready" reaches the move behaviour's "path found", and the follower walks round the wall to its leader.
+		RunSeconds(1.2f);
+		Assert.IsType<ClAIStateMoveTo>(follower.controller.currentState);
+		float leftmost = follower.myTransform.position.x;
+		for (int i = 0; i < 8 * 30; i++)
+		{
+			Run(1);
+			leftmost = Mathf.Min(leftmost, follower.myTransform.position.x);
+		}
+		Assert.True(leftmost < (game.GetSmallTileXIndex(Field.x) - 6) * game.smallTileSize);
+		Vector3 gap = follower.myTransform.position - pele.myTransform.position;
+		gap.y = 0f;
+		Assert.True(gap.magnitude < 3f);
+		Assert.True(follower.myTransform.position.z > Field.z + 5f);
+	}
 }
