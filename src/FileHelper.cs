@@ -140,7 +140,10 @@ public class FileHelper
 		// Ciphertext is never shorter than the plaintext, so a buffer of ciphertext length is
 		// large enough; only the bytes actually read are decoded.
 		byte[] data = new byte[buff.Length];
-		int decryptedCount = cryptoStream.Read (data, 0, data.Length);
+		int decryptedCount = 0, readCount;
+		// Read may stop at a block boundary, so it is repeated until the stream ends.
+		while ((readCount = cryptoStream.Read (data, decryptedCount, data.Length - decryptedCount)) > 0)
+			decryptedCount += readCount;
 		cryptoStream.Close ();
 		memoryStream.Close ();
 		return Encoding.Unicode.GetString (data, 0, decryptedCount);

@@ -37,22 +37,33 @@ namespace UnityEngine
 		}
 
 		// Brings the cached "active in the scene" state of a subtree up to date, sending Awake/OnEnable/OnDisable.
+		// As in Unity, the whole hierarchy takes its new state first, then each changed object's scripts wake or sleep
+		// (parents before children), so an Awake already sees its children active.
 		internal static void RefreshActive(GameObject go)
+		{
+			var changed = new List<GameObject>();
+			RefreshCache(go, changed);
+			foreach (GameObject g in changed)
+			{
+				foreach (Component c in g.m_Components.ToArray())
+				{
+					MonoBehaviour b = c as MonoBehaviour;
+					if (b == null || b.m_Destroyed) continue;
+					if (g.m_ActiveCache) Wake(b);
+					else Sleep(b);
+				}
+			}
+		}
+
+		static void RefreshCache(GameObject go, List<GameObject> changed)
 		{
 			bool now = ShouldBeActive(go);
 			if (now != go.m_ActiveCache)
 			{
 				go.m_ActiveCache = now;
-				foreach (Component c in go.m_Components.ToArray())
-				{
-					MonoBehaviour b = c as MonoBehaviour;
-					if (b == null || b.m_Destroyed) continue;
-					if (now) Wake(b);
-					else Sleep(b);
-					if (go.m_ActiveCache != now) return;
-				}
+				changed.Add(go);
 			}
-			foreach (Transform child in go.transform.m_Children.ToArray()) RefreshActive(child.gameObject);
+			foreach (Transform child in go.transform.m_Children.ToArray()) RefreshCache(child.gameObject, changed);
 		}
 
 		static void Wake(MonoBehaviour b)
