@@ -24,7 +24,33 @@ public class MenuJobTests : GameTest
 
 	static T Add<T>(GameObject parent, string name) where T : Component
 	{
-		return Node(parent, name).AddComponent<T>();
+		T c = Node(parent, name).AddComponent<T>();
+		UISprite sprite = c as UISprite;
+		if (sprite != null) sprite.atlas = Atlas;
+		return c;
+	}
+
+	static UIAtlas s_Atlas;
+
+	/// <summary>The scene's atlas, holding only the fallback sprites the scripts name.</summary>
+	static UIAtlas Atlas
+	{
+		get
+		{
+			if (s_Atlas == null)
+			{
+				GameObject go = new GameObject("Atlas");
+				UnityEngine.Object.DontDestroyOnLoad(go);
+				s_Atlas = go.AddComponent<UIAtlas>();
+				foreach (string name in new string[] { "no_icon", "no_illustrations" })
+				{
+					UIAtlas.Sprite sprite = new UIAtlas.Sprite();
+					sprite.name = name;
+					s_Atlas.spriteList.Add(sprite);
+				}
+			}
+			return s_Atlas;
+		}
 	}
 
 	/// <summary>An inspector value, set as the scene file would set it (private serialized fields too).</summary>
@@ -88,6 +114,105 @@ public class MenuJobTests : GameTest
 		item.buyPrices.Add(p);
 		item.charge = charge;
 		return item;
+	}
+
+	/// <summary>The shop's pages: the item description with its buttons, and the popups it shows.</summary>
+	sealed class Store
+	{
+		public UIStoreDescription desc;
+		public UIItemDesc itemDesc;
+		public UILabel price, warningText, successText;
+		public UIPageWarningAndStore warning;
+		public UIPageBuySuccess success;
+		public UIPageBuyConfirm confirm;
+		public UIPageInputEditor editor;
+		public UIInventory inventory;
+		public GameObject buyButton, saleButton;
+	}
+
+	static Store BuildStore()
+	{
+		Store s = new Store();
+		GameObject pages = Node(null, "Shop Pages");
+		pages.active = false;
+		pages.AddComponent<UIPageRoot>();
+		Add<UIPage>(pages, "Main");
+		GameObject shop = Add<UIPage>(pages, "Shop").gameObject;
+		s.warning = Add<UIPageWarningAndStore>(pages, "Warning And Store");
+		s.warningText = Add<UILabel>(s.warning.gameObject, "Label - Message");
+		s.warning._yes = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - Yes");
+		s.warning._no = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - No");
+		s.warning._close = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - Close");
+		s.success = Add<UIPageBuySuccess>(pages, "Buy Success");
+		s.successText = Add<UILabel>(s.success.gameObject, "Label - Message");
+		s.confirm = Add<UIPageBuyConfirm>(pages, "Buy Confirm");
+		Add<UILabel>(s.confirm.gameObject, "Label - Message");
+		s.editor = Add<UIPageInputEditor>(pages, "Input Editor");
+		foreach (string label in new string[] { "Label - Hundred", "Label - Decimal", "Label - Final" })
+			Add<UILabel>(s.editor.gameObject, label);
+
+		GameObject d = Node(shop, "Store Item Desc");
+		s.itemDesc = Add<UIItemDesc>(d, "Desc");
+		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
+			Add<UISprite>(s.itemDesc.gameObject, sprite);
+		foreach (string label in new string[] { "Label - Name", "Label - Desc", "Label - Amount" })
+			Add<UILabel>(s.itemDesc.gameObject, label);
+		s.itemDesc._hero_info = Add<UIButtonMessage>(s.itemDesc.gameObject, "Button - Hero Info");
+		s.price = Add<UILabel>(d, "Label - Price");
+		s.buyButton = Node(d, "Button - Buy");
+		s.saleButton = Node(d, "Button - Sale");
+		s.inventory = InventoryView(shop, "Inventory", StoreSlot(shop));
+		s.desc = d.AddComponent<UIStoreDescription>();
+		Wire(s.desc, "_warningPage", s.warning);
+		Wire(s.desc, "_buySuccessPage", s.success);
+		Wire(s.desc, "_buyConfirmPage", s.confirm);
+		Wire(s.desc, "_inputEditor", s.editor);
+		Wire(s.desc, "_inventory", s.inventory);
+		s.confirm._storeDesc = s.desc;
+		pages.active = true;
+		s.inventory.inventory = HQ.instance.playerData.inventory;   // as the shop page does when it opens
+		return s;
+	}
+
+	/// <summary>An inventory view: a grid filled from a slot template, as the inventory panels hold.</summary>
+	static UIInventory InventoryView(GameObject parent, string name, UIInventorySlot template)
+	{
+		GameObject go = Node(parent, name);
+		Add<UIGrid>(go, "Grid");
+		UIInventory view = go.AddComponent<UIInventory>();
+		Wire(view, "_template", template);
+		return view;
+	}
+
+	static T Slot<T>(GameObject parent, string name) where T : UIInventorySlot
+	{
+		GameObject go = Node(parent, name);
+		Add<UISprite>(go, "Icon");
+		Add<UILabel>(go, "Label - Amount");
+		return go.AddComponent<T>();
+	}
+
+	static UIStoreInventorySlot StoreSlot(GameObject parent)
+	{
+		UIStoreInventorySlot slot = Slot<UIStoreInventorySlot>(parent, "Store Slot Template");
+		Add<UISprite>(slot.gameObject, "hightlight");
+		slot._blink = Add<UIBlink>(slot.gameObject, "Blink");
+		return slot;
+	}
+
+	static UIStoreInventorySlot StoreSlotAt(Store store, int slot)
+	{
+		foreach (UIInventorySlot s in store.inventory._slots)
+			if (s.slot == slot) return (UIStoreInventorySlot)s;
+		return null;
+	}
+
+	static void ClickStoreItem(Store store, UIDatabase.Item item)
+	{
+		UIStoreItem button = Add<UIStoreItem>(null, "Store Item " + item.ID);
+		Wire(button, "_storeDescription", store.desc);
+		button.Init(item, 0);
+		button.SendMessage("OnClick");
 	}
 
 	// ---- jobs ----
@@ -284,5 +409,166 @@ public class MenuJobTests : GameTest
 		Assert.Equal(0f, art.alpha);
 		Assert.Equal(Vector3.zero, next.transform.localPosition);
 		Assert.Equal(1000f, logo.transform.localPosition.z);
+	}
+	[Fact]
+	public void M9_BuyItemsWithGoldOrCel()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, db =>
+		{
+			Tables(db);
+			db._items.Add(Item(ItemID.Sword, Currency.Gold, 300));
+			db._items.Add(Item(ItemID.Gold_Pack_1, Currency.CEL, 50, 1000));
+		});
+		HQ hq = HQ.instance;
+		hq.collectionPlayerData.gold = 500;
+		hq.CEL = 60;
+		Store store = BuildStore();
+
+		ClickStoreItem(store, hq.database.GetItem(ItemID.Sword));
+		Assert.True(store.buyButton.active);
+		store.desc.SendMessage("OnBuy");
+		Assert.Equal(200, hq.collectionPlayerData.gold);
+		Assert.Single(hq.collectionPlayerData.inventory.FindItems(ItemID.Sword));
+		Assert.Equal(new Vector3(0, 0, -10), store.success.transform.localPosition);
+		Assert.Equal("Item_Buy_Success_Message_Gold", store.successText.text);
+
+		// A second sword costs more than is left: refused with a warning, nothing changes.
+		store.desc.SendMessage("OnBuy");
+		Assert.Equal("Store_Buy_Failed_not_enough_Gold", store.warningText.text);
+		Assert.True(store.warning.isActive || store.warning.transform.localPosition.z < 0);
+		Assert.Equal(200, hq.collectionPlayerData.gold);
+		Assert.Single(hq.collectionPlayerData.inventory.FindItems(ItemID.Sword));
+
+		// A gold pack bought with CEL.
+		ClickStoreItem(store, hq.database.GetItem(ItemID.Gold_Pack_1));
+		store.desc.SendMessage("OnBuy");
+		Assert.Equal(10, hq.CEL);
+		Assert.Equal(1200, hq.collectionPlayerData.gold);
+
+		// Each purchase was saved.
+		PlayerData saved = new PlayerData("Collection");
+		saved.Load();
+		Assert.Equal(1200, saved.gold);
+		Assert.NotNull(saved.inventory.GetItem(ItemID.Sword));
+		Assert.Equal(10, PlayerPrefs.GetInt("CEC CEL"));
+	}
+
+	[Fact]
+	public void M10_BuyAHero()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, db =>
+		{
+			Tables(db);
+			db._items.Add(Item(ItemID.Griffin, Currency.Gold, 800));
+			db._items.Add(Item(ItemID.DragonKnight, Currency.CEL, 40));
+		});
+		HQ hq = HQ.instance;
+		hq.collectionPlayerData.gold = 1000;
+		hq.CEL = 100;
+		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
+		Store store = BuildStore();
+
+		ClickStoreItem(store, hq.database.GetItem(ItemID.Griffin));
+		Assert.True(store.itemDesc._hero_info.gameObject.active);      // hero details offered
+		store.desc.SendMessage("OnBuy");
+		Assert.True(hq.collectionPlayerData.HasHero(HeroID.Griffin));
+		Assert.Equal(UIDatabase.Hero.State.Playable, hq.database.GetHero(HeroID.Griffin).state);
+		Assert.Equal(200, hq.collectionPlayerData.gold);
+		Assert.Equal("Buy_Hero_Notice", store.warningText.text);
+
+		// A hero already owned is refused and costs nothing.
+		ClickStoreItem(store, hq.database.GetItem(ItemID.DragonKnight));
+		store.desc.SendMessage("OnBuy");
+		Assert.Equal("Duplicate_Hero", store.warningText.text);
+		Assert.Equal(100, hq.CEL);
+		Assert.Equal(2, hq.collectionPlayerData.GetHeroDatas().Length);
+		PlayerData saved = new PlayerData("Collection");
+		saved.Load();
+		Assert.True(saved.HasHero(HeroID.Griffin));
+	}
+
+	[Fact]
+	public void M11_BuyWithRealMoney()
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", _server.Server.Prefix);
+		Boot(CustomBuild.BuildConfigType.SK_Light, db =>
+		{
+			Tables(db);
+			UIDatabase.Item pack = Item(ItemID.CEL_Pack_1, Currency.Cash, 1000, 100);
+			pack.buyPrices[0].PID.AddRange(new string[] { "", "sk.cel.100" });   // indexed by StoreID
+			db._items.Add(pack);
+		});
+		HQ hq = HQ.instance;
+		hq.CEL = 20;
+		hq.collectionPlayerData.gold = 70;
+		Store store = BuildStore();
+
+		ClickStoreItem(store, hq.database.GetItem(ItemID.CEL_Pack_1));
+		store.desc.SendMessage("OnBuy");
+		Assert.Equal(new Vector3(0, 0, -10), store.confirm.transform.localPosition);   // asks first
+		store.confirm.SendMessage("OnBuy");                       // carrier billing answers: not paid
+		Assert.Equal(1000f, store.confirm.transform.localPosition.z);
+		Assert.Equal(20, hq.CEL);
+		Assert.Equal(70, hq.collectionPlayerData.gold);
+		Assert.Equal(1000f, store.success.transform.localPosition.z);   // no success shown
+	}
+
+	[Fact]
+	public void M12_SellItemsAndHeroes()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, db =>
+		{
+			Tables(db);
+			UIDatabase.Item sword = Item(ItemID.Sword, Currency.Gold, 300);
+			sword.sellPrice = new int[] { 100, 200, 300, 400 };
+			db._items.Add(sword);
+			UIDatabase.Item potion = Item(ItemID.HealthPotion, Currency.Gold, 20);
+			potion.sellCurrency = Currency.CEL;
+			potion.sellPrice[0] = 10;
+			db._items.Add(potion);
+			UIDatabase.Item tome = Item(ItemID.Tome, Currency.Gold, 500);
+			tome.isSale = false;
+			db._items.Add(tome);
+		});
+		HQ hq = HQ.instance;
+		PlayerData player = hq.collectionPlayerData;
+		player.gold = 5;
+		ItemData sword2 = new ItemData(ItemID.Sword);
+		sword2.rank = 2;
+		int swordSlot = player.inventory.AddItem(sword2);
+		ItemData potions = new ItemData(ItemID.HealthPotion);
+		potions.amount = 5;
+		int potionSlot = player.inventory.AddItem(potions);
+		int tomeSlot = player.inventory.AddItem(new ItemData(ItemID.Tome));
+		Store store = BuildStore();
+
+		// A rank-2 sword sells at its rank's price, in gold.
+		StoreSlotAt(store, swordSlot).SendMessage("OnClick");
+		Assert.True(store.saleButton.active);
+		store.desc.SendMessage("OnCheckSale");
+		store.desc.SendMessage("OnSale");
+		Assert.Equal(205, player.gold);
+		Assert.Null(player.inventory.GetItem(swordSlot));
+
+		// Two of five potions, the amount picked in the input editor, sell for CEL.
+		StoreSlotAt(store, potionSlot).SendMessage("OnClick");
+		store.desc.SendMessage("OnCheckSale");
+		for (int i = 0; i < 3; i++) store.editor.SendMessage("OnDecrease1");
+		store.editor.SendMessage("OnOK");
+		store.desc.SendMessage("OnSale");
+		Assert.Equal(20, hq.CEL);
+		Assert.Equal(3, player.inventory.GetItem(potionSlot).amount);
+
+		// An item the shop doesn't buy offers no sale.
+		StoreSlotAt(store, tomeSlot).SendMessage("OnClick");
+		Assert.False(store.saleButton.active);
+		Assert.Equal("Unavailable", store.price.text);
+		Assert.NotNull(player.inventory.GetItem(tomeSlot));
+
+		PlayerData saved = new PlayerData("Collection");
+		saved.Load();
+		Assert.Equal(205, saved.gold);
+		Assert.Null(saved.inventory.GetItem(ItemID.Sword));
+		Assert.Equal(3, saved.inventory.GetItem(ItemID.HealthPotion).amount);
 	}
 }
