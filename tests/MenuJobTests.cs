@@ -215,6 +215,115 @@ public class MenuJobTests : GameTest
 		button.SendMessage("OnClick");
 	}
 
+	/// <summary>An inventory view whose slot template (made by the given maker) sits beside its grid.</summary>
+	static UIInventory InventoryView<T>(GameObject parent, string name, Action<T> extra = null) where T : UIInventorySlot
+	{
+		GameObject go = Node(parent, name);
+		Add<UIGrid>(go, "Grid");
+		T template = Slot<T>(go, "Slot Template");
+		if (extra != null) extra(template);
+		UIInventory view = go.AddComponent<UIInventory>();
+		Wire(view, "_template", template);
+		return view;
+	}
+
+	static UIHeroStats Stats(GameObject parent)
+	{
+		UIHeroStats stats = Add<UIHeroStats>(parent, "Stats");
+		foreach (string row in new string[] { "HP", "Mana", "Attack Damage", "Ability Power", "Attack Speed", "Armor", "Magic Resist" })
+		{
+			GameObject r = Node(stats.gameObject, row);
+			Add<UILabel>(r, "Label - Based");
+			Add<UILabel>(r, "Label - Added");
+			Add<UISlider>(r, "Progress Bar");
+		}
+		return stats;
+	}
+
+	static UILabel StatLabel(Component page, string row)
+	{
+		return Utilities.FindComponent<UILabel>(Utilities.Find(page.transform, row), "Label - Based");
+	}
+
+	/// <summary>The heroes pages: the owned-hero list with its card template, hero details, skills and equipment.</summary>
+	sealed class HeroPages
+	{
+		public UIPageRoot root;
+		public UIPageHeroes list;
+		public UIPageHeroInformations info;
+		public UIPageSkillInformations skillInfo;
+		public UIPageHeroEquipments equip;
+		public UILabel infoName, equipName;
+		public UISkills skills;
+		public GameObject grid;
+	}
+
+	static HeroPages BuildHeroPages()
+	{
+		HeroPages h = new HeroPages();
+		GameObject pages = Node(null, "Hero Pages");
+		pages.active = false;
+		h.root = pages.AddComponent<UIPageRoot>();
+		Add<UIPage>(pages, "Main");
+		h.list = Add<UIPageHeroes>(pages, "Heroes");
+		Add<UIDraggablePanel>(h.list.gameObject, "Heroes Root");
+		h.grid = Add<UIGrid>(h.list.gameObject, "Grid").gameObject;
+
+		h.skillInfo = Add<UIPageSkillInformations>(pages, "Skill Informations");
+		foreach (string label in new string[] { "Label - Title", "Label - Name", "Label - Desc" })
+			Add<UILabel>(h.skillInfo.gameObject, label);
+		Add<UISprite>(h.skillInfo.gameObject, "Icon");
+
+		h.info = Add<UIPageHeroInformations>(pages, "Hero Informations");
+		h.infoName = Add<UILabel>(h.info.gameObject, "Label - Name");
+		Add<UISprite>(h.info.gameObject, "Illustration");
+		Add<UILabel>(h.info.gameObject, "Label - Desc");
+		Stats(h.info.gameObject);
+		GameObject skills = Node(h.info.gameObject, "Skills");
+		Add<UISprite>(skills, "Attribute");
+		Add<UISprite>(skills, "Skill_1");
+		h.skills = skills.AddComponent<UISkills>();
+		h.skills._skillInformationsPage = h.skillInfo;
+		Add<UIDraggablePanel>(h.info.gameObject, "Text");
+		InventoryView<UIInventorySlot>(h.info.gameObject, "Hero Inventory");
+
+		h.equip = Add<UIPageHeroEquipments>(pages, "Hero Equipments");
+		h.equipName = Add<UILabel>(h.equip.gameObject, "Label - Name");
+		Add<UISprite>(h.equip.gameObject, "Illustration");
+		Stats(h.equip.gameObject);
+		InventoryView<UIInventorySlot>(h.equip.gameObject, "Hero Inventory", slot => slot.gameObject.AddComponent<SphereCollider>());
+		InventoryView<UIInventorySlot>(h.equip.gameObject, "Inventory", slot => slot.gameObject.AddComponent<SphereCollider>());
+		Wire(h.equip, "_Dismiss_Button", Add<UIButtonPressedButton>(h.equip.gameObject, "Button - Dismiss"));
+		h.equip._heroInformationsPage = h.info;
+		h.equip._heroPage = h.list;
+
+		// The hero card template the list copies.
+		GameObject card = Node(null, "Hero Card");
+		Add<UISprite>(card, "Illustration");
+		Node(card, "Button - Informations");
+		Node(card, "Button - Equipments");
+		InventoryView<UIInventorySlot>(card, "Inventory");
+		UIHero hero = card.AddComponent<UIHero>();
+		Wire(hero, "_heroInformationsPage", h.info);
+		Wire(hero, "_heroEquipmentsPage", h.equip);
+		Wire(h.list, "_template", hero);
+		pages.active = true;
+		return h;
+	}
+
+	static UIHero Card(HeroPages h, string name)
+	{
+		Transform card = h.grid.transform.Find(name);
+		return card != null ? card.GetComponent<UIHero>() : null;
+	}
+
+	static UIInventorySlot SlotOf(Component page, string view, int slot)
+	{
+		foreach (UIInventorySlot s in Utilities.FindComponent<UIInventory>(page.transform, view)._slots)
+			if (s != null && s.slot == slot) return s;
+		return null;
+	}
+
 	// ---- jobs ----
 
 	[Fact]
@@ -569,6 +678,161 @@ public class MenuJobTests : GameTest
 		saved.Load();
 		Assert.Equal(205, saved.gold);
 		Assert.Null(saved.inventory.GetItem(ItemID.Sword));
+		Assert.Equal(3, saved.inventory.GetItem(ItemID.HealthPotion).amount);
+	}
+	[Fact]
+	public void M13_HeroesDetailsAndSkills()
+	{
+		string resources = Path.Combine(Host.PlayerPrefsFolder, "Resources");
+		Directory.CreateDirectory(resources);
+		File.WriteAllText(Path.Combine(resources, "English.txt"), "DragonKnight = Dragon Knight\nSirena = Sirena of the Deep\n");
+		Host.ResourcesFolder = resources;
+		try
+		{
+			Boot(CustomBuild.BuildConfigType.Default, Tables);
+			HQ hq = HQ.instance;
+			hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
+			hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
+			hq.collectionPlayerData.AddHeroData(HeroID.Frosty);        // owned, but its table entry has no prefab
+			HeroPages h = BuildHeroPages();
+
+			h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
+			Assert.Equal(3, h.grid.transform.GetChildCount());
+			Assert.NotNull(Card(h, "00 - DragonKnight"));
+			Assert.NotNull(Card(h, "02 - Frosty"));
+
+			Card(h, "01 - Sirena").SendMessage("OnInformation");
+			Assert.Equal(new Vector3(0, 0, -10), h.info.transform.localPosition);
+			Assert.Equal("Sirena", h.infoName.text);
+			Assert.Equal("534", StatLabel(h.info, "HP").text);        // the prefab's HPMax
+
+			// The language changes while the page is open: its OnLocalize renames the hero.
+			Localization.instance.currentLanguage = "English";
+			Assert.Equal("Sirena of the Deep", h.infoName.text);
+
+			// A skill icon opens that skill's details.
+			h.skills.SendMessage("ShowSkillInformations", Utilities.Find(h.skills.transform, "Skill_1").gameObject);
+			Assert.Equal("Sirena_Skill_1_Name", Utilities.FindComponent<UILabel>(h.skillInfo.transform, "Label - Name").text);
+			Assert.Equal(new Vector3(0, 0, -20), h.skillInfo.transform.localPosition);
+
+			// A hero with no prefab shows its name and leaves the stats alone.
+			Card(h, "02 - Frosty").SendMessage("OnInformation");
+			Assert.Equal("Frosty", h.infoName.text);
+			Assert.Equal("534", StatLabel(h.info, "HP").text);
+
+			h.root.ShowPage("Main", UIPageRoot.ActivateOption.ShowOnly);
+			Host.Frame();
+			Assert.Equal(0, h.grid.transform.GetChildCount());              // cards go when the list closes
+		}
+		finally
+		{
+			Host.ResourcesFolder = null;
+		}
+	}
+
+	[Fact]
+	public void M14_EquipHeroItems()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		HQ hq = HQ.instance;
+		hq.database.GetHero(HeroID.DragonKnight).prefab.AD = 50;
+		PlayerData player = hq.collectionPlayerData;
+		player.AddHeroData(HeroID.DragonKnight);
+		int swordSlot = player.inventory.AddItem(new ItemData(ItemID.Sword));
+		ItemData potions = new ItemData(ItemID.HealthPotion);
+		potions.amount = 2;
+		int potionSlot = player.inventory.AddItem(potions);
+		GameObject cursor = Node(null, "Cursor");
+		Add<UISprite>(cursor, "Icon");
+		Add<UISprite>(cursor, "Enchantment");
+		Add<UILabel>(cursor, "Label - Amount");
+		cursor.AddComponent<UICursor>();
+		HeroPages h = BuildHeroPages();
+		Host.Frame();
+
+		h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
+		Card(h, "00 - DragonKnight").SendMessage("OnEquipment");
+		Assert.Equal("DragonKnight", h.equipName.text);
+		Assert.Equal("50", StatLabel(h.equip, "Attack Damage").text);
+
+		// The sword is dragged from the player's inventory onto the hero's first slot.
+		UIInventorySlot heroSlot = SlotOf(h.equip, "Hero Inventory", 0);
+		DragTo(SlotOf(h.equip, "Inventory", swordSlot), heroSlot);
+		HeroData hero = player.GetHeroDatas()[0];
+		Assert.Equal(ItemID.Sword, hero.inventory.GetItem(0).ID);
+		Assert.Null(player.inventory.GetItem(swordSlot));
+		Assert.Equal((50 + ClItemBonus.GetSwordDamage(1)).ToString(), StatLabel(h.equip, "Attack Damage").text);
+
+		// A potion is no hero item: the drop is refused and it goes back to the player's inventory.
+		DragTo(SlotOf(h.equip, "Inventory", potionSlot), SlotOf(h.equip, "Hero Inventory", 1));
+		Assert.Null(hero.inventory.GetItem(1));
+		Assert.Equal(2, player.inventory.GetItem(ItemID.HealthPotion).amount);
+
+		// Closing the page saves the hero's items.
+		h.root.ShowPage("Hero Equipments", UIPageRoot.ActivateOption.Hide);
+		PlayerData saved = new PlayerData("Collection");
+		saved.Load();
+		Assert.Equal(ItemID.Sword, saved.GetHeroDatas()[0].inventory.GetItem(0).ID);
+		Assert.Null(saved.inventory.GetItem(ItemID.Sword));
+	}
+
+	/// <summary>A drag as NGUI delivers it: OnDrag on the slot pressed, then its release over the target's collider.</summary>
+	static void DragTo(UIItemSlot from, UIItemSlot to)
+	{
+		from.SendMessage("OnDrag", new Vector2(1, 1));
+		RaycastHit hit = new RaycastHit();
+		hit.collider = to.GetComponent<Collider>();
+		UICamera.lastHit = hit;
+		from.SendMessage("OnPress", false);
+	}
+
+	[Fact]
+	public void M15_Inventory()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		PlayerData player = HQ.instance.collectionPlayerData;
+		player.inventory.AddItem(new ItemData(ItemID.Sword));
+		ItemData potions = new ItemData(ItemID.HealthPotion);
+		potions.amount = 3;
+		int potionSlot = player.inventory.AddItem(potions);
+
+		GameObject pages = Node(null, "Pages");
+		pages.active = false;
+		UIPageRoot root = pages.AddComponent<UIPageRoot>();
+		Add<UIPage>(pages, "Main");
+		UIPageInventory page = Add<UIPageInventory>(pages, "Inventory");
+		UIItemDesc desc = Add<UIItemDesc>(page.gameObject, "Inventory Item Desc");
+		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
+			Add<UISprite>(desc.gameObject, sprite);
+		UILabel name = Add<UILabel>(desc.gameObject, "Label - Name");
+		Add<UILabel>(desc.gameObject, "Label - Desc");
+		UILabel amount = Add<UILabel>(desc.gameObject, "Label - Amount");
+		desc._hero_info = Add<UIButtonMessage>(desc.gameObject, "Button - Hero Info");
+		Add<UIDraggablePanel>(page.gameObject, "Item Root");
+		InventoryView<UIInventoryPageSlot>(page.gameObject, "Player Inventory");
+		pages.active = true;
+
+		root.ShowPage("Inventory", UIPageRoot.ActivateOption.ShowOnly);
+		Host.Frame();
+		GameObject grid = Utilities.Find(page.transform, "Grid").gameObject;
+		Assert.Equal(player.inventory.maxSize, grid.transform.GetChildCount());   // one slot per inventory place
+		Assert.NotNull(grid.transform.Find("Slot 00000"));
+
+		SlotOf(page, "Player Inventory", potionSlot).SendMessage("OnClick");
+		Assert.Equal(player.inventory.GetItem(potionSlot).GetIconName(), name.text);
+		Assert.Equal("3", amount.text);
+
+		// An empty place clears the description.
+		SlotOf(page, "Player Inventory", player.inventory.maxSize - 1).SendMessage("OnClick");
+		Assert.Equal(string.Empty, name.text);
+
+		player.inventory.ChangeSize(player.inventory.maxSize + 4);
+		root.ShowPage("Inventory", UIPageRoot.ActivateOption.ShowOnly);
+		Assert.Equal(player.inventory.maxSize, grid.transform.GetChildCount());
+		root.ShowPage("Main", UIPageRoot.ActivateOption.ShowOnly);     // closing saves the inventory
+		PlayerData saved = new PlayerData("Collection");
+		saved.Load();
+		Assert.Equal(player.inventory.maxSize, saved.inventory.maxSize);
 		Assert.Equal(3, saved.inventory.GetItem(ItemID.HealthPotion).amount);
 	}
 }
