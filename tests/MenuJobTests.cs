@@ -202,7 +202,12 @@ public class MenuJobTests : GameTest
 
 	static UIStoreInventorySlot StoreSlotAt(Store store, int slot)
 	{
-		foreach (UIInventorySlot s in store.inventory._slots)
+		return StoreSlotAt(store.inventory, slot);
+	}
+
+	static UIStoreInventorySlot StoreSlotAt(UIInventory inventory, int slot)
+	{
+		foreach (UIInventorySlot s in inventory._slots)
 			if (s.slot == slot) return (UIStoreInventorySlot)s;
 		return null;
 	}
@@ -834,5 +839,139 @@ public class MenuJobTests : GameTest
 		saved.Load();
 		Assert.Equal(player.inventory.maxSize, saved.inventory.maxSize);
 		Assert.Equal(3, saved.inventory.GetItem(ItemID.HealthPotion).amount);
+	}
+	static T EnhancementSlot<T>(GameObject page, string name, params string[] labels) where T : UIItemSlot
+	{
+		GameObject go = Node(page, name);
+		Add<UISprite>(go, "Icon");
+		foreach (string label in labels)
+			Add<UILabel>(go, label);
+		Add<UISprite>(go, "Blink").gameObject.AddComponent<UIBlink>();
+		go.AddComponent<SphereCollider>();
+		return go.AddComponent<T>();
+	}
+
+	[Fact]
+	public void M16_EnhanceItemsPowerScrollsAncientDoll()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, db =>
+		{
+			Tables(db);
+			for (int i = 0; i < 3; i++)
+			{
+				db._itemEnhancementTable[i] = new UIDatabase.ItemEnhancement();
+				db._itemEnhancementTable[i].requireEnhancementStone = 2 + i;
+				db._itemEnhancementTable[i].requireGold = 100 * (i + 1);
+			}
+		});
+		HQ hq = HQ.instance;
+		PlayerData player = hq.collectionPlayerData;
+		player.gold = 150;
+		int swordSlot = player.inventory.AddItem(new ItemData(ItemID.Sword));
+		ItemData stones = new ItemData(ItemID.EnhancementStone);
+		stones.amount = 5;
+		player.inventory.AddItem(stones);
+		int[] parts = new int[3];
+		for (int i = 0; i < 3; i++) parts[i] = player.inventory.AddItem(new ItemData(ItemID.AncientDoll_AI_Parts_A + i));
+
+		GameObject cursor = Node(null, "Cursor");
+		Add<UISprite>(cursor, "Icon");
+		Add<UISprite>(cursor, "Enchantment");
+		Add<UILabel>(cursor, "Label - Amount");
+		cursor.AddComponent<UICursor>();
+
+		// The slots wake (and find their blinkers) before the page root first shows its pages.
+		GameObject pages = Node(null, "Shop Pages");
+		UIInventory inventory = InventoryView<UIStoreInventorySlot>(Node(pages, "Main"), "Inventory", slot =>
+		{
+			Add<UISprite>(slot.gameObject, "hightlight");
+			slot._blink = Add<UIBlink>(slot.gameObject, "Blink");
+		});
+		UIPageEnhancement page = Add<UIPageEnhancement>(pages, "Enhancement");
+		UILabel requiredGold = Add<UILabel>(page.gameObject, "Label - Required Price");
+		UIHeroItemSlot targetSlot = EnhancementSlot<UIHeroItemSlot>(page.gameObject, "Slot - Hero Item");
+		UIEnhancementStoneSlot stoneSlot = EnhancementSlot<UIEnhancementStoneSlot>(page.gameObject, "Slot - Enhancement Stone", "Label - Required Amount");
+		UIPowerScrollSlot scrollSlot = EnhancementSlot<UIPowerScrollSlot>(page.gameObject, "Slot - Power Scroll");
+		GameObject button = Node(page.gameObject, "Button - Enhancement");
+		GameObject result = Node(page.gameObject, "Enhancement Result");
+		foreach (string sprite in new string[] { "Icon", "Enchantment", "Effect" })
+			Add<UISprite>(result, sprite);
+		result.AddComponent<UIEnhancementResult>();
+
+		UIPageTooltip tooltip = Add<UIPageTooltip>(pages, "Tooltip");
+		foreach (string child in new string[] { "Title", "Icon", "Enchantment", "Label - Name", "Label - Desc", "Label - Description" })
+			if (child.StartsWith("Label")) Add<UILabel>(tooltip.gameObject, child); else Add<UISprite>(tooltip.gameObject, child);
+		foreach (string b in new string[] { "Button - Attach", "Button - Detach", "Button - No" })
+			Add<UIButtonPressedButton>(tooltip.gameObject, b);
+		tooltip._desc = Utilities.FindComponent<UILabel>(tooltip.transform, "Label - Description");
+		tooltip.uiinv = inventory;
+		tooltip.uipageEnhancement = page;
+		tooltip._heroItemSlot = targetSlot;
+		tooltip._enhancementStoneSlot = stoneSlot;
+		tooltip._powerScrollSlot = scrollSlot;
+
+		UIPageWarningAndStore warning = Add<UIPageWarningAndStore>(pages, "Warning And Store");
+		UILabel warningText = Add<UILabel>(warning.gameObject, "Label - Message");
+		warning._yes = Add<UIButtonPressedButton>(warning.gameObject, "Button - Yes");
+		warning._no = Add<UIButtonPressedButton>(warning.gameObject, "Button - No");
+		warning._close = Add<UIButtonPressedButton>(warning.gameObject, "Button - Close");
+		UIPageItemUpgradeConfirm confirm = Add<UIPageItemUpgradeConfirm>(pages, "Upgrade Confirm");
+		UIItemDesc preview = Add<UIItemDesc>(confirm.gameObject, "Preview Item Desc");
+		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
+			Add<UISprite>(preview.gameObject, sprite);
+		foreach (string label in new string[] { "Label - Name", "Label - Desc", "Label - Amount" })
+			Add<UILabel>(preview.gameObject, label);
+		preview._hero_info = Add<UIButtonMessage>(preview.gameObject, "Button - Hero Info");
+		UIPageDialog dialog = Add<UIPageDialog>(pages, "Dialog");
+		Add<UIDialog>(dialog.gameObject, "Left");
+		Wire(dialog, "_camera", Add<Camera>(dialog.gameObject, "Camera"));
+		Wire(page, "_warningAndStorePage", warning);
+		Wire(page, "_upgradeConfirmPage", confirm);
+		Wire(page, "_dialogPage", dialog);
+		page._playerInventory = inventory;
+		UIPageRoot root = pages.AddComponent<UIPageRoot>();
+		inventory.inventory = player.inventory;                  // as the shop does when it opens
+		Host.Frame();
+
+		try
+		{
+			root.ShowPage("Enhancement", UIPageRoot.ActivateOption.ShowPopup);
+			// Pick the sword: the tooltip offers to attach it, and its stones come along.
+			StoreSlotAt(inventory, swordSlot).SendMessage("OnClick");
+			tooltip.OnAttach();
+			Assert.Equal("Price_Gold", requiredGold.text);
+			Assert.True(button.active);
+			page.SendMessage("OnUpgrade");
+			Assert.Equal(new Vector3(0, 0, -20), confirm.transform.localPosition);
+			page.SendMessage("OnEnhancement");
+			ItemData sword = player.inventory.GetItem(ItemID.Sword);
+			Assert.Equal(2, sword.rank);
+			Assert.Equal(50, player.gold);
+			Assert.Equal(3, hq.GetEnhancementStoneCount());
+			Assert.True(result.active);
+
+			// The next rank costs more gold than is left: refused, the sword goes back unchanged.
+			StoreSlotAt(inventory, player.inventory.FindSlot(ItemID.Sword)).SendMessage("OnClick");
+			tooltip.OnAttach();
+			Assert.Equal("Enhancement_Warning_not_enough_Gold", warningText.text);
+			Assert.Equal(2, player.inventory.GetItem(ItemID.Sword).rank);
+			Assert.Equal(50, player.gold);
+
+			// The Ancient Doll: part C as the target, B where the stones go, A where the scroll goes.
+			DragTo(StoreSlotAt(inventory, parts[2]), targetSlot);
+			DragTo(StoreSlotAt(inventory, parts[1]), stoneSlot);
+			DragTo(StoreSlotAt(inventory, parts[0]), scrollSlot);
+			Assert.True(button.active);
+			page.SendMessage("OnUpgrade");
+			page.SendMessage("OnEnhancement");
+			Assert.Equal(1, hq.unlockAncientDoll);
+			Assert.True(hq.collectionPlayerData.HasHero(HeroID.AncientDoll));
+			Assert.True(hq.achievementInfos[10].isClear);
+			Assert.Empty(player.inventory.FindItems(ItemType.Quest));
+		}
+		finally
+		{
+			UIStoreInventorySlot.isEnhancement = false;
+		}
 	}
 }
