@@ -300,7 +300,7 @@ public class HQ : MonoBehaviour
 			{
 				pageRoot.ShowPage("Raid - Default", UIPageRoot.ActivateOption.ShowPopup);
 			}
-			else if (instance.gameMode == GameMode.Main)
+			else if (instance.gameMode == GameMode.Collection)
 			{
 				pageRoot.ShowPage("HQ", UIPageRoot.ActivateOption.ShowPopup);
 			}
@@ -1271,10 +1271,9 @@ public class HQ : MonoBehaviour
 		}
 		float discountedPrice = GetItemDiscountedBuyPrice(itemID, currency);
 		if (discountedPrice < originalPrice) {
-			// This returns the discounted price as a percentage of the original, not the size of
-			// the saving. For example, 80 against 100 gives 80. It returns 0 when there is no
-			// discount or the item is unknown.
-			return (int)(discountedPrice / originalPrice * 100);
+			// The saving as a percentage of the original: 80 against 100 gives 20. It returns 0
+			// when there is no discount or the item is unknown.
+			return (int)((originalPrice - discountedPrice) / originalPrice * 100);
 		}
 		return 0;
 	}

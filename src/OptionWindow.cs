@@ -56,8 +56,6 @@ public class OptionWindow : MonoBehaviour {
 		if(HQ.instance)
 		{
 			Time.timeScale = 1;
-			// Mode is set to Main first, so the Campaign checks below can never pass.
-			HQ.instance.gameMode = GameMode.Main;
 			
 			if(ClGame.Instance().missionInfo.type == MissionInfo.Type.TreasureHunt)
 			{
@@ -70,6 +68,7 @@ public class OptionWindow : MonoBehaviour {
 				if(stageType > HQ.instance.lastCampaignMission  && HQ.instance.gameMode == GameMode.Campaign)
 					HQ.instance.lastCampaignMission += 1;
 			}
+			HQ.instance.gameMode = GameMode.Main;
 			Application.LoadLevel("UI Main");
 		}
 		else

@@ -453,13 +453,23 @@ public class PlayerData
 
 	
 	/// <summary>
-	/// Indexes stored on the remaining entries are not renumbered after a removal.
+	/// Heroes are saved and loaded by list position, so the later heroes move down one and are
+	/// re-keyed to their new positions, items included.
 	/// </summary>
 	public HeroData RemoveHero(HeroData heroData)
 	{
 		if (heroData != null)
 		{
+			int removed = _heroDatas.IndexOf(heroData);
 			_heroDatas.Remove(heroData);
+			for (int i = removed; removed != -1 && i < _heroDatas.Count; i++)
+			{
+				HeroData moved = new HeroData(_prefix + i + ' ', _heroDatas[i].ID);
+				moved.inventory.ChangeSize(_heroDatas[i].inventory.maxSize);
+				for (int slot = 0; slot < moved.inventory.maxSize; slot++)
+					moved.inventory.ReplaceItem(slot, _heroDatas[i].inventory.GetItem(slot));
+				_heroDatas[i] = moved;
+			}
 			return heroData;
 		}
 		
@@ -499,7 +509,21 @@ public class PlayerData
 	{
 		if (minionData != null)
 		{
+			// Minion indices and placements hold list positions, so the later minions move down one
+			// and a slot that held the removed minion is emptied (the raid placement uses the collection's).
+			int removed = _minionDatas.IndexOf(minionData);
 			_minionDatas.Remove(minionData);
+			for (int i = 0; i < _minionDatas.Count; i++)
+				_minionDatas[i].index = i;
+			PlayerPlacement raid = HQ.instance != null && HQ.instance.collectionPlayerData == this ? HQ.instance.raidPlayerPlacement : null;
+			foreach (PlayerPlacement playerPlacement in new PlayerPlacement[] { _placement, raid })
+				foreach (Placement.CampType camp in Enum.GetValues(typeof(Placement.CampType)))
+				{
+					int[] indices = playerPlacement != null && removed != -1 ? playerPlacement.GetMinionIndices(camp) : new int[0];
+					for (int slot = 0; slot < indices.Length; slot++)
+						if (indices[slot] >= removed)
+							indices[slot] = indices[slot] == removed ? -1 : indices[slot] - 1;
+				}
 			return minionData;
 		}
 		

@@ -130,9 +130,10 @@ public class SceneScriptData : MonoBehaviour
 				rangeEnemyName = string.Empty;
 		}
 		
-		// Only the opening and ending lists are cleared. The boss list is rebuilt by appending,
-		// which relies on CreateScript running once.
+		// All three lists are rebuilt by appending, so each is cleared first (a language change
+		// runs CreateScript again).
 		scriptOpeningData.Clear();
+		scriptBossLevelData.Clear();
 		scriptEndingData.Clear();
 		
 		CreateScriptData(SCRIPTTYPE._Opening_, ref eventDatasOpening, ref scriptOpeningData, ref melee, ref range, ref hero, ref meleeEnemyName, ref rangeEnemyName, ref heroEnemy);

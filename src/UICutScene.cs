@@ -388,10 +388,6 @@ public class UICutScene : MonoBehaviour
         return true;
     }
 
-    /// <summary>
-    /// Unlike move and rotate, there is no destination null check here; the zero-time path reads
-    /// destination's local scale.
-    /// </summary>
     bool OnScaleTo(SceneEvent sceneEvent)
     {
         if (sceneEvent.timeSec > 0.0f)
@@ -409,7 +405,7 @@ public class UICutScene : MonoBehaviour
         }
         else
         {
-            sceneEvent.target.transform.localScale = sceneEvent.destination.localScale;
+            sceneEvent.target.transform.localScale = sceneEvent.scale;
         }
 
         return true;

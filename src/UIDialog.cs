@@ -78,7 +78,7 @@ void Update () {
 		
 		if (_showText)
 		{
-			_script.text = text;
+			_script.text = _text = text;
 			
 			if (typewriterEffect)
 			{
@@ -101,8 +101,6 @@ void Update () {
 	{
 		if (_showText)
 		{
-			// Without the typewriter effect _text is never set in Set, so this shows whatever
-			// _text held before.
 			_script.text = _text;
 			_showText = false;
 			Utilities.SetActive(_skip.transform, true);

@@ -163,9 +163,9 @@ public class UIDialogRoot : MonoBehaviour {
 	public bool			noTouchOnAutoSkip = true;
 	
 	private void NextLine () {
-		// A tap while both dialogs are still typing only reveals the full text, and the line index
+		// A tap while either dialog is still typing only reveals the full text, and the line index
 		// does not move.
-		if (!_leftDialog.isDone && !_rightDialog.isDone) {
+		if (!_leftDialog.isDone || !_rightDialog.isDone) {
 			// 타이핑중이면 타이핑 멈추고 스킵.
 			_leftDialog.ShowAll();
 			_rightDialog.ShowAll();
@@ -179,8 +179,8 @@ public class UIDialogRoot : MonoBehaviour {
 			}
 			
 			progressAutoSkip = false;
-			// Stopping by name works here because AutoSkipProcess is started from an IEnumerator,
-			// and StopAllCoroutines in FadeProcess also ends it.
+			// Stopping by name works here because AutoSkipProcess is started by name, and
+			// StopAllCoroutines in FadeProcess also ends it.
 			StopCoroutine("AutoSkipProcess");
 	
 			EventData.FADESTATE tmpFadeState	= EventData.FADESTATE.NONE;
@@ -225,7 +225,7 @@ public class UIDialogRoot : MonoBehaviour {
 			{
 				// The timer starts before the index is incremented, so it later advances to the
 				// next line.
-				StartCoroutine(AutoSkipProcess(_lines[_index].autoSkipTime));
+				StartCoroutine("AutoSkipProcess", _lines[_index].autoSkipTime);
 			}
 
 			_index++;

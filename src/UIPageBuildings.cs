@@ -83,9 +83,7 @@ public class UIPageBuildings : UIPage
 				BuildingData[] playerDatas = HQ.instance.playerData.GetBuildingDatas();
 				UIDatabase.Building[] buildings = HQ.instance.database.GetBuildings();
 							
-				// The last database entry is never listed, because the loop stops one short of the
-				// length.
-				for( int i = 0; i < buildings.Length - 1; i++ )
+				for( int i = 0; i < buildings.Length; i++ )
 				{
 					// A fresh BuildingData stands in for buildings the player doesn't own yet,
 					// which keep the buy button.

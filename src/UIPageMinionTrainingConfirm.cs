@@ -106,6 +106,7 @@ public class UIPageMinionTrainingConfirm : UIPage
 				{
 					// HP fills one row. Offense fills two rows (AD, AP) and Defense fills two (AR,
 					// MR).
+					Reset();
 					switch (trainingType)
 					{
 						case MinionData.TrainingType.HP:
