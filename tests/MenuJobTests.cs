@@ -643,6 +643,9 @@ public class MenuJobTests : GameTest
 			UIDatabase.Item tome = Item(ItemID.Tome, Currency.Gold, 500);
 			tome.isSale = false;
 			db._items.Add(tome);
+			UIDatabase.Item hero = Item(ItemID.Sirena, Currency.Gold, 2000);
+			hero.sellPrice[0] = 700;
+			db._items.Add(hero);
 		});
 		HQ hq = HQ.instance;
 		PlayerData player = hq.collectionPlayerData;
@@ -679,11 +682,27 @@ public class MenuJobTests : GameTest
 		Assert.Equal("Unavailable", store.price.text);
 		Assert.NotNull(player.inventory.GetItem(tomeSlot));
 
+		// A hero is sold from its equipment page: gone from the roster and the list, its price credited.
+		player.AddHeroData(HeroID.DragonKnight);
+		player.AddHeroData(HeroID.Sirena);
+		player.AddHeroData(HeroID.Atlas);
+		HeroPages h = BuildHeroPages();
+		h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
+		Card(h, "01 - Sirena").SendMessage("OnEquipment");
+		h.equip.SendMessage("OnSale");
+		Host.Frame();
+		Assert.Equal(905, player.gold);
+		Assert.False(player.HasHero(HeroID.Sirena));
+		Assert.Equal(2, h.grid.transform.GetChildCount());
+		Assert.NotNull(Card(h, "01 - Atlas"));
+
 		PlayerData saved = new PlayerData("Collection");
 		saved.Load();
-		Assert.Equal(205, saved.gold);
+		Assert.Equal(905, saved.gold);
 		Assert.Null(saved.inventory.GetItem(ItemID.Sword));
 		Assert.Equal(3, saved.inventory.GetItem(ItemID.HealthPotion).amount);
+		Assert.False(saved.HasHero(HeroID.Sirena));
+		Assert.True(saved.HasHero(HeroID.DragonKnight) && saved.HasHero(HeroID.Atlas));
 	}
 	[Fact]
 	public void M13_HeroesDetailsAndSkills()
