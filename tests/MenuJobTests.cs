@@ -13,6 +13,22 @@ public class MenuJobTests : GameTest
 
 	public MenuJobTests(ServerFixture server) { _server = server; }
 
+	public override void Dispose()
+	{
+		Host.ResourcesFolder = null;
+		base.Dispose();
+	}
+
+	/// <summary>Switches to a language whose text asset ("KEY = value" lines) this test writes into its resources.</summary>
+	static void UseLanguage(string language, params string[] lines)
+	{
+		string resources = Path.Combine(Host.PlayerPrefsFolder, "Resources");
+		Directory.CreateDirectory(resources);
+		File.WriteAllLines(Path.Combine(resources, language + ".txt"), lines);
+		Host.ResourcesFolder = resources;
+		Localization.instance.currentLanguage = language;
+	}
+
 	// ---- scene content ----
 
 	static GameObject Node(GameObject parent, string name)
@@ -130,6 +146,28 @@ public class MenuJobTests : GameTest
 		public GameObject buyButton, saleButton;
 	}
 
+	static UIPageWarningAndStore WarningAndStore(GameObject pages, out UILabel message)
+	{
+		UIPageWarningAndStore warning = Add<UIPageWarningAndStore>(pages, "Warning And Store");
+		message = Add<UILabel>(warning.gameObject, "Label - Message");
+		warning._yes = Add<UIButtonPressedButton>(warning.gameObject, "Button - Yes");
+		warning._no = Add<UIButtonPressedButton>(warning.gameObject, "Button - No");
+		warning._close = Add<UIButtonPressedButton>(warning.gameObject, "Button - Close");
+		return warning;
+	}
+
+	/// <summary>An item description panel with the widgets UIItemDesc fills.</summary>
+	static UIItemDesc ItemDesc(GameObject parent, string name)
+	{
+		UIItemDesc desc = Add<UIItemDesc>(parent, name);
+		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
+			Add<UISprite>(desc.gameObject, sprite);
+		foreach (string label in new string[] { "Label - Name", "Label - Desc", "Label - Amount" })
+			Add<UILabel>(desc.gameObject, label);
+		desc._hero_info = Add<UIButtonMessage>(desc.gameObject, "Button - Hero Info");
+		return desc;
+	}
+
 	static Store BuildStore()
 	{
 		Store s = new Store();
@@ -138,11 +176,7 @@ public class MenuJobTests : GameTest
 		pages.AddComponent<UIPageRoot>();
 		Add<UIPage>(pages, "Main");
 		GameObject shop = Add<UIPage>(pages, "Shop").gameObject;
-		s.warning = Add<UIPageWarningAndStore>(pages, "Warning And Store");
-		s.warningText = Add<UILabel>(s.warning.gameObject, "Label - Message");
-		s.warning._yes = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - Yes");
-		s.warning._no = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - No");
-		s.warning._close = Add<UIButtonPressedButton>(s.warning.gameObject, "Button - Close");
+		s.warning = WarningAndStore(pages, out s.warningText);
 		s.success = Add<UIPageBuySuccess>(pages, "Buy Success");
 		s.successText = Add<UILabel>(s.success.gameObject, "Label - Message");
 		s.confirm = Add<UIPageBuyConfirm>(pages, "Buy Confirm");
@@ -152,16 +186,11 @@ public class MenuJobTests : GameTest
 			Add<UILabel>(s.editor.gameObject, label);
 
 		GameObject d = Node(shop, "Store Item Desc");
-		s.itemDesc = Add<UIItemDesc>(d, "Desc");
-		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
-			Add<UISprite>(s.itemDesc.gameObject, sprite);
-		foreach (string label in new string[] { "Label - Name", "Label - Desc", "Label - Amount" })
-			Add<UILabel>(s.itemDesc.gameObject, label);
-		s.itemDesc._hero_info = Add<UIButtonMessage>(s.itemDesc.gameObject, "Button - Hero Info");
+		s.itemDesc = ItemDesc(d, "Desc");
 		s.price = Add<UILabel>(d, "Label - Price");
 		s.buyButton = Node(d, "Button - Buy");
 		s.saleButton = Node(d, "Button - Sale");
-		s.inventory = InventoryView(shop, "Inventory", StoreSlot(shop));
+		s.inventory = InventoryView<UIStoreInventorySlot>(shop, "Inventory", StoreSlotParts);
 		s.desc = d.AddComponent<UIStoreDescription>();
 		Wire(s.desc, "_warningPage", s.warning);
 		Wire(s.desc, "_buySuccessPage", s.success);
@@ -174,16 +203,6 @@ public class MenuJobTests : GameTest
 		return s;
 	}
 
-	/// <summary>An inventory view: a grid filled from a slot template, as the inventory panels hold.</summary>
-	static UIInventory InventoryView(GameObject parent, string name, UIInventorySlot template)
-	{
-		GameObject go = Node(parent, name);
-		Add<UIGrid>(go, "Grid");
-		UIInventory view = go.AddComponent<UIInventory>();
-		Wire(view, "_template", template);
-		return view;
-	}
-
 	static T Slot<T>(GameObject parent, string name) where T : UIInventorySlot
 	{
 		GameObject go = Node(parent, name);
@@ -192,12 +211,10 @@ public class MenuJobTests : GameTest
 		return go.AddComponent<T>();
 	}
 
-	static UIStoreInventorySlot StoreSlot(GameObject parent)
+	static void StoreSlotParts(UIStoreInventorySlot slot)
 	{
-		UIStoreInventorySlot slot = Slot<UIStoreInventorySlot>(parent, "Store Slot Template");
 		Add<UISprite>(slot.gameObject, "hightlight");
 		slot._blink = Add<UIBlink>(slot.gameObject, "Blink");
-		return slot;
 	}
 
 	static UIStoreInventorySlot StoreSlotAt(Store store, int slot)
@@ -536,20 +553,22 @@ public class MenuJobTests : GameTest
 		HQ hq = HQ.instance;
 		hq.collectionPlayerData.gold = 500;
 		hq.CEL = 60;
+		UseLanguage("English", "Price_Gold = {0} gold", "Item_Buy_Success_Message_Gold = Bought for {0} gold.");
 		Store store = BuildStore();
 
 		ClickStoreItem(store, hq.database.GetItem(ItemID.Sword));
 		Assert.True(store.buyButton.active);
+		Assert.Equal("300 gold", store.price.text);
 		store.desc.SendMessage("OnBuy");
 		Assert.Equal(200, hq.collectionPlayerData.gold);
 		Assert.Single(hq.collectionPlayerData.inventory.FindItems(ItemID.Sword));
 		Assert.Equal(new Vector3(0, 0, -10), store.success.transform.localPosition);
-		Assert.Equal("Item_Buy_Success_Message_Gold", store.successText.text);
+		Assert.Equal("Bought for 300 gold.", store.successText.text);
 
 		// A second sword costs more than is left: refused with a warning, nothing changes.
 		store.desc.SendMessage("OnBuy");
 		Assert.Equal("Store_Buy_Failed_not_enough_Gold", store.warningText.text);
-		Assert.True(store.warning.isActive || store.warning.transform.localPosition.z < 0);
+		Assert.True(store.warning.isActive);
 		Assert.Equal(200, hq.collectionPlayerData.gold);
 		Assert.Single(hq.collectionPlayerData.inventory.FindItems(ItemID.Sword));
 
@@ -707,51 +726,40 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M13_HeroesDetailsAndSkills()
 	{
-		string resources = Path.Combine(Host.PlayerPrefsFolder, "Resources");
-		Directory.CreateDirectory(resources);
-		File.WriteAllText(Path.Combine(resources, "English.txt"), "DragonKnight = Dragon Knight\nSirena = Sirena of the Deep\n");
-		Host.ResourcesFolder = resources;
-		try
-		{
-			Boot(CustomBuild.BuildConfigType.Default, Tables);
-			HQ hq = HQ.instance;
-			hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
-			hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
-			hq.collectionPlayerData.AddHeroData(HeroID.Frosty);        // owned, but its table entry has no prefab
-			HeroPages h = BuildHeroPages();
+		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		HQ hq = HQ.instance;
+		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
+		hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
+		hq.collectionPlayerData.AddHeroData(HeroID.Frosty);        // owned, but its table entry has no prefab
+		HeroPages h = BuildHeroPages();
 
-			h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
-			Assert.Equal(3, h.grid.transform.GetChildCount());
-			Assert.NotNull(Card(h, "00 - DragonKnight"));
-			Assert.NotNull(Card(h, "02 - Frosty"));
+		h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
+		Assert.Equal(3, h.grid.transform.GetChildCount());
+		Assert.NotNull(Card(h, "00 - DragonKnight"));
+		Assert.NotNull(Card(h, "02 - Frosty"));
 
-			Card(h, "01 - Sirena").SendMessage("OnInformation");
-			Assert.Equal(new Vector3(0, 0, -10), h.info.transform.localPosition);
-			Assert.Equal("Sirena", h.infoName.text);
-			Assert.Equal("534", StatLabel(h.info, "HP").text);        // the prefab's HPMax
+		Card(h, "01 - Sirena").SendMessage("OnInformation");
+		Assert.Equal(new Vector3(0, 0, -10), h.info.transform.localPosition);
+		Assert.Equal("Sirena", h.infoName.text);
+		Assert.Equal("534", StatLabel(h.info, "HP").text);        // the prefab's HPMax
 
-			// The language changes while the page is open: its OnLocalize renames the hero.
-			Localization.instance.currentLanguage = "English";
-			Assert.Equal("Sirena of the Deep", h.infoName.text);
+		// The language changes while the page is open: its OnLocalize renames the hero.
+		UseLanguage("English", "Sirena = Sirena of the Deep");
+		Assert.Equal("Sirena of the Deep", h.infoName.text);
 
-			// A skill icon opens that skill's details.
-			h.skills.SendMessage("ShowSkillInformations", Utilities.Find(h.skills.transform, "Skill_1").gameObject);
-			Assert.Equal("Sirena_Skill_1_Name", Utilities.FindComponent<UILabel>(h.skillInfo.transform, "Label - Name").text);
-			Assert.Equal(new Vector3(0, 0, -20), h.skillInfo.transform.localPosition);
+		// A skill icon opens that skill's details.
+		h.skills.SendMessage("ShowSkillInformations", Utilities.Find(h.skills.transform, "Skill_1").gameObject);
+		Assert.Equal("Sirena_Skill_1_Name", Utilities.FindComponent<UILabel>(h.skillInfo.transform, "Label - Name").text);
+		Assert.Equal(new Vector3(0, 0, -20), h.skillInfo.transform.localPosition);
 
-			// A hero with no prefab shows its name and leaves the stats alone.
-			Card(h, "02 - Frosty").SendMessage("OnInformation");
-			Assert.Equal("Frosty", h.infoName.text);
-			Assert.Equal("534", StatLabel(h.info, "HP").text);
+		// A hero with no prefab shows its name and leaves the stats alone.
+		Card(h, "02 - Frosty").SendMessage("OnInformation");
+		Assert.Equal("Frosty", h.infoName.text);
+		Assert.Equal("534", StatLabel(h.info, "HP").text);
 
-			h.root.ShowPage("Main", UIPageRoot.ActivateOption.ShowOnly);
-			Host.Frame();
-			Assert.Equal(0, h.grid.transform.GetChildCount());              // cards go when the list closes
-		}
-		finally
-		{
-			Host.ResourcesFolder = null;
-		}
+		h.root.ShowPage("Main", UIPageRoot.ActivateOption.ShowOnly);
+		Host.Frame();
+		Assert.Equal(0, h.grid.transform.GetChildCount());              // cards go when the list closes
 	}
 
 	[Fact]
@@ -766,11 +774,7 @@ public class MenuJobTests : GameTest
 		ItemData potions = new ItemData(ItemID.HealthPotion);
 		potions.amount = 2;
 		int potionSlot = player.inventory.AddItem(potions);
-		GameObject cursor = Node(null, "Cursor");
-		Add<UISprite>(cursor, "Icon");
-		Add<UISprite>(cursor, "Enchantment");
-		Add<UILabel>(cursor, "Label - Amount");
-		cursor.AddComponent<UICursor>();
+		Cursor();
 		HeroPages h = BuildHeroPages();
 		Host.Frame();
 
@@ -800,6 +804,16 @@ public class MenuJobTests : GameTest
 		Assert.Null(saved.inventory.GetItem(ItemID.Sword));
 	}
 
+	/// <summary>The drag cursor an item follows while it is dragged.</summary>
+	static void Cursor()
+	{
+		GameObject cursor = Node(null, "Cursor");
+		Add<UISprite>(cursor, "Icon");
+		Add<UISprite>(cursor, "Enchantment");
+		Add<UILabel>(cursor, "Label - Amount");
+		cursor.AddComponent<UICursor>();
+	}
+
 	/// <summary>A drag as NGUI delivers it: OnDrag on the slot pressed, then its release over the target's collider.</summary>
 	static void DragTo(UIItemSlot from, UIItemSlot to)
 	{
@@ -825,13 +839,9 @@ public class MenuJobTests : GameTest
 		UIPageRoot root = pages.AddComponent<UIPageRoot>();
 		Add<UIPage>(pages, "Main");
 		UIPageInventory page = Add<UIPageInventory>(pages, "Inventory");
-		UIItemDesc desc = Add<UIItemDesc>(page.gameObject, "Inventory Item Desc");
-		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
-			Add<UISprite>(desc.gameObject, sprite);
-		UILabel name = Add<UILabel>(desc.gameObject, "Label - Name");
-		Add<UILabel>(desc.gameObject, "Label - Desc");
-		UILabel amount = Add<UILabel>(desc.gameObject, "Label - Amount");
-		desc._hero_info = Add<UIButtonMessage>(desc.gameObject, "Button - Hero Info");
+		UIItemDesc desc = ItemDesc(page.gameObject, "Inventory Item Desc");
+		UILabel name = Utilities.FindComponent<UILabel>(desc.transform, "Label - Name");
+		UILabel amount = Utilities.FindComponent<UILabel>(desc.transform, "Label - Amount");
 		Add<UIDraggablePanel>(page.gameObject, "Item Root");
 		InventoryView<UIInventoryPageSlot>(page.gameObject, "Player Inventory");
 		pages.active = true;
@@ -870,6 +880,66 @@ public class MenuJobTests : GameTest
 		return go.AddComponent<T>();
 	}
 
+	/// <summary>The enhancement page with its slots, tooltip and popups, beside the shop's inventory.</summary>
+	sealed class Enhancement
+	{
+		public UIPageRoot root;
+		public UIPageEnhancement page;
+		public UIPageTooltip tooltip;
+		public UIInventory inventory;
+		public UIHeroItemSlot targetSlot;
+		public UIEnhancementStoneSlot stoneSlot;
+		public UIPowerScrollSlot scrollSlot;
+		public UIPageItemUpgradeConfirm confirm;
+		public GameObject button, result;
+		public UILabel requiredGold, warningText;
+	}
+
+	static Enhancement BuildEnhancement(PlayerData player)
+	{
+		Enhancement e = new Enhancement();
+		// The slots wake (and find their blinkers) before the page root first shows its pages.
+		GameObject pages = Node(null, "Shop Pages");
+		e.inventory = InventoryView<UIStoreInventorySlot>(Node(pages, "Main"), "Inventory", StoreSlotParts);
+		e.page = Add<UIPageEnhancement>(pages, "Enhancement");
+		e.requiredGold = Add<UILabel>(e.page.gameObject, "Label - Required Price");
+		e.targetSlot = EnhancementSlot<UIHeroItemSlot>(e.page.gameObject, "Slot - Hero Item");
+		e.stoneSlot = EnhancementSlot<UIEnhancementStoneSlot>(e.page.gameObject, "Slot - Enhancement Stone", "Label - Required Amount");
+		e.scrollSlot = EnhancementSlot<UIPowerScrollSlot>(e.page.gameObject, "Slot - Power Scroll");
+		e.button = Node(e.page.gameObject, "Button - Enhancement");
+		e.result = Node(e.page.gameObject, "Enhancement Result");
+		foreach (string sprite in new string[] { "Icon", "Enchantment", "Effect" })
+			Add<UISprite>(e.result, sprite);
+		e.result.AddComponent<UIEnhancementResult>();
+
+		e.tooltip = Add<UIPageTooltip>(pages, "Tooltip");
+		foreach (string child in new string[] { "Title", "Icon", "Enchantment", "Label - Name", "Label - Desc", "Label - Description" })
+			if (child.StartsWith("Label")) Add<UILabel>(e.tooltip.gameObject, child); else Add<UISprite>(e.tooltip.gameObject, child);
+		foreach (string b in new string[] { "Button - Attach", "Button - Detach", "Button - No" })
+			Add<UIButtonPressedButton>(e.tooltip.gameObject, b);
+		e.tooltip._desc = Utilities.FindComponent<UILabel>(e.tooltip.transform, "Label - Description");
+		e.tooltip.uiinv = e.inventory;
+		e.tooltip.uipageEnhancement = e.page;
+		e.tooltip._heroItemSlot = e.targetSlot;
+		e.tooltip._enhancementStoneSlot = e.stoneSlot;
+		e.tooltip._powerScrollSlot = e.scrollSlot;
+
+		UIPageWarningAndStore warning = WarningAndStore(pages, out e.warningText);
+		e.confirm = Add<UIPageItemUpgradeConfirm>(pages, "Upgrade Confirm");
+		ItemDesc(e.confirm.gameObject, "Preview Item Desc");
+		UIPageDialog dialog = Add<UIPageDialog>(pages, "Dialog");
+		Add<UIDialog>(dialog.gameObject, "Left");
+		Wire(dialog, "_camera", Add<Camera>(dialog.gameObject, "Camera"));
+		Wire(e.page, "_warningAndStorePage", warning);
+		Wire(e.page, "_upgradeConfirmPage", e.confirm);
+		Wire(e.page, "_dialogPage", dialog);
+		e.page._playerInventory = e.inventory;
+		e.root = pages.AddComponent<UIPageRoot>();
+		e.inventory.inventory = player.inventory;                  // as the shop does when it opens
+		Host.Frame();
+		return e;
+	}
+
 	[Fact]
 	public void M16_EnhanceItemsPowerScrollsAncientDoll()
 	{
@@ -893,96 +963,42 @@ public class MenuJobTests : GameTest
 		int[] parts = new int[3];
 		for (int i = 0; i < 3; i++) parts[i] = player.inventory.AddItem(new ItemData(ItemID.AncientDoll_AI_Parts_A + i));
 
-		GameObject cursor = Node(null, "Cursor");
-		Add<UISprite>(cursor, "Icon");
-		Add<UISprite>(cursor, "Enchantment");
-		Add<UILabel>(cursor, "Label - Amount");
-		cursor.AddComponent<UICursor>();
+		Cursor();
 
-		// The slots wake (and find their blinkers) before the page root first shows its pages.
-		GameObject pages = Node(null, "Shop Pages");
-		UIInventory inventory = InventoryView<UIStoreInventorySlot>(Node(pages, "Main"), "Inventory", slot =>
-		{
-			Add<UISprite>(slot.gameObject, "hightlight");
-			slot._blink = Add<UIBlink>(slot.gameObject, "Blink");
-		});
-		UIPageEnhancement page = Add<UIPageEnhancement>(pages, "Enhancement");
-		UILabel requiredGold = Add<UILabel>(page.gameObject, "Label - Required Price");
-		UIHeroItemSlot targetSlot = EnhancementSlot<UIHeroItemSlot>(page.gameObject, "Slot - Hero Item");
-		UIEnhancementStoneSlot stoneSlot = EnhancementSlot<UIEnhancementStoneSlot>(page.gameObject, "Slot - Enhancement Stone", "Label - Required Amount");
-		UIPowerScrollSlot scrollSlot = EnhancementSlot<UIPowerScrollSlot>(page.gameObject, "Slot - Power Scroll");
-		GameObject button = Node(page.gameObject, "Button - Enhancement");
-		GameObject result = Node(page.gameObject, "Enhancement Result");
-		foreach (string sprite in new string[] { "Icon", "Enchantment", "Effect" })
-			Add<UISprite>(result, sprite);
-		result.AddComponent<UIEnhancementResult>();
-
-		UIPageTooltip tooltip = Add<UIPageTooltip>(pages, "Tooltip");
-		foreach (string child in new string[] { "Title", "Icon", "Enchantment", "Label - Name", "Label - Desc", "Label - Description" })
-			if (child.StartsWith("Label")) Add<UILabel>(tooltip.gameObject, child); else Add<UISprite>(tooltip.gameObject, child);
-		foreach (string b in new string[] { "Button - Attach", "Button - Detach", "Button - No" })
-			Add<UIButtonPressedButton>(tooltip.gameObject, b);
-		tooltip._desc = Utilities.FindComponent<UILabel>(tooltip.transform, "Label - Description");
-		tooltip.uiinv = inventory;
-		tooltip.uipageEnhancement = page;
-		tooltip._heroItemSlot = targetSlot;
-		tooltip._enhancementStoneSlot = stoneSlot;
-		tooltip._powerScrollSlot = scrollSlot;
-
-		UIPageWarningAndStore warning = Add<UIPageWarningAndStore>(pages, "Warning And Store");
-		UILabel warningText = Add<UILabel>(warning.gameObject, "Label - Message");
-		warning._yes = Add<UIButtonPressedButton>(warning.gameObject, "Button - Yes");
-		warning._no = Add<UIButtonPressedButton>(warning.gameObject, "Button - No");
-		warning._close = Add<UIButtonPressedButton>(warning.gameObject, "Button - Close");
-		UIPageItemUpgradeConfirm confirm = Add<UIPageItemUpgradeConfirm>(pages, "Upgrade Confirm");
-		UIItemDesc preview = Add<UIItemDesc>(confirm.gameObject, "Preview Item Desc");
-		foreach (string sprite in new string[] { "Icon", "Icon - Hero", "Enchantment" })
-			Add<UISprite>(preview.gameObject, sprite);
-		foreach (string label in new string[] { "Label - Name", "Label - Desc", "Label - Amount" })
-			Add<UILabel>(preview.gameObject, label);
-		preview._hero_info = Add<UIButtonMessage>(preview.gameObject, "Button - Hero Info");
-		UIPageDialog dialog = Add<UIPageDialog>(pages, "Dialog");
-		Add<UIDialog>(dialog.gameObject, "Left");
-		Wire(dialog, "_camera", Add<Camera>(dialog.gameObject, "Camera"));
-		Wire(page, "_warningAndStorePage", warning);
-		Wire(page, "_upgradeConfirmPage", confirm);
-		Wire(page, "_dialogPage", dialog);
-		page._playerInventory = inventory;
-		UIPageRoot root = pages.AddComponent<UIPageRoot>();
-		inventory.inventory = player.inventory;                  // as the shop does when it opens
-		Host.Frame();
+		Enhancement e = BuildEnhancement(player);
+		UseLanguage("English", "Price_Gold = {0} gold");
 
 		try
 		{
-			root.ShowPage("Enhancement", UIPageRoot.ActivateOption.ShowPopup);
-			// Pick the sword: the tooltip offers to attach it, and its stones come along.
-			StoreSlotAt(inventory, swordSlot).SendMessage("OnClick");
-			tooltip.OnAttach();
-			Assert.Equal("Price_Gold", requiredGold.text);
-			Assert.True(button.active);
-			page.SendMessage("OnUpgrade");
-			Assert.Equal(new Vector3(0, 0, -20), confirm.transform.localPosition);
-			page.SendMessage("OnEnhancement");
+			e.root.ShowPage("Enhancement", UIPageRoot.ActivateOption.ShowPopup);
+			// Pick the sword: the e.tooltip offers to attach it, and its stones come along.
+			StoreSlotAt(e.inventory, swordSlot).SendMessage("OnClick");
+			e.tooltip.OnAttach();
+			Assert.Equal("100 gold", e.requiredGold.text);
+			Assert.True(e.button.active);
+			e.page.SendMessage("OnUpgrade");
+			Assert.Equal(new Vector3(0, 0, -20), e.confirm.transform.localPosition);
+			e.page.SendMessage("OnEnhancement");
 			ItemData sword = player.inventory.GetItem(ItemID.Sword);
 			Assert.Equal(2, sword.rank);
 			Assert.Equal(50, player.gold);
 			Assert.Equal(3, hq.GetEnhancementStoneCount());
-			Assert.True(result.active);
+			Assert.True(e.result.active);
 
 			// The next rank costs more gold than is left: refused, the sword goes back unchanged.
-			StoreSlotAt(inventory, player.inventory.FindSlot(ItemID.Sword)).SendMessage("OnClick");
-			tooltip.OnAttach();
-			Assert.Equal("Enhancement_Warning_not_enough_Gold", warningText.text);
+			StoreSlotAt(e.inventory, player.inventory.FindSlot(ItemID.Sword)).SendMessage("OnClick");
+			e.tooltip.OnAttach();
+			Assert.Equal("Enhancement_Warning_not_enough_Gold", e.warningText.text);
 			Assert.Equal(2, player.inventory.GetItem(ItemID.Sword).rank);
 			Assert.Equal(50, player.gold);
 
 			// The Ancient Doll: part C as the target, B where the stones go, A where the scroll goes.
-			DragTo(StoreSlotAt(inventory, parts[2]), targetSlot);
-			DragTo(StoreSlotAt(inventory, parts[1]), stoneSlot);
-			DragTo(StoreSlotAt(inventory, parts[0]), scrollSlot);
-			Assert.True(button.active);
-			page.SendMessage("OnUpgrade");
-			page.SendMessage("OnEnhancement");
+			DragTo(StoreSlotAt(e.inventory, parts[2]), e.targetSlot);
+			DragTo(StoreSlotAt(e.inventory, parts[1]), e.stoneSlot);
+			DragTo(StoreSlotAt(e.inventory, parts[0]), e.scrollSlot);
+			Assert.True(e.button.active);
+			e.page.SendMessage("OnUpgrade");
+			e.page.SendMessage("OnEnhancement");
 			Assert.Equal(1, hq.unlockAncientDoll);
 			Assert.True(hq.collectionPlayerData.HasHero(HeroID.AncientDoll));
 			Assert.True(hq.achievementInfos[10].isClear);
