@@ -354,6 +354,8 @@ public class MenuJobTests : GameTest
 		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", _server.Server.Prefix);
 		Host.SetScreenSize(800, 480);
 		PlayerPrefs.SetString("CEC nickname", "Booter");
+		PlayerPrefs.SetFloat("CEC volume", 0.4f);
+		PlayerPrefs.SetString("CEC language", "English");
 		PlayerPrefs.SetInt("CEC CEL", 900);
 		PlayerPrefs.SetInt("CEC CELKey", 1000);
 		PlayerPrefs.SetInt("CEC CELVerify", 1500);     // not key + CEL: the stored currency was edited
@@ -366,6 +368,8 @@ public class MenuJobTests : GameTest
 		Assert.Equal(_server.Server.Prefix, CustomBuild.instance.webServerAddressPrefix);
 		Assert.NotNull(CustomBuild.instance.GetComponent<CmBillingAndroidDemo>());
 		Assert.Equal("Booter", hq.nickname);
+		Assert.Equal(0.4f, SoundManager.Instance().volumeBGM);    // the settings reach the managers
+		Assert.Equal("English", Localization.instance.currentLanguage);
 		Assert.Equal(0, hq.CEL);                          // HackCheck zeroed the edited CEL
 		Assert.False(hq.HackCheck());
 		Assert.Equal(32, PlayerPrefs.GetString("net guid", "").Length);   // first run saved at once
