@@ -1,5 +1,6 @@
 // Rules the menu, save and dialogue jobs rest on (issue 12's slips): each test fails on the slip it covers.
-using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -123,35 +124,54 @@ public class MenuRuleTests : GameTest
 	public void LeavingBattleForHqOrMainMenuShowsThatPage()
 	{
 		Boot();
-		UIMissionDatabase missions = Child(null, "Missions").AddComponent<UIMissionDatabase>();
-		for (int i = 0; i < UIMissionDatabase.MAX_MISSION; i++)
-			missions.missionInfos[i] = new MissionInfo { type = i == 4 ? MissionInfo.Type.TreasureHunt : MissionInfo.Type.RegularWar };
-		Inspector(HQ.instance, "_missionDatabase", missions);
+		Missions(4);
 		Host.RegisterScene("UI Main", () => { Scenes.MainMenu(); Child(null, "_HQ").AddComponent<HQ>(); });
 
 		HQ.instance.gameMode = GameMode.Collection;
-		Battle(2).SendMessage("TouchHq");
+		Game(2);
+		OptionWindow().SendMessage("TouchHq");
 		Host.Frame();
 		Assert.Equal("HQ", PageOnTop());
 
 		HQ.instance.gameMode = GameMode.Campaign;
 		HQ.instance.missionIndex = 4;
 		HQ.instance.lastCampaignMission = 3;
-		Battle(4).SendMessage("TouchMainMenu");
+		Game(4);
+		OptionWindow().SendMessage("TouchMainMenu");
 		Host.Frame();
 		Assert.Equal(4, HQ.instance.lastCampaignMission);
 		Assert.Equal(GameMode.Main, HQ.instance.gameMode);
 		Assert.Equal("Main Dummy", PageOnTop());
 	}
 
-	/// <summary>A battle scene's game object at the given stage, with its option window.</summary>
-	static GameObject Battle(int stageID)
+	/// <summary>The campaign's mission table (a scene value of HQ's, serialized slots filled), mission treasureHunt a treasure hunt.</summary>
+	static void Missions(int treasureHunt)
+	{
+		UIMissionDatabase missions = Child(null, "Missions").AddComponent<UIMissionDatabase>();
+		for (int i = 0; i < UIMissionDatabase.MAX_MISSION; i++)
+		{
+			missions.missionInfos[i] = new MissionInfo { type = i == treasureHunt ? MissionInfo.Type.TreasureHunt : MissionInfo.Type.RegularWar };
+			EnemyPlacement.Hero enemy = missions.missionInfos[i].placement.camps[0].hero;
+			for (int k = 0; k < enemy.inventory.Length; k++)
+				enemy.inventory[k] = new EnemyPlacement.Item();
+		}
+		Inspector(HQ.instance, "_missionDatabase", missions);
+	}
+
+	/// <summary>A battle's game object at the given stage, started: the battle scene's content past it is not built here.</summary>
+	static ClGame Game(int stageID)
 	{
 		GameObject game = Child(null, "_Game");
 		game.active = false;
-		game.AddComponent<ClGame>().stageID = stageID;
+		ClGame clGame = game.AddComponent<ClGame>();
+		clGame.stageID = stageID;
 		game.active = true;
 		Host.Frame();
+		return clGame;
+	}
+
+	static GameObject OptionWindow()
+	{
 		return Child(null, "OptionWindow").AddComponent<OptionWindow>().gameObject;
 	}
 
@@ -163,6 +183,162 @@ public class MenuRuleTests : GameTest
 			if (top == null || page.localPosition.z < top.localPosition.z)
 				top = page;
 		return top.name;
+	}
+
+	// --- Dialogue and cut-scenes (B23, M27) ---
+
+	[Fact]
+	public void TapCompletesTheTypedLineBeforeMovingOn()
+	{
+		UIDialogRoot dialog = DialogRoot(true);
+		dialog.Play(new[] { Line(UIDialogRoot.Side.Left, "Hold the gate."), Line(UIDialogRoot.Side.Right, "Aye.") });
+		Host.Step(3);
+		Assert.NotEqual("Hold the gate.", DialogText(dialog, "Left"));
+
+		dialog.SendMessage("NextLine");
+		Assert.Equal("Hold the gate.", DialogText(dialog, "Left"));
+		Assert.Equal(string.Empty, DialogText(dialog, "Right"));
+
+		dialog.SendMessage("NextLine");
+		Host.Step(10);
+		Assert.Equal("Aye.", DialogText(dialog, "Right"));
+	}
+
+	[Fact]
+	public void AutoSkipTimesOnlyItsOwnLineAndPlainLinesShowTheirText()
+	{
+		UIDialogRoot dialog = DialogRoot(false);
+		dialog.noTouchOnAutoSkip = false;
+		UIDialogRoot.Script first = Line(UIDialogRoot.Side.Left, "One"), second = Line(UIDialogRoot.Side.Right, "Two");
+		first.useAutoSkip = second.useAutoSkip = true;
+		first.autoSkipTime = 1f;
+		second.autoSkipTime = 3f;
+		dialog.Play(new[] { first, second, Line(UIDialogRoot.Side.Left, "Three") });
+		Assert.Equal("One", DialogText(dialog, "Left"));
+
+		Host.Step(15);
+		dialog.SendMessage("NextLine");
+		Host.Step(30);
+		Assert.Equal("Two", DialogText(dialog, "Right"));
+		Assert.NotEqual("Three", DialogText(dialog, "Left"));
+
+		Host.Step(75);
+		Assert.Equal("Three", DialogText(dialog, "Left"));
+	}
+
+	[Fact]
+	public void BossDialogueIsRebuiltNotDoubledAfterALanguageChange()
+	{
+		Boot(database: db => db._clans.Add(new UIDatabase.Clan(ClanID.Eternian)));
+		Missions(-1);
+		HQ.instance.missionIndex = 5;
+		PlayerData player = HQ.instance.playerData;
+		player.placement.SetHero(Placement.CampType.HQ, player.AddHeroData(HeroID.DragonKnight));
+		Game(5);
+		GameObject scripts = Child(null, "SceneScriptData");
+		SceneScriptData data = scripts.AddComponent<SceneScriptData>();
+		data.scriptOpeningData = new List<UIDialogRoot.Script>();
+		data.scriptBossLevelData = new List<UIDialogRoot.Script>();
+		data.scriptEndingData = new List<UIDialogRoot.Script>();
+		data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
+		data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.ENEMY_HERO });
+		Host.Frame();
+		SceneScriptData.Instance().CreateScript();
+		Assert.Equal(2, data.scriptBossLevelData.Count);
+
+		GameObject setup = Child(null, "SetupWindow");
+		setup.active = false;
+		setup.AddComponent<SetupWindow_ingame>().uiPageSetupLanguage = Child(null, "Language").AddComponent<UIPageSetupLanguage>();
+		setup.active = true;
+		setup.SendMessage("OnEnglish");
+		SceneScriptData.Instance().CreateScript();
+
+		Assert.Equal(2, data.scriptBossLevelData.Count);
+		Assert.Equal(new[] { UIDialogRoot.Side.Left, UIDialogRoot.Side.Right }, data.scriptBossLevelData.ConvertAll(line => line.side));
+	}
+
+	[Fact]
+	public void CutSceneScalesToTheEventsScaleWhetherInstantOrSkipped()
+	{
+		GameObject banner = Child(null, "Banner"), logo = Child(null, "Logo");
+		UICutScene cutScene = Child(null, "Cut Scene").AddComponent<UICutScene>();
+		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.ScaleTo, target = banner, scale = new Vector3(2f, 2f, 1f) });
+		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.ScaleTo, target = logo, scale = new Vector3(3f, 3f, 1f), timeSec = 2f });
+		cutScene.Init();
+
+		cutScene.Play();
+		Assert.Equal(new Vector3(2f, 2f, 1f), banner.transform.localScale);
+		Host.Step(5);
+		cutScene.Skip();
+		Assert.Equal(new Vector3(3f, 3f, 1f), logo.transform.localScale);
+	}
+
+	// --- Minion training preview (M18) ---
+
+	[Fact]
+	public void TrainingPreviewClearsTheRowsAPreviousPreviewFilled()
+	{
+		Boot(database: db =>
+		{
+			GameObject prefab = Child(null, "SteelKnight");
+			prefab.active = false;
+			ClMinion knight = prefab.AddComponent<ClMinion>();
+			knight.HPMax = 300f;
+			db._minions.Add(new UIDatabase.Minion(MinionID.SteelKnight) { prefab = knight });
+		});
+		GameObject page = Child(null, "Training Confirm");
+		Widget<UILabel>(page, "Label - Description");
+		foreach (string row in new[] { "1st", "2nd" })
+		{
+			Widget<UILabel>(page, "Label - " + row + " Stat Name");
+			Widget<UILabel>(page, "Label - " + row + " Prev Stat");
+			Widget<UISprite>(page, row + " Arrow");
+			Widget<UILabel>(page, "Label - " + row + " Next Stat");
+		}
+		UIPageMinionTrainingConfirm confirm = page.AddComponent<UIPageMinionTrainingConfirm>();
+		confirm.OnInit();
+		MinionData minion = new MinionData(MinionID.SteelKnight);
+
+		confirm.Set(MinionData.TrainingType.Offense, minion, 2);
+		Assert.Equal("AP", Utilities.FindComponent<UILabel>(page.transform, "Label - 2nd Stat Name").text);
+		confirm.Set(MinionData.TrainingType.HP, minion, 2);
+
+		Assert.Equal(new[] { "HP", "300", "320" }, new[] { "Stat Name", "Prev Stat", "Next Stat" }.Select(part => Utilities.FindComponent<UILabel>(page.transform, "Label - 1st " + part).text));
+		Assert.Equal(string.Empty, Utilities.FindComponent<UILabel>(page.transform, "Label - 2nd Stat Name").text);
+		Assert.Equal(0f, Utilities.FindComponent<UISprite>(page.transform, "2nd Arrow").alpha);
+	}
+
+	/// <summary>The dialogue root as the battle scene holds it: a left and a right dialog with their parts.</summary>
+	static UIDialogRoot DialogRoot(bool typewriter)
+	{
+		GameObject root = Child(null, "_Dialog");
+		root.active = false;
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			GameObject dialog = Child(root, "Dialog - " + side);
+			Widget<UISprite>(Child(dialog, "Portrait"), "Sprite - Portrait");
+			Widget<UILabel>(Child(dialog, "Name"), "Label - Name");
+			Widget<UILabel>(Child(dialog, "Text"), "Label - Text").font = Child(null, "Font").AddComponent<UIFont>();
+			Widget<UILabel>(dialog, "Label - Skip");
+			dialog.AddComponent<UIDialog>();
+		}
+		UIDialogRoot dialogRoot = root.AddComponent<UIDialogRoot>();
+		dialogRoot._useTypewriterEffect = typewriter;
+		dialogRoot._conversation = Child(root, "Conversation");
+		dialogRoot._spriteBlackBg = Widget<UISprite>(root, "Black");
+		dialogRoot._spriteCutsceneBg = Widget<UISprite>(root, "Cutscene");
+		root.active = true;
+		return dialogRoot;
+	}
+
+	static UIDialogRoot.Script Line(UIDialogRoot.Side side, string text)
+	{
+		return new UIDialogRoot.Script { side = side, text = text, leftName = "Knight", rightName = "Archer" };
+	}
+
+	static string DialogText(UIDialogRoot dialog, string side)
+	{
+		return Utilities.FindComponent<UILabel>(dialog.transform.FindChild("Dialog - " + side), "Label - Text").text;
 	}
 
 	// --- helpers: what a scene holds, named as the scripts look it up ---
