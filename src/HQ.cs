@@ -1273,7 +1273,7 @@ public class HQ : MonoBehaviour
 		if (discountedPrice < originalPrice) {
 			// The saving as a percentage of the original: 80 against 100 gives 20. It returns 0
 			// when there is no discount or the item is unknown.
-			return (int)((originalPrice - discountedPrice) / originalPrice * 100);
+			return (int)((originalPrice - discountedPrice) * 100 / originalPrice);
 		}
 		return 0;
 	}
