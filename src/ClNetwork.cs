@@ -84,12 +84,7 @@ public class ClNetwork : MonoBehaviour
 
 		PurchaseValidation = null;
 
-		Res_AttachFacebookID = null;
-		Rec_NicknameOfFriend = null;
-		Res_FriendInviteResult = null;
 		Rec_FriendInvite = null;
-		Res_FriendinvACKresult = null;
-		Res_FriendinvNAKresult = null;
 		Rec_FriendList = null;
 		Res_SendFriendGift = null;
 		Res_SendFriendBuff = null;
@@ -970,14 +965,20 @@ public class ClNetwork : MonoBehaviour
 			case "purchase_result":
 				{
 					string product_purchased = JsonGetString(dict, "product_purchased");
-					PurchaseValidation(product_purchased);
+					if (PurchaseValidation != null)
+					{
+						PurchaseValidation(product_purchased);
+					}
 				}
 				break;
 
 			case "recfriendfbidaccount":
 				{
 					int isFbidUpdated = JsonGetInt(dict, "is_fbid_updated");
-					Res_AttachFacebookID(isFbidUpdated);
+					if (Res_AttachFacebookID != null)
+					{
+						Res_AttachFacebookID(isFbidUpdated);
+					}
 				}
 				break;
 
@@ -985,14 +986,20 @@ public class ClNetwork : MonoBehaviour
 				{
 					string nickname = JsonGetString(dict, "nickname");
 					string fbID = JsonGetString(dict, "fbID");
-					Rec_NicknameOfFriend(nickname, fbID);
+					if (Rec_NicknameOfFriend != null)
+					{
+						Rec_NicknameOfFriend(nickname, fbID);
+					}
 				}
 				break;
 
 			case "recfriendinviteresult":
 				{
 					int resInviteResult = JsonGetInt(dict, "is_sent");
-					Res_FriendInviteResult(resInviteResult);
+					if (Res_FriendInviteResult != null)
+					{
+						Res_FriendInviteResult(resInviteResult);
+					}
 				}
 				break;
 
@@ -1010,7 +1017,10 @@ public class ClNetwork : MonoBehaviour
 								int pendingID = JsonGetInt(eachObj, "friend_pending_id");
 								string fbID = JsonGetString(eachObj, "src_facebook_id");
 								string nickname = JsonGetString(eachObj, "src_nickname");
-								Rec_FriendInvite(pendingID, fbID, nickname);
+								if (Rec_FriendInvite != null)
+								{
+									Rec_FriendInvite(pendingID, fbID, nickname);
+								}
 							}
 						}
 					}
@@ -1020,14 +1030,20 @@ public class ClNetwork : MonoBehaviour
 			case "recfriendinvACKresult":
 				{
 					int requestedRefID = JsonGetInt(dict, "requested_ref_number");
-					Res_FriendinvACKresult(requestedRefID);
+					if (Res_FriendinvACKresult != null)
+					{
+						Res_FriendinvACKresult(requestedRefID);
+					}
 				}
 				break;
 
 			case "recfriendinvNAKresult":
 				{
 					int requestedRefID = JsonGetInt(dict, "requested_ref_number");
-					Res_FriendinvNAKresult(requestedRefID);
+					if (Res_FriendinvNAKresult != null)
+					{
+						Res_FriendinvNAKresult(requestedRefID);
+					}
 				}
 				break;
 
@@ -1044,7 +1060,10 @@ public class ClNetwork : MonoBehaviour
 								string fbID = JsonGetString(eachList, "friend_facebook_id");
 								string nickname = JsonGetString(eachList, "friend_nickname");
 								
-								Rec_FriendList(nickname, fbID);
+								if (Rec_FriendList != null)
+								{
+									Rec_FriendList(nickname, fbID);
+								}
 							}
 						}
 					}
@@ -1054,14 +1073,20 @@ public class ClNetwork : MonoBehaviour
 			case "recfriendgiftresult":
 				{
 					int resSentGift = JsonGetInt(dict, "is_sent");
-					Res_SendFriendGift(resSentGift);
+					if (Res_SendFriendGift != null)
+					{
+						Res_SendFriendGift(resSentGift);
+					}
 				}
 				break;
 
 			case "recfriendbuffresult":
 				{
 					int resSentBuff = JsonGetInt(dict, "is_sent");
-					Res_SendFriendBuff(resSentBuff);
+					if (Res_SendFriendBuff != null)
+					{
+						Res_SendFriendBuff(resSentBuff);
+					}
 				}
 				break;
 
@@ -1079,7 +1104,10 @@ public class ClNetwork : MonoBehaviour
 								string nickname = JsonGetString(eachList, "friend_nickname");
 								string desc = JsonGetString(eachList, "desc");
 
-								Rec_FriendGifts(nickname, fbID);
+								if (Rec_FriendGifts != null)
+								{
+									Rec_FriendGifts(nickname, fbID);
+								}
 							}
 						}
 					}
@@ -1100,7 +1128,10 @@ public class ClNetwork : MonoBehaviour
 								string nickname = JsonGetString(eachList, "friend_nickname");
 								string desc = JsonGetString(eachList, "desc");
 
-								Rec_FriendBuffs(nickname, fbID);
+								if (Rec_FriendBuffs != null)
+								{
+									Rec_FriendBuffs(nickname, fbID);
+								}
 							}
 						}
 					}

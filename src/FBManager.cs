@@ -208,6 +208,7 @@ public class FBManager : MonoBehaviourGUI
 		ClNetwork.Instance().Res_FriendInviteResult -= Res_FriendInviteResult;
 		ClNetwork.Instance().Res_FriendinvACKresult -= Res_FriendinvACKresult;
 		ClNetwork.Instance().Res_FriendinvNAKresult -= Res_FriendinvNAKresult;
+		bClNetworkHook = false;
 	}
 	
 	static void ReSet()

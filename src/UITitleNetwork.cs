@@ -13,10 +13,11 @@ public class UITitleNetwork : MonoBehaviour
         ClNetwork.Instance().ExistGift = HQ.instance.CheckGiftInNetwork;
         ClNetwork.Instance().OpenGift = HQ.instance.AddGiftFromNetwork;
 		ClNetwork.Instance().RequestFailed = RequestFailed;
+		ClNetwork.Instance().LoginRequired = HQ.instance.Login;
     }
 
     /// <summary>
-    /// ClearCallbacks drops every handler, including RequestFailed. The two gift handlers are then
+    /// ClearCallbacks drops the pages' handlers, including RequestFailed. The two gift handlers are then
     /// set again so gift checks still work after this screen is gone.
     /// </summary>
     private void OnDestroy()
