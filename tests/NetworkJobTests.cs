@@ -211,6 +211,334 @@ public class NetworkJobTests : GameTest
 		Assert.Empty(HQ.instance.giftList);
 	}
 
+	[Fact]
+	public void M31_Rankings()
+	{
+		BootNetworked();
+		int added = 0;
+		ClNetwork.Instance().AddRank = () => added++;
+		Player second = Register(Unique("Gil"));
+		ClNetwork.Instance().WebRequestRankAddTotal(1200);
+		ClNetwork.Instance().WebRequestRankAddHero(7);
+		Player first = Register(Unique("Gus"));
+		ClNetwork.Instance().WebRequestRankAddTotal(3400);
+		Player me = Register(Unique("Gwen"));
+		ClNetwork.Instance().WebRequestRankAddTotal(800);
+		ClNetwork.Instance().WebRequestRankAddTotal(500);
+		Until(() => added == 5);
+
+		GameObject root = Root("Main Pages");
+		UIPageRanking page = Child<UIPageRanking>(root, "Ranking");
+		UILabel loading = Child<UILabel>(page.gameObject, "Label - Name");
+		GameObject list = Child(page.gameObject, "List");
+		UIDefaultRankTable total = RankTable<UIDefaultRankTable>(list, "01 Total");
+		UIDefaultRankTable hero = RankTable<UIDefaultRankTable>(list, "02 Hero");
+		RankTable<UIChallengerRankTable>(list, "03 Challenger");
+		RankTable<UIDefaultRankTable>(list, "04 Strategist");
+		RankTable<UIDefaultRankTable>(list, "05 Dungeon Master");
+		RankTable<UIDefaultRankTable>(list, "06 Treasure Hunter");
+		UICheckbox totalTab = Child<UICheckbox>(page.gameObject, "Tab - Total");
+		totalTab.eventReceiver = page.gameObject;
+		totalTab.functionName = "OnActivateTotal";
+		Inspect(page, "_default", totalTab);
+		root.active = true;
+		page.Show(UIPageRoot.ActivateOption.ShowOnly);
+		Until(() => Cell(total, 1, "Label - Name") != string.Empty);
+
+		Assert.Equal(first.Nickname, Cell(total, 1, "Label - Name"));
+		Assert.Equal("3,400", Cell(total, 1, "Label - Score"));
+		Assert.Equal(second.Nickname, Cell(total, 2, "Label - Name"));
+		Assert.Equal(me.Nickname, Cell(total, 3, "Label - Name"));
+		Assert.Equal("800", Cell(total, 3, "Label - Score"));
+		// The player's own line is pinned to the last row.
+		Assert.Equal(me.Nickname, Cell(total, 10, "Label - Name"));
+		Assert.Equal("3", Cell(total, 10, "Label - Rank"));
+		Assert.Equal(string.Empty, loading.text);
+
+		// No next page to go to: nothing is requested.
+		page.SendMessage("OnPageNext");
+		Assert.Equal(string.Empty, loading.text);
+
+		page.SendMessage("OnActivateHero", true);
+		Assert.Equal("Loading_Message", loading.text);
+		Assert.False(total.gameObject.active);
+		Until(() => hero.gameObject.active);
+		Assert.Equal(second.Nickname, Cell(hero, 1, "Label - Name"));
+		Assert.Equal("7", Cell(hero, 1, "Label - Score"));
+	}
+
+	[Fact]
+	public void M33_FriendsSearchAndInvitations()
+	{
+		BootNetworked();
+		Player host = Register(Unique("Hal"));
+		Player guest = Register(Unique("Ida"));
+		FriendScene scene = BuildFriendScene();
+
+		// The guest searches: an empty box is refused, the host's nickname is found and invited.
+		scene.Page.OnSearch();
+		scene.SearchBox.SendMessage("OnSearch");
+		Assert.Equal("Search_input_null", scene.NotExist.text);
+		scene.Input.text = host.Nickname;
+		scene.SearchBox.SendMessage("OnSearch");
+		Until(() => scene.Search.FriendList_6th.Count == 1);
+		UIFriendList found = scene.Search.FriendList_6th[0].GetComponent<UIFriendList>();
+		Assert.Equal(host.Nickname, found._friend.nickname);
+		found.OnAdd();
+		scene.Search.OnSendInvitations();
+		Assert.Equal(0, found._friend._isAlreadyInvite);
+
+		// The host sees the invitation when the friends screen opens, and accepts it.
+		LoginAs(host);
+		scene.Page.OnBack();
+		scene.Page.OnEnable();
+		Until(() => scene.Invitation.isActive);
+		Assert.Equal(guest.Nickname, scene.Invitation.listInvitations[0].nickname);
+		scene.Invitation.SendMessage("OnAccept");
+		Host.Frame();
+		Assert.False(scene.Invitation.isActive);
+
+		// The friend list (as UITitle.OnFriend asks for it) now holds the guest.
+		ClNetwork.Instance().WebRequestGetFriendList();
+		Until(() => scene.Friends.FriendList_6th.Count == 1);
+		UIFriendList row = scene.Friends.FriendList_6th[0].GetComponent<UIFriendList>();
+		Host.Frame();
+		Assert.Equal(guest.Nickname, row._name.text);
+		Assert.True(row._BuffPic.gameObject.active);
+	}
+
+	[Fact]
+	public void M34_FriendBuffs()
+	{
+		BootNetworked();
+		Player giver = Register(Unique("Jo"));
+		Player taker = Register(Unique("Kim"));
+		MakeFriends(taker, giver);
+		FriendScene scene = BuildFriendScene();
+		ClNetwork.Instance().WebRequestGetFriendList();
+		Until(() => scene.Friends.FriendList_6th.Count == 1);
+		UIFriendList row = scene.Friends.FriendList_6th[0].GetComponent<UIFriendList>();
+
+		row.SendMessage("OnBuff");
+		Assert.Equal(4, HQ.instance.Sbuffcount);
+		Assert.Equal(4, PlayerPrefs.GetInt("CEC FRIENDSbuff"));
+		Assert.Equal("Sended_Buff", Utilities.FindComponent<UILabel>(scene.Warning.transform, "Label - Message").text);
+		// One buff a friend a day.
+		row.SendMessage("OnBuff");
+		Assert.Equal(4, HQ.instance.Sbuffcount);
+
+		int buffs = HQ.instance.Countbuff();
+		LoginAs(taker);
+		scene.Page.OnEnable();
+		Until(() => scene.Buff.isActive);
+		Assert.Equal(giver.Nickname, scene.Buff.listBuffs[0].nickname);
+		scene.Buff.SendMessage("OnFriendBuff");
+		Host.Frame();
+		Assert.False(scene.Buff.isActive);
+		Assert.Equal(buffs + 1, HQ.instance.Countbuff());
+	}
+
+	[Fact]
+	public void M35_FriendGiftChests()
+	{
+		BootNetworked();
+		Player giver = Register(Unique("Lou"));
+		Player taker = Register(Unique("Max"));
+		MakeFriends(taker, giver);
+		FriendScene scene = BuildFriendScene();
+		ClNetwork.Instance().WebRequestGetFriendList();
+		Until(() => scene.Friends.FriendList_6th.Count == 1);
+		UIFriendList row = scene.Friends.FriendList_6th[0].GetComponent<UIFriendList>();
+		row.SendMessage("OnChest");
+		Assert.Equal(4, HQ.instance.Schestcount);
+
+		LoginAs(taker);
+		scene.Page.OnEnable();
+		Until(() => scene.Chest._ChestClosed_Page.enabled);
+		Assert.Equal(giver.Nickname, scene.Chest.listChests[0].nickname);
+		scene.Chest.SendMessage("OnOpenChest");
+		ItemID prize = scene.Chest._ChestOpened_Page.itemID;
+		Assert.True(prize == ItemID.RejuvenationPotion || prize == ItemID.Spell_Resurrection || prize == ItemID.EnhancementStone
+			|| ((int)prize > 20000 && (int)prize <= 20010));
+
+		// No campaign yet: the campaign inventory is refused and the chest waits.
+		scene.Chest.SendMessage("OnFriendChestCampaign");
+		Assert.Single(scene.Chest.listChests);
+		scene.Chest.SendMessage("OnFriendChestCollection");
+		Assert.Empty(scene.Chest.listChests);
+		Assert.NotEmpty(HQ.instance.collectionPlayerData.inventory.FindSlots(prize));
+	}
+
+	[Fact]
+	public void M36_FacebookLinkPostsAndLikeReward()
+	{
+		BootNetworked();
+		CustomBuild.instance._isfacebook = true;
+		string fbId = "1" + DateTime.UtcNow.Ticks % 1000000000;
+		Player linked = Register(Unique("Ned"));
+		ClNetwork.Instance().WebRequestAttachFacebookID(fbId);
+		Register(Unique("Ola"));
+		// A Facebook friend known by id only; the title screen has come and gone, as on the way to the menu.
+		FriendData friend = new FriendData(fbId, string.Empty, FriendsType.Facebook);
+		HQ.instance._friendDatas.Add(fbId, friend);
+		GameObject title = new GameObject("Title Network");
+		title.AddComponent<UITitleNetwork>();
+		Host.Frame();
+		UnityEngine.Object.Destroy(title);
+		Host.Frame();
+		ClNetwork.Instance().WebRequestGetNicknameFromFBid(fbId);
+		Until(() => friend.nickname == linked.Nickname);
+
+		// The like button: shown while unclaimed, the reward goes to the campaign's gifts once.
+		GameObject like = new GameObject("Button - Like");
+		like.AddComponent<UIButtonLike>();
+		Assert.True(like.active);
+		int gifts = HQ.instance.giftList.Length;
+		like.SendMessage("OnClick");
+		Assert.False(like.active);
+		Assert.Equal(1, PlayerPrefs.GetInt("FacebookPageLike"));
+		GiftData reward = HQ.instance.giftList[gifts];
+		Assert.Equal(GiftData.Target.Campaign, reward.target);
+		Assert.Equal(ItemID.PowerScroll_Thunder, reward.items[0].ID);
+		like.SendMessage("OnClick");
+		Assert.Equal(gifts + 1, HQ.instance.giftList.Length);
+	}
+
+	sealed class FriendScene
+	{
+		public UIPageFriend Page;
+		public UIPageFriendCategory Friends, Search;
+		public UISearch SearchBox;
+		public UIInput Input;
+		public UILabel NotExist;
+		public UIFriendInvitation Invitation;
+		public UIFriendBuff Buff;
+		public UIFriendChest Chest;
+		public UIPageWarning Warning;
+	}
+
+	/// <summary>
+	/// The friends screen: its popups (warning, invitation, buff), the gift chest, the friend and search tabs with a
+	/// row prefab, the search box, and the friend page itself, which asks for invites, gifts and buffs as it opens.
+	/// </summary>
+	static FriendScene BuildFriendScene()
+	{
+		FriendScene s = new FriendScene();
+		GameObject popups = Root("Friend Popups");
+		s.Warning = Child<UIPageWarning>(popups, "Warning");
+		Child<UILabel>(s.Warning.gameObject, "Label - Message");
+		Child<UILabel>(Child(s.Warning.gameObject, "Title"), "Label");
+		Child(s.Warning.gameObject, "Button - Close");
+		s.Invitation = Child<UIFriendInvitation>(popups, "Invitation");
+		s.Invitation.msg = Child<UILabel>(s.Invitation.gameObject, "Label - Message");
+		s.Buff = Child<UIFriendBuff>(popups, "Buff");
+		s.Buff.msg = Child<UILabel>(s.Buff.gameObject, "Label - Message");
+		s.Buff._Warning_Page = s.Warning;
+		popups.active = true;
+
+		s.Chest = new GameObject("Chest Manager").AddComponent<UIFriendChest>();
+		s.Chest._Warning_Page = s.Warning;
+		s.Chest._ChestClosed_Page = Child<UIFriendChest_Closed>(s.Chest.gameObject, "Chest Closed");
+		s.Chest._ChestClosed_Page.msg = Child<UILabel>(s.Chest._ChestClosed_Page.gameObject, "Label - Message");
+		s.Chest._ChestOpened_Page = Child<UIFriendChest_Open>(s.Chest.gameObject, "Chest Opened");
+		s.Chest._ChestOpened_Page.chestContainsIcon = Child<UISprite>(s.Chest._ChestOpened_Page.gameObject, "Icon");
+		s.Chest._ChestOpened_Page.chestContainsMsg = Child<UILabel>(s.Chest._ChestOpened_Page.gameObject, "Label - Contains");
+
+		GameObject template = new GameObject("Friend Row");
+		UnityEngine.Object.DontDestroyOnLoad(template);
+		template.AddComponent<UIDragPanelContents>();
+		UIFriendList row = template.AddComponent<UIFriendList>();
+		row._profilePic = Child<MeshRenderer>(template, "Picture");
+		row._BuffPic = Child<UISprite>(template, "Button - Buff");
+		row._ChestPic = Child<UISprite>(template, "Button - Chest");
+		row._NamePic = Child<UISprite>(template, "Name Plate");
+		row._AddPic = Child<UISprite>(template, "Button - Add");
+		row._SubPic = Child<UISprite>(template, "Button - Sub");
+		row._AlreadyInvite = Child(template, "Already Invited").transform;
+		row._name = Child<UILabel>(template, "Label - Name");
+		row._Warning_Page = s.Warning;
+
+		// The tabs find their grids as they wake: the root wakes them once the grids are in place.
+		GameObject tabs = new GameObject("Friend Tabs");
+		Child<UIPage>(tabs, "Blank");
+		s.Friends = Tab(tabs, "Friends", FriendsType.Friends, template);
+		s.Search = Tab(tabs, "Search", FriendsType.Search, template);
+		tabs.AddComponent<UIPageRoot>();
+
+		GameObject box = new GameObject("Search Box");
+		box.active = false;
+		Child(box, "01 - Search");
+		s.Input = Child<UIInput>(box, "02 - NickInput");
+		s.NotExist = Child<UILabel>(box, "Notexist-Label");
+		s.SearchBox = box.AddComponent<UISearch>();
+		Inspect(s.SearchBox, "searchcategory", s.Search);
+		box.active = true;
+
+		GameObject allies = Root("Allies");
+		GameObject page = Child(allies, "Friend");
+		page.active = false;
+		s.Page = page.AddComponent<UIPageFriend>();
+		s.Page._search = Child<UISprite>(page, "Search");
+		s.Page._message = Child<UILabel>(page, "Label - Message");
+		s.Page._friend_page = s.Friends;
+		s.Page._search_page = s.Search;
+		s.Page._Invitation_page = s.Invitation;
+		s.Page._Buff_page = s.Buff;
+		s.Page._ChestManager = s.Chest;
+		page.active = true;
+		allies.active = true;
+		Host.Frame();
+		return s;
+	}
+
+	static UIPageFriendCategory Tab(GameObject root, string name, FriendsType type, GameObject template)
+	{
+		UIPageFriendCategory tab = Child<UIPageFriendCategory>(root, name);
+		Inspect(tab, "_FriendType", type);
+		Inspect(tab, "_template", template);
+		Child<UIGrid>(tab.gameObject, "Grid");
+		return tab;
+	}
+
+	/// <summary>The inviter invites, the invited reads its invitations and accepts; the session ends logged in as the invited.</summary>
+	static void MakeFriends(Player invited, Player inviter)
+	{
+		LoginAs(inviter);
+		ClNetwork.Instance().WebRequestSendFriendInvite(invited.Nickname);
+		LoginAs(invited);
+		int pending = 0;
+		ClNetwork.Instance().Rec_FriendInvite = (id, fbID, nickname) => pending = nickname == inviter.Nickname ? id : pending;
+		ClNetwork.Instance().WebRequestGetFriendInvites();
+		Until(() => pending != 0);
+		ClNetwork.Instance().Rec_FriendInvite = null;
+		bool accepted = false;
+		ClNetwork.Callback_Res_FriendinvACKresult ack = id => accepted = id == pending;
+		ClNetwork.Instance().Res_FriendinvACKresult += ack;
+		ClNetwork.Instance().WebRequestSendFriendInviteACK(pending.ToString());
+		Until(() => accepted);
+		ClNetwork.Instance().Res_FriendinvACKresult -= ack;
+		LoginAs(inviter);
+	}
+
+	static T RankTable<T>(GameObject list, string name) where T : Component
+	{
+		T table = Child<T>(list, name);
+		for (int i = 1; i <= 10; i++)
+		{
+			GameObject row = Child(table.gameObject, string.Format("Rank {0:D2}", i));
+			Child<UILabel>(row, "Label - Rank");
+			Child<UILabel>(row, "Label - Name");
+			Child<UILabel>(row, "Label - Score");
+			Child<UISprite>(row, "Frame");
+		}
+		return table;
+	}
+
+	static string Cell(Component table, int row, string label)
+	{
+		return Utilities.FindComponent<UILabel>(Utilities.Find(table.transform, string.Format("Rank {0:D2}", row)), label).text;
+	}
+
 	static void TcpProbe(out int port)
 	{
 		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
