@@ -39,24 +39,31 @@ public class NetworkJobTests : GameTest
 		Until(() => Application.loadedLevelName == "UI Main");
 		Assert.NotNull(GameObject.Find("_UI Main Menu"));
 
-		// A saved nickname the server gave to someone else: the login is answered "duplicated" and the player is sent
-		// to pick another, not into the game.
+		// A saved nickname the server gave to someone else: the login is answered "duplicated", the player is sent to
+		// pick another, not into the game, and the new one is assigned.
 		Host.ResetWorld();
 		BootNetworked();
 		string taken = Unique("Bo");
 		Register(taken);
-		HQ.instance.netGuid = string.Empty;
-		HQ.instance.SaveNetPrefs();
-		Register(taken, keepGuid: true);
+		Register(taken);
 		HQ.instance.Save();
 		Host.ResetWorld();
 		BootNetworked();
-		logo = GameObject.Find("Nooby");
-		logo.GetComponent<UIPageLogo>().SendMessage("OnCompleteOut");
+		GameObject root = Root("Registration");
+		UILabel typed = NicknamePage(root, out UIPageNick nick);
+		root.active = true;
+		GameObject.Find("Nooby").SendMessage("OnCompleteOut");
 		UIPageMessageBox box = GameObject.Find("MessageBox").GetComponent<UIPageMessageBox>();
 		Until(() => box.isActive);
 		Host.Step(30);
 		Assert.Equal("Boot", Application.loadedLevelName);
+		box.SendMessage("OnSubmit");
+		Assert.True(nick.isActive);
+		string mine = Unique("Bo");
+		typed.text = mine;
+		nick.SendMessage("OnSubmit");
+		Until(() => Application.loadedLevelName == "UI Main");
+		Assert.Equal(mine, HQ.instance.nickname);
 	}
 
 	[Fact]
@@ -72,12 +79,7 @@ public class NetworkJobTests : GameTest
 		HQ.instance.SaveNetPrefs();
 
 		GameObject root = Root("Registration");
-		UIPageNick nick = Child<UIPageNick>(root, "Nickname");
-		UILabel typed = Child<UILabel>(nick.gameObject, "Label - Typed");
-		Inspect(nick, "label", typed);
-		nick.small_Char = Child(nick.gameObject, "Keys - Small");
-		nick.big_Char = Child(nick.gameObject, "Keys - Big");
-		Inspect(nick, "_noticePage", GameObject.Find("StartNotice").GetComponent<UIPageStartNotice>());
+		UILabel typed = NicknamePage(root, out UIPageNick nick);
 		UIPageTerms terms = Child<UIPageTerms>(root, "Terms");
 		Child(terms.gameObject, "Button - OK");
 		Inspect(terms, "_nickUI", nick);
@@ -404,6 +406,33 @@ public class NetworkJobTests : GameTest
 		Assert.Equal(gifts + 1, HQ.instance.giftList.Length);
 	}
 
+	[Fact]
+	public void NetworkFailures_QueueKeepsGoingAndAnAccountReloadsTheMenu()
+	{
+		BootNetworked();
+		Host.RegisterScene("UI Main", Scenes.MainMenu);
+		new GameObject("Title Network").AddComponent<UITitleNetwork>();
+		Host.Frame();
+		Player me = Register(Unique("Pia"));
+		Register(Unique("Quin"));
+		ClNetwork.Instance().WebRequestSendFriendInvite(me.Nickname);
+		LoginAs(me);
+
+		// A reply that nobody waits for (the friends page is closed) doesn't hold up the requests behind it.
+		ClNetwork.Instance().WebRequestGetFriendInvites();
+		string notice = null;
+		ClNetwork.Instance().Notice = text => notice = text;
+		ClNetwork.Instance().WebRequestNotice();
+		Until(() => notice != null);
+
+		// Once the account is on the server, a failed request takes the player back to the menu scene.
+		HQ.instance.netInfoCreatedByServer = true;
+		TcpProbe(out int deadPort);
+		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", "http://127.0.0.1:" + deadPort + "/");
+		ClNetwork.Instance().WebRequestNotice();
+		Until(() => Application.loadedLevelName == "UI Main");
+	}
+
 	sealed class FriendScene
 	{
 		public UIPageFriend Page;
@@ -590,6 +619,18 @@ public class NetworkJobTests : GameTest
 		ClNetwork.Instance().CreatePlayerSuccess = null;
 		HQ.instance.nickname = nickname;
 		return new Player { Guid = HQ.instance.netGuid, Nickname = nickname };
+	}
+
+	/// <summary>The nickname page with its typed label and keyboards; after it the start notice is shown.</summary>
+	static UILabel NicknamePage(GameObject root, out UIPageNick nick)
+	{
+		nick = Child<UIPageNick>(root, "Nickname");
+		UILabel typed = Child<UILabel>(nick.gameObject, "Label - Typed");
+		Inspect(nick, "label", typed);
+		nick.small_Char = Child(nick.gameObject, "Keys - Small");
+		nick.big_Char = Child(nick.gameObject, "Keys - Big");
+		Inspect(nick, "_noticePage", GameObject.Find("StartNotice").GetComponent<UIPageStartNotice>());
+		return typed;
 	}
 
 	/// <summary>Switches HQ to the given player and logs in as HQ.Login does.</summary>
