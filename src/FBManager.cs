@@ -42,8 +42,8 @@ public class FBManager : MonoBehaviourGUI
 	};
 
 	/// <summary>
-	/// The static flags make the server and plugin handlers subscribe only once per process, even
-	/// if another instance awakes later.
+	/// The static flags make the server and plugin handlers subscribe only once, even if another
+	/// instance awakes later; OnDestroy unhooks the server handlers so the next instance hooks them.
 	/// </summary>
 	static bool bClNetworkHook = false;
 	static bool bFBInit = false, bFBLoggedIn = false;

@@ -29,6 +29,7 @@ public class NetworkJobTests : GameTest
 		Host.ResetWorld();
 		BootNetworked();
 		Assert.Equal(me.Guid, HQ.instance.netGuid);
+		// The boot scene's logo pages carry no art: the company logo gets the widget it fades, and the splash restarts.
 		GameObject logo = GameObject.Find("Nooby");
 		UIWidget art = Child(logo, "Child").AddComponent<UISprite>();
 		logo.GetComponent<UIPageLogo>().OnInit();
@@ -52,6 +53,7 @@ public class NetworkJobTests : GameTest
 		GameObject root = Root("Registration");
 		UILabel typed = NicknamePage(root, out UIPageNick nick);
 		root.active = true;
+		// The company logo's fade ends (iTween calls its oncomplete).
 		GameObject.Find("Nooby").SendMessage("OnCompleteOut");
 		UIPageMessageBox box = GameObject.Find("MessageBox").GetComponent<UIPageMessageBox>();
 		Until(() => box.isActive);
