@@ -222,22 +222,24 @@ public class NetworkJobTests : GameTest
 		int added = 0;
 		ClNetwork.Instance().AddRank = () => added++;
 		Player second = Register(Unique("Gil"));
+		int[] minions = { (int)MinionID.SteelKnight, (int)MinionID.SteelKnight, (int)MinionID.SteelKnight, (int)MinionID.Archer, (int)MinionID.Archer, (int)MinionID.Archer };
 		ClNetwork.Instance().WebRequestRankAddTotal(1200);
-		ClNetwork.Instance().WebRequestRankAddHero(7);
+		ClNetwork.Instance().WebRequestRankAddChallenger(3725, (int)HeroID.Sirena, minions);
 		Player first = Register(Unique("Gus"));
 		ClNetwork.Instance().WebRequestRankAddTotal(3400);
+		ClNetwork.Instance().WebRequestRankAddChallenger(3000, (int)HeroID.DragonKnight, minions);
 		Player me = Register(Unique("Gwen"));
 		ClNetwork.Instance().WebRequestRankAddTotal(800);
 		ClNetwork.Instance().WebRequestRankAddTotal(500);
-		Until(() => added == 5);
+		Until(() => added == 6);
 
 		GameObject root = Root("Main Pages");
 		UIPageRanking page = Child<UIPageRanking>(root, "Ranking");
 		UILabel loading = Child<UILabel>(page.gameObject, "Label - Name");
 		GameObject list = Child(page.gameObject, "List");
 		UIDefaultRankTable total = RankTable<UIDefaultRankTable>(list, "01 Total");
-		UIDefaultRankTable hero = RankTable<UIDefaultRankTable>(list, "02 Hero");
-		RankTable<UIChallengerRankTable>(list, "03 Challenger");
+		RankTable<UIDefaultRankTable>(list, "02 Hero");
+		UIChallengerRankTable challenger = RankTable<UIChallengerRankTable>(list, "03 Challenger");
 		RankTable<UIDefaultRankTable>(list, "04 Strategist");
 		RankTable<UIDefaultRankTable>(list, "05 Dungeon Master");
 		RankTable<UIDefaultRankTable>(list, "06 Treasure Hunter");
@@ -263,12 +265,18 @@ public class NetworkJobTests : GameTest
 		page.SendMessage("OnPageNext");
 		Assert.Equal(string.Empty, loading.text);
 
-		page.SendMessage("OnActivateHero", true);
+		// The challenger tab: the fastest first, with the time, hero and minions of the run.
+		page.SendMessage("OnActivateChallenger", true);
 		Assert.Equal("Loading_Message", loading.text);
 		Assert.False(total.gameObject.active);
-		Until(() => hero.gameObject.active);
-		Assert.Equal(second.Nickname, Cell(hero, 1, "Label - Name"));
-		Assert.Equal("7", Cell(hero, 1, "Label - Score"));
+		Until(() => challenger.gameObject.active);
+		Assert.Equal(first.Nickname, Cell(challenger, 1, "Label - Name"));
+		Assert.Equal("00:50:00", Cell(challenger, 1, "Label - Time"));
+		Assert.Equal("DragonKnight", Icon(challenger, 1, "Icon - H"));
+		Assert.Equal(second.Nickname, Cell(challenger, 2, "Label - Name"));
+		Assert.Equal("01:02:05", Cell(challenger, 2, "Label - Time"));
+		Assert.Equal("Sirena", Icon(challenger, 2, "Icon - H"));
+		Assert.Equal("Archer", Icon(challenger, 2, "Icon - M4"));
 	}
 
 	[Fact]
@@ -560,7 +568,11 @@ public class NetworkJobTests : GameTest
 			Child<UILabel>(row, "Label - Rank");
 			Child<UILabel>(row, "Label - Name");
 			Child<UILabel>(row, "Label - Score");
+			Child<UILabel>(row, "Label - Time");
 			Child<UISprite>(row, "Frame");
+			Child<UISprite>(row, "Icon - H");
+			for (int m = 1; m <= 6; m++)
+				Child<UISprite>(row, "Icon - M" + m);
 		}
 		return table;
 	}
@@ -568,6 +580,11 @@ public class NetworkJobTests : GameTest
 	static string Cell(Component table, int row, string label)
 	{
 		return Utilities.FindComponent<UILabel>(Utilities.Find(table.transform, string.Format("Rank {0:D2}", row)), label).text;
+	}
+
+	static string Icon(Component table, int row, string sprite)
+	{
+		return Utilities.FindComponent<UISprite>(Utilities.Find(table.transform, string.Format("Rank {0:D2}", row)), sprite).spriteName;
 	}
 
 	static void TcpProbe(out int port)
