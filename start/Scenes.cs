@@ -32,9 +32,8 @@ public static partial class Scenes
 		GameObject root = new GameObject("_UI Logo");
 		root.active = false;
 		root.AddComponent<UIPageRoot>();
-		Page<UIPageLogo>(root, "_FirstLogoSelector");
-		Page<UIPageLogo>(root, "Nooby");
-		Page<UIPageLogo>(root, "Publisher");
+		foreach (string logo in new string[] { "_FirstLogoSelector", "Nooby", "Publisher" })
+			Child(Page<UIPageLogo>(root, logo), "Child");
 		GameObject box = Page<UIPageMessageBox>(root, "MessageBox");
 		Child(box, "Label - Title - MessageBox").AddComponent<UILabel>();
 		Child(box, "Label - MessageBox").AddComponent<UILabel>();
@@ -61,6 +60,8 @@ public static partial class Scenes
 		Page<UIPageMainDummy>(pages, "Main Dummy");
 		Page<UIPageHQ>(pages, "HQ");
 		pages.active = true;
+
+		new GameObject("Title Network").AddComponent<UITitleNetwork>();
 	}
 
 	/// <summary>The loading scene, which loads the chosen mission.</summary>
