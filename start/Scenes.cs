@@ -6,9 +6,10 @@ public static partial class Scenes
 {
 	/// <summary>
 	/// The boot scene: the persistent managers, then the splash and first-run pages. The game's tables (UIDatabase) are
-	/// scene data that is not in the tree: a test may fill them before HQ wakes, as the scene's inspector values would.
+	/// scene data that is not in the tree: a test may fill them before HQ wakes, as the scene's inspector values would,
+	/// and may leave the splash out.
 	/// </summary>
-	public static void Boot(CustomBuild.BuildConfigType build, System.Action<UIDatabase> database = null)
+	public static void Boot(CustomBuild.BuildConfigType build, System.Action<UIDatabase> database = null, bool splash = true)
 	{
 		// The build's own choice, set before CustomBuild wakes as a scene's inspector value is.
 		GameObject custom = new GameObject("CustomBuild");
@@ -28,6 +29,8 @@ public static partial class Scenes
 			database(hqScript._database);
 		hq.active = true;
 		FBManager fb = FBManager.Instance;
+		if (!splash)
+			return;
 
 		GameObject root = new GameObject("_UI Logo");
 		root.active = false;

@@ -31,9 +31,9 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>Boots the persistent managers as the start's boot scene does, with the given build.</summary>
-	protected static void Boot(CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.Default, Action<UIDatabase> database = null)
+	protected static void Boot(CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.Default, Action<UIDatabase> database = null, bool splash = true)
 	{
-		Host.RegisterScene("Boot", () => Scenes.Boot(build, database));
+		Host.RegisterScene("Boot", () => Scenes.Boot(build, database, splash));
 		Application.LoadLevel("Boot");
 		Host.Frame();
 	}

@@ -525,7 +525,7 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void LogoPageShowsItsNextPageWhenItsFadeCompletes()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default, Tables, false);
 		GameObject pages = Node(null, "Splash");
 		pages.active = false;
 		pages.AddComponent<UIPageRoot>();
