@@ -12,18 +12,28 @@ static class Start
 	{
 		using (GameServer.GameServerHost server = GameServer.GameServerHost.Start())
 		{
+			server.Log = Console.WriteLine;
 			Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", server.Prefix);
 			CustomBuild.BuildConfigType build = CustomBuild.BuildConfigType.GoogleGlobal;
 			if (args.Length > 0)
 				build = (CustomBuild.BuildConfigType)Enum.Parse(typeof(CustomBuild.BuildConfigType), args[0]);
 
-			Host.RegisterScene("Boot", () => Scenes.Boot(build));
-			Host.RegisterScene("UI Main", Scenes.MainMenu);
-			Host.RegisterScene("UI Loading", Scenes.Loading);
+			Register("Boot", () => Scenes.Boot(build));
+			Register("UI Main", Scenes.MainMenu);
+			Register("UI Loading", Scenes.Loading);
 			Application.LoadLevel("Boot");
 			int frames = Host.RunUntilQuit(MaxFrames);
 			Debug.Log("Start: ran " + frames + " frames in scene '" + Application.loadedLevelName + "'");
 		}
 		return 0;
+	}
+
+	static void Register(string scene, Action build)
+	{
+		Host.RegisterScene(scene, () =>
+		{
+			Debug.Log("Start: scene '" + scene + "' loaded");
+			build();
+		});
 	}
 }

@@ -126,6 +126,9 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>Where the server tells what it answered (the start points it at the console); null for none.</summary>
+		public Action<string> Log;
+
 		void Handle(HttpListenerContext context)
 		{
 			HttpListenerResponse response = context.Response;
@@ -168,6 +171,8 @@ namespace GameServer
 								reply = JsonSerializer.Serialize(messages);
 								status = 200;
 							}
+							if (Log != null)
+								Log("GameServer: " + Str(root, "req") + " -> " + (reply ?? "400 Bad Request"));
 						}
 					}
 				}
