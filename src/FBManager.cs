@@ -42,8 +42,8 @@ public class FBManager : MonoBehaviourGUI
 	};
 
 	/// <summary>
-	/// The static flags make the server and plugin handlers subscribe only once per process, even
-	/// if another instance awakes later.
+	/// The static flags make the server and plugin handlers subscribe only once, even if another
+	/// instance awakes later; OnDestroy unhooks the server handlers so the next instance hooks them.
 	/// </summary>
 	static bool bClNetworkHook = false;
 	static bool bFBInit = false, bFBLoggedIn = false;
@@ -208,6 +208,7 @@ public class FBManager : MonoBehaviourGUI
 		ClNetwork.Instance().Res_FriendInviteResult -= Res_FriendInviteResult;
 		ClNetwork.Instance().Res_FriendinvACKresult -= Res_FriendinvACKresult;
 		ClNetwork.Instance().Res_FriendinvNAKresult -= Res_FriendinvNAKresult;
+		bClNetworkHook = false;
 	}
 	
 	static void ReSet()
