@@ -6,9 +6,10 @@ public static partial class Scenes
 {
 	/// <summary>
 	/// The boot scene: the persistent managers, then the splash and first-run pages. The game's tables (UIDatabase) are
-	/// scene data that is not in the tree: a test may fill them before HQ wakes, as the scene's inspector values would.
+	/// scene data that is not in the tree: a test may fill them before HQ wakes, as the scene's inspector values would,
+	/// and may leave the splash out.
 	/// </summary>
-	public static void Boot(CustomBuild.BuildConfigType build, System.Action<UIDatabase> database = null)
+	public static void Boot(CustomBuild.BuildConfigType build, System.Action<UIDatabase> database = null, bool splash = true)
 	{
 		// The build's own choice, set before CustomBuild wakes as a scene's inspector value is.
 		GameObject custom = new GameObject("CustomBuild");
@@ -28,13 +29,14 @@ public static partial class Scenes
 			database(hqScript._database);
 		hq.active = true;
 		FBManager fb = FBManager.Instance;
+		if (!splash)
+			return;
 
 		GameObject root = new GameObject("_UI Logo");
 		root.active = false;
 		root.AddComponent<UIPageRoot>();
-		Page<UIPageLogo>(root, "_FirstLogoSelector");
-		Page<UIPageLogo>(root, "Nooby");
-		Page<UIPageLogo>(root, "Publisher");
+		foreach (string logo in new string[] { "_FirstLogoSelector", "Nooby", "Publisher" })
+			Child(Page<UIPageLogo>(root, logo), "Child");
 		GameObject box = Page<UIPageMessageBox>(root, "MessageBox");
 		Child(box, "Label - Title - MessageBox").AddComponent<UILabel>();
 		Child(box, "Label - MessageBox").AddComponent<UILabel>();
@@ -61,6 +63,8 @@ public static partial class Scenes
 		Page<UIPageMainDummy>(pages, "Main Dummy");
 		Page<UIPageHQ>(pages, "HQ");
 		pages.active = true;
+
+		new GameObject("Title Network").AddComponent<UITitleNetwork>();
 	}
 
 	/// <summary>The loading scene, which loads the chosen mission.</summary>

@@ -3,6 +3,7 @@
 // through the game's own ClGame.SpawnUnit, and frames run through the host.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public abstract class BattleTest : GameTest
@@ -51,25 +52,56 @@ public abstract class BattleTest : GameTest
 	/// </summary>
 	protected static void StagePrefabs()
 	{
+		foreach (string projectile in new string[] { "projectile/turret shotBlue", "projectile/turret shotRed", "projectile/pele fire ball", "item/projectile/volcano projectile" })
+			((GameObject)Resources.Load(projectile)).AddComponent<ClProjectile>();
 		Clips(Prefab<ClNexus>(EUnitID.UIDS_EternianCastle, 3000f), "idle", 1f, "destroy building", 1f);
 		Clips(Prefab<ClNexus>(EUnitID.UIDS_OgreCamp, 3000f), "idle", 1f, "destroy building", 1f);
 		ClTurret turret = Prefab<ClTurret>(EUnitID.UIDT_StandardTurret, 1500f, 40f, 20f);
 		turret.attackSpeed = 1f;
+		turret.projectileName = "projectile/turret shot";
 		Clips(turret, "idle", 1f, "attack", 1f, "destroy building", 1f);
 		foreach (EUnitID minion in new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDM_Ogre })
-			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+			Clips(Prefab<ClMinion>(minion, 200f, 10f, 0f, 3f), "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
 		ClPele pele = Prefab<ClPele>(EUnitID.UIDC_Pele, 500f, 30f, 10f, 4f);
 		pele.SPMax = 300f;
-		pele.growingFireEffect = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		pele.projectileName = "projectile/pele fire ball";
+		pele.growingFireEffect = new GameObject[5];
+		for (int i = 0; i < pele.growingFireEffect.Length; i++)
 			pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
-		Clips(pele, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f, "skill1", 1f, "skill2", 1f, "skill3", 1f, "skill4", 1f);
+		Skills(pele, new string[] { "fire blow", "fire elemental", "fire trap", "volcano" },
+			new SkillType[] { SkillType.ST_DIRECTION_SECTOR, SkillType.ST_SELF_BUFF, SkillType.ST_GROUND, SkillType.ST_GROUND },
+			new float[] { 5f, 5f, 3f, 6f });
+		Clips(pele, "idle", 1f, "run", 1f, "attack", 1.1f, "dead", 1f, "fire blow", 1f, "fire elemental", 0.6f, "fire trap", 0.7f, "volcano", 0.6f);
+		ClSummon elemental = Prefab<ClSummon>(EUnitID.UIDN_FireElemental, 150f, 0f, 0f, 3f);
+		elemental.timeToLive = 6f;
+		Clips(elemental, "idle", 1f, "run", 1f, "attack", 1f, "attack2", 1f, "dead", 1f);
+	}
+
+	/// <summary>
+	/// A hero prefab's skill kit as its inspector holds it: the skills' clips, kinds and reach, mana costs of 40 to 70
+	/// and cool-downs of 8 to 5 seconds by skill level, and the order an AI hero raises its skills in (1, 2, 3, 4 ...).
+	/// </summary>
+	protected static void Skills(ClChamp prefab, string[] clips, SkillType[] types, float[] reach)
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			prefab.skillAnimations[i] = clips[i];
+			prefab.skillTypes[i] = types[i];
+			prefab.skillValidAttackRange[i] = reach[i];
+			prefab.skillManaCost[i] = new SkillValueByLevel { val = new float[] { 40f, 50f, 60f, 70f } };
+			prefab.skillCooldownTime[i] = new SkillValueByLevel { val = new float[] { 8f, 7f, 6f, 5f } };
+			prefab.skillRange[i] = new SkillValueByLevel { val = new float[] { reach[i], reach[i], reach[i], reach[i] } };
+		}
+		for (int level = 0; level < prefab.skillLevelUpTable.Length; level++)
+			prefab.skillLevelUpTable[level] = level % 4;
 	}
 
 	/// <summary>The prefab of a unit, with its script and the inspector values a designer would set.</summary>
 	protected static T Prefab<T>(EUnitID id, float hpMax, float ad = 0f, float armor = 0f, float moveSpeed = 0f) where T : ClUnit
 	{
 		GameObject prefab = (GameObject)Resources.Load(ClGlobal.GetUnitInfo(id).prefabName);
+		prefab.AddComponent<AudioSource>();
+		prefab.AddComponent<CapsuleCollider>();
 		T unit = prefab.AddComponent<T>();
 		unit.unitID = id;
 		unit.HPMax = hpMax;
@@ -106,6 +138,20 @@ public abstract class BattleTest : GameTest
 		Vector3 centre = new Vector3(game.GetWorldMapWidth() * 0.5f, 0f, game.GetWorldMapHeight() * 0.5f);
 		blue = Spawn<TBlue>(blueID, ETeamType.TT_BLUE, centre);
 		red = Spawn<TRed>(redID, ETeamType.TT_RED, centre + new Vector3(distance, 0f, 0f));
+	}
+
+	/// <summary>The projectiles in flight.</summary>
+	protected static ClProjectile[] Projectiles()
+	{
+		return GameObject.FindGameObjectsWithTag("Projectile").Select(go => go.GetComponent<ClProjectile>()).Where(p => p != null).ToArray();
+	}
+
+	/// <summary>A projectile touching a unit: the engine's collision message, which the physics stand-in does not simulate.</summary>
+	protected static void Collide(ClProjectile projectile, ClUnit unit)
+	{
+		Collision collision = new Collision();
+		collision.collider = unit.GetComponent<CapsuleCollider>();
+		projectile.gameObject.SendMessage("OnCollisionEnter", collision);
 	}
 
 	protected static void Run(int frames) { Host.Step(frames); }
