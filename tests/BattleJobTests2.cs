@@ -523,6 +523,8 @@ public class BattleJobTests2 : BattleTest
 	[Fact]
 	public void B21_WinLoseRewardsAndReturn()
 	{
+		// A mission opened on its own (no HQ): the menu scene it returns to is left empty, since its pages need HQ.
+		Host.RegisterScene("UI Main", () => { });
 		ClChamp hero = Battle(1, Vector3.zero, MissionInfo.Type.RegularWar, stage => RewardScene());
 		ClNexus camp = game.redNexus;
 		// A blow that leaves the ogre camp standing ends nothing.
