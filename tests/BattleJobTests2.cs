@@ -36,13 +36,17 @@ public class BattleJobTests2 : BattleTest
 				GameObject model = Asset(ClGlobal.GetUnitInfo(unit).prefabName);
 				if (model.GetComponent<AudioSource>() == null)
 					model.AddComponent<AudioSource>();
+				if (model.GetComponent<Collider>() == null)
+					model.AddComponent<CapsuleCollider>();
 			}
 			Clips(pele, "idle2", 1f);
-			if (pele.GetComponent<Collider>() == null)
-				pele.gameObject.AddComponent<CapsuleCollider>();
 			Skills(pele, SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE);
 			BattleInfoWindowPrefab();
 			TextPrefabs();
+			// The minimap's marks for things that are not units (shrine buffs, treasure boxes).
+			GameObject icon = Asset("Minimap/MinimapIconNotForUnit");
+			icon.AddComponent<UISprite>();
+			icon.AddComponent<PositionToMinimapPos>();
 			ClGame stage = GameObject.Find("ClGame").GetComponent<ClGame>();
 			stage.dungeonSpawnPos = spawn;
 			if (scene != null)
@@ -443,9 +447,6 @@ public class BattleJobTests2 : BattleTest
 		Part<Transform>(targets, "EnemyChamp");
 		stage.missionTime = 10;
 		RewardScene();
-		GameObject icon = Asset("Minimap/MinimapIconNotForUnit");
-		icon.AddComponent<UISprite>();
-		icon.AddComponent<PositionToMinimapPos>();
 		GameObject start = Asset("TreasureMapStartTimer");
 		start.AddComponent<UiTreasureMapStartTimer>().timerLabel = Part<UILabel>(start, "Label");
 		GameObject counter = Asset("TreasureBoxCounter");
@@ -613,6 +614,87 @@ public class BattleJobTests2 : BattleTest
 		// The last floor: nothing more to carry.
 		Assert.Equal(2, HQ.instance.missionLevelIndex);
 		Assert.Null(HQ.instance.midPlayData);
+		NoErrors();
+	}
+
+	// The blue base's healing zone and laser (ClHeroSpawnManager), as the stage's scene holds them.
+	static void Base(ClGame stage)
+	{
+		GameObject home = new GameObject("Blue base");
+		home.active = false;
+		home.transform.position = new Vector3(10f, 0f, 10f);
+		home.AddComponent<SphereCollider>();
+		home.AddComponent<ClHeroSpawnManager>();
+		GameObject healing = new GameObject("healing");
+		healing.transform.parent = home.transform;
+		foreach (string part in new string[] { "AcidFlash", "HelixBase" })
+		{
+			GameObject model = new GameObject(part);
+			model.transform.parent = healing.transform;
+			model.AddComponent<MeshRenderer>();
+		}
+		GameObject zone = new GameObject("healing zone");
+		zone.transform.parent = home.transform;
+		zone.AddComponent<ClHeroSpawnHealing>();
+		GameObject lasers = new GameObject("lasers");
+		lasers.transform.parent = home.transform;
+		lasers.AddComponent<AudioSource>();
+		lasers.AddComponent<ClHeroSpawnLaserManager>();
+		new GameObject("laser").AddComponent<ClHeroSpawnLaser>().transform.parent = lasers.transform;
+		home.active = true;
+		GameObject projectile = Asset("Material/HeroSpawnProjectile");
+		projectile.AddComponent<TrailRenderer>().time = 0.3f;
+		projectile.AddComponent<ClHeroSpawnProjectile>();
+		new GameObject("Shrine").AddComponent<ClShrine>().transform.position = new Vector3(20f, 0f, 10f);
+	}
+
+	// The engine's trigger messages for a unit standing in a zone, each frame for the given time.
+	static void Stay(GameObject zone, ClUnit unit, float seconds)
+	{
+		for (int frame = 0; frame < Mathf.CeilToInt(seconds / Host.FrameStep); frame++)
+		{
+			zone.SendMessage("OnTriggerStay", unit.GetComponent<Collider>());
+			Run(1);
+		}
+	}
+
+	[Fact]
+	public void B24_ShrinesHealingZonesAndLasers()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, Base);
+		GameObject home = GameObject.Find("Blue base");
+		// The healing zone restores a wounded hero of its side, once a second.
+		hero.ReduceHP(300f, null);
+		hero.SP = 0f;
+		float hp = hero.HP;
+		Stay(home.transform.FindChild("healing zone").gameObject, hero, 1.2f);
+		Assert.True(hero.HP >= Mathf.Min(hero.HPMax, hp + 400f) - 1f, "healed to " + hero.HP);
+		Assert.True(hero.SP >= 250f, "SP " + hero.SP);
+
+		// The base's laser strikes an enemy in range, but not its own side's hero, nor an enemy past its range.
+		ClMinion near = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(12f, 0f, 10f));
+		ClMinion edge = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(15f, 0f, 10f));
+		float heroHp = hero.HP, edgeHp = edge.HP;
+		Stay(home, hero, 1.2f);
+		Stay(home, edge, 1.2f);
+		Stay(home, near, 0.5f);
+		Assert.NotNull(GameObject.Find("HeroSpawnProjectile(Clone)"));
+		Assert.Equal(near.HPMax, near.HP);
+		Stay(home, near, 0.6f);
+		Assert.Equal(EUnitState.US_DEAD, near.unitState);
+		Assert.Equal(edgeHp, edge.HP);
+		Assert.Equal(heroHp, hero.HP, 0);
+
+		// The shrine offers a buff after three seconds; the enemy's touch leaves it, the hero's takes it.
+		GameObject shrine = GameObject.Find("Shrine");
+		RunSeconds(3f);
+		Assert.NotNull(shrine.GetComponent<ClShrine>().currentBuff);
+		int buffs = hero.listBuff.Count;
+		shrine.SendMessage("OnTriggerEnter", edge.GetComponent<Collider>());
+		Assert.NotNull(shrine.GetComponent<ClShrine>().currentBuff);
+		shrine.SendMessage("OnTriggerEnter", hero.GetComponent<Collider>());
+		Assert.Null(shrine.GetComponent<ClShrine>().currentBuff);
+		Assert.Equal(buffs + 1, hero.listBuff.Count);
 		NoErrors();
 	}
 }
