@@ -697,4 +697,35 @@ public class BattleJobTests2 : BattleTest
 		Assert.Equal(buffs + 1, hero.listBuff.Count);
 		NoErrors();
 	}
+
+	[Fact]
+	public void B18_Hud()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f));
+		HeroHpBarManager bar = (HeroHpBarManager)UnityEngine.Object.FindObjectOfType(typeof(HeroHpBarManager));
+		UISlider hpBar = bar.transform.FindChild("HpBarProcess").FindChild("HP").GetComponent<UISlider>();
+		ClMinion first = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(12f, 0f, 10f));
+		ClMinion second = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(10f, 0f, 12f));
+
+		// Two ogres fall to the hero: the gold display, the floating "+gold" and the kill count follow.
+		first.ReduceHP(first.HP + 1f, hero);
+		second.ReduceHP(second.HP + 1f, hero);
+		Run(1);
+		Assert.Equal(((int)hero.gold).ToString(), UiIngameGold.Instance().goldLabel.text);
+		Assert.Equal("[ffffff]0 /  [ff0000]0 [ffffff] /  2", game.heroInfoUiManager.killDeathText.text);
+		bool goldText = false;
+		foreach (UiTextShowProcess text in UnityEngine.Object.FindObjectsOfType(typeof(UiTextShowProcess)))
+			goldText |= text.uiTextType == UITEXTTYPE.GOLD && text.GetComponent<UILabel>().text == "+" + (int)first.giveGold + " g";
+		Assert.True(goldText);
+
+		// A wound shows on the hero's HP bar, and the bar follows the hero across the map.
+		hero.ReduceHP(hero.HPMax * 0.5f, second);
+		Run(1);
+		Assert.Equal(hero.HP / hero.HPMax, hpBar.sliderValue, 2);
+		Vector3 above = bar.transform.position;
+		hero.myTransform.position += new Vector3(6f, 0f, 0f);
+		Run(1);
+		Assert.NotEqual(above, bar.transform.position);
+		NoErrors();
+	}
 }
