@@ -728,4 +728,55 @@ public class BattleJobTests2 : BattleTest
 		Assert.NotEqual(above, bar.transform.position);
 		NoErrors();
 	}
+
+	static Touch Finger(int id, float x, TouchPhase phase)
+	{
+		Touch touch = new Touch();
+		touch.fingerId = id;
+		touch.position = new Vector2(x, 300f);
+		touch.phase = phase;
+		return touch;
+	}
+
+	[Fact]
+	public void B16_TouchAndCamera()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f));
+		ClCamera cam = ClCamera.Instance();
+		Transform eye = cam.transform;
+		Run(5);
+		Vector3 offset = eye.position - hero.myTransform.position;
+
+		// The camera follows the hero across the map.
+		hero.myTransform.position += new Vector3(8f, 0f, 4f);
+		Run(30);
+		Assert.True(((eye.position - hero.myTransform.position) - offset).magnitude < 0.5f, "camera at " + eye.position);
+
+		// Two fingers spread apart zoom in; the mouse wheel zooms back out.
+		float zoom = cam.zoom;
+		Host.SetTouches(Finger(0, 400f, TouchPhase.Began), Finger(1, 500f, TouchPhase.Began));
+		Run(1);
+		Host.SetTouches(Finger(0, 100f, TouchPhase.Moved), Finger(1, 1000f, TouchPhase.Moved));
+		Run(1);
+		Host.SetTouches();
+		Assert.True(cam.zoom < zoom, "zoom " + cam.zoom);
+		zoom = cam.zoom;
+		Host.SetAxis("Mouse ScrollWheel", -50f);
+		Run(3);
+		Host.SetAxis("Mouse ScrollWheel", 0f);
+		Assert.True(cam.zoom > zoom, "zoom " + cam.zoom);
+
+		// While the camera follows the hero, a one-finger drag does not scroll it away.
+		Vector3 at = eye.position;
+		Host.SetTouches(Finger(0, 300f, TouchPhase.Began));
+		Run(1);
+		Host.SetTouches(Finger(0, 600f, TouchPhase.Moved));
+		Run(3);
+		Host.SetTouches(Finger(0, 600f, TouchPhase.Ended));
+		Run(1);
+		Host.SetTouches();
+		Run(1);
+		Assert.True((eye.position - at).magnitude < 0.01f);
+		NoErrors();
+	}
 }
