@@ -767,7 +767,6 @@ public class BattleJobTests2 : BattleTest
 		Assert.True(cam.zoom > zoom, "zoom " + cam.zoom);
 
 		// While the camera follows the hero, a one-finger drag does not scroll it away.
-		Vector3 at = eye.position;
 		Host.SetTouches(Finger(0, 300f, TouchPhase.Began));
 		Run(1);
 		Host.SetTouches(Finger(0, 600f, TouchPhase.Moved));
@@ -776,7 +775,7 @@ public class BattleJobTests2 : BattleTest
 		Run(1);
 		Host.SetTouches();
 		Run(1);
-		Assert.True((eye.position - at).magnitude < 0.01f);
+		Assert.True(((eye.position - hero.myTransform.position) - offset).magnitude < 0.5f, "camera at " + eye.position);
 		NoErrors();
 	}
 }
