@@ -778,4 +778,92 @@ public class BattleJobTests2 : BattleTest
 		Assert.True(((eye.position - hero.myTransform.position) - offset).magnitude < 0.5f, "camera at " + eye.position);
 		NoErrors();
 	}
+
+	// A scene object with a child of each given name under it (scene objects, not prefab parts).
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	// A stage's opening as its scene holds it: the dialogue box ("_Dialog"), Kael hidden in the scene, and the scene
+	// script: the hero speaks on the left, an ogre on the right, then a line without an actor calls Kael in.
+	static void Opening(ClGame stage)
+	{
+		stage.showScript = true;
+		GameObject dialog = new GameObject("_Dialog");
+		dialog.active = false;
+		UIDialogRoot root = dialog.AddComponent<UIDialogRoot>();
+		Widgets(root, true);
+		foreach (string side in new string[] { "Dialog - Left", "Dialog - Right" })
+		{
+			GameObject box = Child(dialog, side);
+			box.AddComponent<UIDialog>();
+			Child(Child(box, "Portrait"), "Sprite - Portrait").AddComponent<UISprite>();
+			Child(Child(box, "Name"), "Label - Name").AddComponent<UILabel>();
+			Child(Child(box, "Text"), "Label - Text").AddComponent<UILabel>();
+			Child(box, "Label - Skip").AddComponent<UILabel>();
+		}
+		dialog.active = true;
+
+		GameObject kael = new GameObject("Kael");
+		kael.AddComponent<KaelSpawnEvent>();
+		Child(kael, "model");
+
+		GameObject data = new GameObject("SceneScriptData");
+		data.active = false;
+		SceneScriptData script = data.AddComponent<SceneScriptData>();
+		script.scriptOpeningData = new List<UIDialogRoot.Script>();
+		script.scriptBossLevelData = new List<UIDialogRoot.Script>();
+		script.scriptEndingData = new List<UIDialogRoot.Script>();
+		EventData hero = new EventData();
+		hero.haveEvent = false;
+		hero.useActor = true;
+		hero.actor = EventData.SCRIPTACTOR.HERO;
+		hero.actorSide = EventData.ACTOR_SIDE.LEFT;
+		EventData ogre = new EventData();
+		ogre.haveEvent = false;
+		ogre.useActor = true;
+		ogre.actor = EventData.SCRIPTACTOR.INPUT_ACTOR_MINION;
+		ogre.minionId = MinionID.Ogre;
+		ogre.actorSide = EventData.ACTOR_SIDE.RIGHT;
+		EventData call = new EventData();
+		call.eventType[0] = EventData.EVENTTYPE.CALL_FUNCTION;
+		call.targetCallObject = kael;
+		call.targetCallFunctionName = "SpawnKael";
+		script.eventDatasOpening.AddRange(new EventData[] { hero, ogre, call });
+		data.active = true;
+	}
+
+	[Fact]
+	public void B23_DialogueCutScenesAndStageEvents()
+	{
+		Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, Opening);
+		UIDialogRoot dialog = GameObject.Find("_Dialog").GetComponent<UIDialogRoot>();
+		GameObject kael = GameObject.Find("Kael");
+		Run(3);
+		// The opening plays before the match: the game waits, the hero speaks on the left, Kael is not there yet.
+		Assert.True(game.isWaitForStart);
+		Assert.False(dialog.isDone);
+		Transform left = dialog.transform.FindChild("Dialog - Left"), right = dialog.transform.FindChild("Dialog - Right");
+		Assert.Equal("Pele", left.FindChild("Name").FindChild("Label - Name").GetComponent<UILabel>().text);
+		Assert.False(right.FindChild("Name").gameObject.active);
+		Assert.False(kael.transform.FindChild("model").gameObject.active);
+
+		// Taps on the dialogue: the ogre answers on the right, then the last line calls Kael into the scene.
+		dialog.SendMessage("NextLine");
+		Assert.Equal("Ogre", right.FindChild("Name").FindChild("Label - Name").GetComponent<UILabel>().text);
+		dialog.SendMessage("NextLine");
+		Assert.True(kael.transform.FindChild("model").gameObject.active);
+		Assert.True(game.isWaitForStart);
+
+		// After the last line the dialogue closes and the match starts with the hero in play.
+		dialog.SendMessage("NextLine");
+		RunSeconds(0.5f);
+		Assert.True(dialog.isDone);
+		Assert.False(game.isWaitForStart);
+		Assert.NotNull(game.currentControlUnit);
+		NoErrors();
+	}
 }
