@@ -131,6 +131,12 @@ public class BattleJobTests2 : BattleTest
 			new GameObject(part).transform.parent = boxes.transform;
 		boxes.transform.FindChild("Grid").gameObject.AddComponent<UIGrid>();
 		boxes.transform.FindChild("Label - Gold").gameObject.AddComponent<UILabel>();
+		// A box of the treasure window: its box and reward icons and its amount.
+		GameObject box = Asset("UI/TreasureBox");
+		foreach (string part in new string[] { "Icon - Box", "Icon - Reward" })
+			Part<UISprite>(box, part);
+		Part<UILabel>(box, "Label - Amount");
+		Inspect(boxes, "_template", box.AddComponent<UITreasureBox>());
 		reward.AddComponent<RewardDialog>().manager = manager;
 		reward.active = true;
 		// The network client the boot scene left (the reward log and ranking requests go through it).
@@ -395,6 +401,12 @@ public class BattleJobTests2 : BattleTest
 		}
 	}
 
+	// A private inspector field of a scene object, set as the scene file sets it.
+	static void Inspect(object target, string field, object value)
+	{
+		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
+	}
+
 	// The program booted with HQ (the menus' hub: the player's save, the item and challenge tables, the campaign's
 	// missions), the player's Pele placed as the HQ hero and the mission chosen, as the menus leave it before the
 	// mission scene loads.
@@ -425,10 +437,19 @@ public class BattleJobTests2 : BattleTest
 			for (int i = 0; i < UIChallengeDatabase.MAX_CHALLENGE; i++)
 				database._clans.Add(new UIDatabase.Clan((ClanID)i));
 		});
+		// The enemy placement's hero, with its authored (empty) item slots.
+		mission.placement.camps[0].hero.ID = HeroID.Dahlia;
+		for (int k = 0; k < HeroData.MaxInventorySlot; k++)
+			mission.placement.camps[0].hero.inventory[k] = new EnemyPlacement.Item();
 		HQ hq = HQ.instance;
 		UIMissionDatabase missions = hq.gameObject.AddComponent<UIMissionDatabase>();
 		missions.missionInfos[0] = mission;
-		typeof(HQ).GetField("_missionDatabase", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(hq, missions);
+		Inspect(hq, "_missionDatabase", missions);
+		// The music table: the win and lose tunes.
+		CelBgSoundDB music = hq.gameObject.AddComponent<CelBgSoundDB>();
+		foreach (string tune in new string[] { "victory", "defeat" })
+			music.listAudioClip.Add((AudioClip)Resources.Load("Sound/BGM/" + tune, typeof(AudioClip)));
+		Inspect(hq, "_celBgSoundDB", music);
 		hq.SelectMissionIndex(0, 0);
 		hq.playerData.placement.SetHero(Placement.CampType.HQ, hq.playerData.AddHeroData(HeroID.Pele));
 	}
@@ -439,7 +460,7 @@ public class BattleJobTests2 : BattleTest
 	{
 		ClDahlia dahlia = Prefab<ClDahlia>(EUnitID.UIDC_Dahlia, 500f, 20f, 10f, 4f);
 		dahlia.gameObject.AddComponent<AudioSource>();
-		Clips(dahlia, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f);
+		Clips(dahlia, "idle", 1f, "idle2", 1f, "run", 1f, "attack", 1f, "dead", 1f);
 		Skills(dahlia, SkillType.ST_TARGET, SkillType.ST_TARGET, SkillType.ST_SELF_BUFF, SkillType.ST_TARGET);
 		GameObject targets = Asset("SimpleTargetHeroTreasure");
 		targets.AddComponent<UIAnchor>();
@@ -486,6 +507,11 @@ public class BattleJobTests2 : BattleTest
 	[Fact]
 	public void B25_TreasureHunt()
 	{
+		MissionInfo hunt = new MissionInfo();
+		hunt.type = MissionInfo.Type.TreasureHunt;
+		hunt.seconds = 10;
+		hunt.scenes.Add("Treasure Map");
+		Campaign(hunt);
 		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.TreasureHunt, TreasureHunt);
 		ClChamp dahlia = (ClChamp)game.myTeamAiChamp;
 		UiTreasureBoxCounter counter = (UiTreasureBoxCounter)UnityEngine.Object.FindObjectOfType(typeof(UiTreasureBoxCounter));
@@ -503,21 +529,23 @@ public class BattleJobTests2 : BattleTest
 		Assert.True(limit.isTimerStart);
 		Assert.IsType<ClAIBehaviorTreasureMap>(dahlia.controller.currentBehavior);
 
-		// The first box shows with its guard; the rival's blow takes it: her box and her point.
+		// The first box shows with its guard; the hero's blow takes it: a wooden box counted, one point, its loot kept.
 		RunSeconds(1.1f);
 		ClUnit guard = GameObject.Find("TreasureBoxManager").transform.FindChild("Tree box").FindChild("guard").GetComponent<TreasureBoxMonster>().unit;
-		guard.ReduceHP(guard.HP + 1f, dahlia);
+		guard.ReduceHP(guard.HP + 1f, hero);
 		Run(2);
-		Assert.Equal(1, game.dahliaGetBoxCount);
-		Assert.Equal(1, dahlia.treasureBoxPoint);
-		Assert.Equal(0, hero.treasureBoxPoint);
-		Assert.Equal("0", counter.woodBoxLabel.text);
+		Assert.Equal("1", counter.woodBoxLabel.text);
+		Assert.Equal("0", counter.silverBoxLabel.text);
+		Assert.Equal(1, hero.treasureBoxPoint);
+		Assert.Equal(0, game.dahliaGetBoxCount);
+		Assert.Single(game.listTreasureBox);
+		Assert.Contains(game.listTreasureBox[0].itemData.ID, new ItemID[] { ItemID.HealthPotion, ItemID.ManaPotion });
 
-		// The time limit ends the hunt with the silver box untaken: the rival, ahead on points, wins.
+		// The time limit ends the hunt with the silver box untaken: the hero, ahead on points, wins.
 		RunSeconds(10f);
 		Assert.True(limit == null);
 		Assert.True(game.isWaitForStart);
-		Assert.NotNull(GameObject.Find("Defeat(Clone)"));
+		Assert.NotNull(GameObject.Find("Victory(Clone)"));
 		NoErrors();
 	}
 
