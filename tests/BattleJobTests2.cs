@@ -144,6 +144,13 @@ public class BattleJobTests2 : BattleTest
 			new GameObject("ClNetwork").AddComponent<ClNetwork>();
 	}
 
+	// The dungeon's revival window.
+	static void RevivalWindowPrefab()
+	{
+		GameObject revival = Asset("_GameResultUI/DungeonRevivalWindow");
+		revival.AddComponent<DungeonRevivalWindow>().label = Part<UILabel>(revival, "Label");
+	}
+
 	// The floating texts (damage, gold, XP, level-up, ...), one prefab a kind.
 	static void TextPrefabs()
 	{
@@ -174,12 +181,6 @@ public class BattleJobTests2 : BattleTest
 			for (int i = 1; i <= 2; i++)
 				Part<UISprite>(player, "Miracel " + i);
 		}
-	}
-
-	public override void Dispose()
-	{
-		System.IO.File.WriteAllText("/tmp/tb2/log-" + GetType().Name + ".txt", log.ToString());
-		base.Dispose();
 	}
 
 	// No script has thrown so far (the engine logs a script's exception and goes on, as Unity does).
@@ -319,8 +320,7 @@ public class BattleJobTests2 : BattleTest
 	{
 		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, stage =>
 		{
-			GameObject revival = Asset("_GameResultUI/DungeonRevivalWindow");
-			revival.AddComponent<DungeonRevivalWindow>().label = Part<UILabel>(revival, "Label");
+			RevivalWindowPrefab();
 		});
 		ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(12f, 0f, 10f));
 		ClMinion ogre2 = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(10f, 0f, 12f));
@@ -892,6 +892,46 @@ public class BattleJobTests2 : BattleTest
 		Assert.True(dialog.isDone);
 		Assert.False(game.isWaitForStart);
 		Assert.NotNull(game.currentControlUnit);
+		NoErrors();
+	}
+
+	[Fact]
+	public void PathRequests_ClearWayWallAndBlockedGoal()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f));
+		Vector3 east = new Vector3(14.2f, 0f, 10.2f);
+		// A clear straight way needs no search; a blocked tile on it does.
+		Assert.Equal(REQUEST_PATH_RESULT.RPR_STRAIGHT_PATH_IS_CLEAR, hero.RequestPathToPosition(east));
+		game.smallTileInfo[game.GetSmallTileZIndex(10.2f), game.GetSmallTileXIndex(12.2f)].pathType |= EPathType.PT_BLOCK_OBJ;
+		Assert.Equal(REQUEST_PATH_RESULT.RPR_REGISTERED, hero.RequestPathToPosition(east));
+
+		// A ground click on a blocked tile (a forced move) finds no way: the hero stays where he is.
+		game.smallTileInfo[game.GetSmallTileZIndex(east.z), game.GetSmallTileXIndex(east.x)].pathType |= EPathType.PT_BLOCK_OBJ;
+		Run(5);
+		Vector3 at = hero.myTransform.position;
+		hero.controller.SendEvent(EEventType.EVT_CLICKED_GROUND, new PositionEventArgs(east));
+		Run(60);
+		Assert.True((hero.myTransform.position - at).magnitude < 0.01f);
+		NoErrors();
+	}
+
+	[Fact]
+	public void DungeonRevival_CancelLosesTheDungeon()
+	{
+		ClChamp hero = Floor(new Vector3(10f, 0f, 10f), MissionInfo.Type.Dungeon, stage =>
+		{
+			RevivalWindowPrefab();
+			RewardScene();
+		});
+		hero.ReduceHP(hero.HP + 1f, null);
+		RunSeconds(3.5f);
+		Assert.False(game.finishProcess);
+		((DungeonRevivalWindow)UnityEngine.Object.FindObjectOfType(typeof(DungeonRevivalWindow))).SendMessage("TouchedCancel");
+		RunSeconds(2f);
+		Assert.True(game.finishProcess);
+		Assert.Equal(EUnitState.US_DEAD, hero.unitState);
+		Assert.NotNull(GameObject.Find("Defeat(Clone)"));
+		Assert.Equal(1f, Time.timeScale);
 		NoErrors();
 	}
 }
