@@ -86,6 +86,17 @@ public static partial class Scenes
 		itemBoxUi.attributeDesc.sliceSprite = AssetChild(attribute, "Sprite").AddComponent<UISlicedSprite>();
 		itemBoxUi.hpLabel = AssetChild(itemBox, "HpLabel").AddComponent<UILabel>();
 		itemBoxUi.spLabel = AssetChild(itemBox, "SpLabel").AddComponent<UILabel>();
+		ItemBoxItemIconManager icons = itemBox.AddComponent<ItemBoxItemIconManager>();
+		icons.itemIcons = new ItemBoxIconProcess[5];
+		for (int i = 0; i < icons.itemIcons.Length; i++)
+		{
+			GameObject icon = AssetChild(itemBox, "Item " + i);
+			Sprite(icon);
+			icons.itemIcons[i] = icon.AddComponent<ItemBoxIconProcess>();
+			icons.itemIcons[i].itemBoxItem = (ITEMBOX_ITEM)i;
+			icons.itemIcons[i].uiSlider = AssetChild(icon, "Progress").AddComponent<UISlider>();
+			icons.itemIcons[i].cntLabel = AssetChild(icon, "Count").AddComponent<UILabel>();
+		}
 		itemBoxUi.hpSliderProcess = Slider(AssetChild(itemBox, "HpSlider"));
 		itemBoxUi.spSliderProcess = Slider(AssetChild(itemBox, "SpSlider"));
 

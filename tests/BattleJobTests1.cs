@@ -43,6 +43,25 @@ public class BattleJobTests1 : BattleTest
 	}
 
 	[Fact]
+	public void B1_BattleBootWithHQ()
+	{
+		// With HQ: the stage's tiles, the player's placement (a sentry barrack, two soldiers, Pele) and the mission's
+		// enemy camp.
+		MissionWithHQ(2, BuildingID.SentryGuardBarrack, new ItemData[0]);
+
+		Assert.Equal(EUnitID.UIDS_SentryGuardBarrack, game.blueNexus.unitID);
+		Assert.Equal(EUnitID.UIDS_OgreCamp, game.redNexus.unitID);
+		Assert.Equal(new EUnitID[] { EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_1 }, game.blueNexus.nexusInfo.spawnUnitID.Cast<EUnitID>().ToArray());
+		Assert.Equal(3, game.redNexus.nexusInfo.spawnNumPerWave[0]);
+		// The last soldier waits the barrack's production interval (28 s at level 1) before the wave repeats.
+		Assert.Equal(28f, game.blueNexus.nexusInfo.spawnDelay[0, 1]);
+		Assert.Empty(game.listUnitTeamRed.OfType<ClTurret>());
+		Assert.IsType<ClPele>(game.currentControlUnit);
+		Assert.Empty(game.listChampTeamRed);
+		Assert.False(game.isWaitForStart);
+	}
+
+	[Fact]
 	public void B2_UnitDatabaseAndAnimationEvents()
 	{
 		Mission(1);
@@ -384,5 +403,65 @@ public class BattleJobTests1 : BattleTest
 		gap.y = 0f;
 		Assert.True(gap.magnitude < 3f);
 		Assert.True(follower.myTransform.position.z > Field.z + 5f);
+	}
+
+	[Fact]
+	public void B8_ItemsAndConsumablesInBattle()
+	{
+		ItemData sword = new ItemData(ItemID.Sword);
+		sword.rank = 2;
+		ItemData belt = new ItemData(ItemID.Belt);
+		MissionWithHQ(1, BuildingID.SentryGuardBarrack, new ItemData[] { sword, belt }, player =>
+		{
+			ItemData potions = new ItemData(ItemID.HealthPotion);
+			potions.amount = 2;
+			player.inventory.AddItem(potions);
+		});
+
+		// The hero's items: a rank-2 sword adds 8 attack damage, a belt 200 HP.
+		ClChamp hero = (ClChamp)game.currentControlUnit;
+		Assert.Equal(38f, hero.AD);
+		Assert.Equal(700f, hero.HPMax);
+
+		// A health potion from the item box: 50 HP a second for five seconds, one fewer in the inventory; a second
+		// touch while the slot refills does nothing.
+		hero.HP = 300f;
+		GameObject slot = game.itemBoxUiAnchorManager.GetComponent<ItemBoxItemIconManager>().itemIcons[0].gameObject;
+		slot.SendMessage("OnClick");
+		Run(2);
+		slot.SendMessage("OnClick");
+		Assert.Equal(1, HQ.instance.playerData.inventory.GetItem(ItemID.HealthPotion).amount);
+		RunSeconds(5.5f);
+		// 250 from the potion, a few more from the hero's own regeneration.
+		Assert.InRange(hero.HP, 550f, 550f + 6f * hero.curHPRegen + 0.01f);
+		Assert.Equal(1, HQ.instance.playerData.inventory.GetItem(ItemID.HealthPotion).amount);
+	}
+
+	[Fact]
+	public void B9_BuildingAndStrategyBonuses()
+	{
+		// The player's sentry barrack (+1 sight) and the Boot Camp strategy (+100 HP), but not Morale.
+		MissionWithHQ(1, BuildingID.SentryGuardBarrack, new ItemData[0], player =>
+		{
+			HQ.instance.database._strategies.Add(new UIDatabase.Strategy(StrategyID.BootCamp) { value = 100f });
+			HQ.instance.database._strategies.Add(new UIDatabase.Strategy(StrategyID.Morale) { value = 50f });
+			player.AddStrategy(StrategyID.BootCamp);
+		});
+		ClChamp hero = (ClChamp)game.currentControlUnit;
+		Assert.Equal(600f, hero.HPMax);
+		Assert.Equal(10f, hero.sightRange);
+
+		// The waves: the player's soldiers get both at their spawn, the enemy's ogres neither.
+		RunSeconds(7f);
+		ClMinion soldier = game.listUnitTeamBlue.OfType<ClMinion>().First();
+		ClMinion ogre = game.listUnitTeamRed.OfType<ClMinion>().First();
+		Assert.Equal(300f, soldier.HPMax);
+		Assert.Equal(10f, soldier.sightRange);
+		Assert.Equal(200f, ogre.HPMax);
+		Assert.Equal(9f, ogre.sightRange);
+
+		// Morale, not owned, leaves the hero's level-up growth as it is.
+		hero.GetEXP(150f);
+		Assert.Equal(680f, hero.HPMax);
 	}
 }

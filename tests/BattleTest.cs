@@ -4,6 +4,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public abstract class BattleTest : GameTest
@@ -94,6 +95,56 @@ public abstract class BattleTest : GameTest
 		}
 		for (int level = 0; level < prefab.skillLevelUpTable.Length; level++)
 			prefab.skillLevelUpTable[level] = level % 4;
+	}
+
+	/// <summary>
+	/// Boots the menus' persistent managers (HQ), then loads the stage as a placement mission of the collection: the
+	/// player's HQ camp (hero Pele with the given items, the given building, two soldiers) against the mission's enemy
+	/// camp (the ogre camp and three ogres, no hero). The tiles come from the stage's table; <paramref name="player"/>
+	/// may add to the player's data (strategies, potions) before the battle starts.
+	/// </summary>
+	protected void MissionWithHQ(int stageID, BuildingID building, ItemData[] heroItems, Action<PlayerData> player = null)
+	{
+		Boot();
+		HQ hq = HQ.instance;
+		ClGlobal.Start();
+		StagePrefabs();
+		foreach (BuildingID id in new BuildingID[] { building, BuildingID.OgreCamp })
+		{
+			ClNexus prefab = ((GameObject)Resources.Load(ClGlobal.GetUnitInfo((EUnitID)id).prefabName)).GetComponent<ClNexus>()
+				?? Clips(Prefab<ClNexus>((EUnitID)id, 3000f), "idle", 1f, "destroy building", 1f).GetComponent<ClNexus>();
+			hq.database._buildings.Add(new UIDatabase.Building(id) { prefab = prefab });
+		}
+
+		hq.gameMode = GameMode.Collection;
+		PlayerData data = hq.playerData;
+		HeroData hero = data.AddHeroData(HeroID.Pele);
+		foreach (ItemData item in heroItems)
+			hero.inventory.AddItem(item);
+		BuildingData buildingData = new BuildingData(building);
+		data.AddBuildingData(buildingData);
+		data.placement.SetHero(Placement.CampType.HQ, hero);
+		data.placement.SetBuilding(Placement.CampType.HQ, buildingData);
+		for (int slot = 0; slot < 2; slot++)
+			data.placement.SetMinion(Placement.CampType.HQ, slot, data.AddMinionData(new MinionData(MinionID.SteelKnight)));
+		if (player != null)
+			player(data);
+
+		// The campaign's mission table is a scene value of HQ's.
+		UIMissionDatabase missions = hq.gameObject.AddComponent<UIMissionDatabase>();
+		MissionInfo mission = new MissionInfo();
+		mission.type = MissionInfo.Type.RegularWar;
+		mission.scenes.Add("Mission");
+		EnemyPlacement.Camp camp = mission.placement.camps[0];
+		camp.hero.enable = false;
+		camp.building.ID = BuildingID.OgreCamp;
+		for (int i = 0; i < 3; i++)
+			camp.minions.Add(new EnemyPlacement.Minion { ID = MinionID.Ogre });
+		missions.missionInfos[0] = mission;
+		typeof(HQ).GetField("_missionDatabase", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hq, missions);
+		hq.missionIndex = 0;
+
+		Mission(stageID, () => { });
 	}
 
 	/// <summary>The prefab of a unit, with its script and the inspector values a designer would set.</summary>
