@@ -48,8 +48,9 @@ public abstract class BattleTest : GameTest
 	}
 
 	/// <summary>
-	/// The prefabs of stages 1 and 2 without HQ: the castle and ogre camp, the red turret, their minions and the hero
-	/// Pele, with plain stats (HP, attack damage, armor, move speed) as a designer would set them.
+	/// The prefabs of stages 1 and 2: the castle and ogre camp, the red turret, their minions, the hero Pele with her
+	/// skill kit and the fire elemental she summons, and the projectiles they fire, with plain stats (HP, attack damage,
+	/// armor, move speed) as a designer would set them.
 	/// </summary>
 	protected static void StagePrefabs()
 	{
