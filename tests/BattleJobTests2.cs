@@ -425,9 +425,12 @@ public class BattleJobTests2 : BattleTest
 				hero.prefab = Asset("hero/" + id).AddComponent<ClChamp>();
 				database._heroes.Add(hero);
 			}
-			UIDatabase.Building castle = new UIDatabase.Building(BuildingID.EternianCastle);
-			castle.prefab = Asset("building/castle").AddComponent<ClNexus>();
-			database._buildings.Add(castle);
+			foreach (BuildingID id in new BuildingID[] { BuildingID.EternianCastle, BuildingID.OgreCamp })
+			{
+				UIDatabase.Building building = new UIDatabase.Building(id);
+				building.prefab = Asset("building/" + id).AddComponent<ClNexus>();
+				database._buildings.Add(building);
+			}
 			foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer })
 			{
 				UIDatabase.Minion minion = new UIDatabase.Minion(id);
@@ -552,8 +555,22 @@ public class BattleJobTests2 : BattleTest
 	[Fact]
 	public void B21_WinLoseRewardsAndReturn()
 	{
-		// A mission opened on its own (no HQ): the menu scene it returns to is left empty, since its pages need HQ.
-		Host.RegisterScene("UI Main", () => { });
+		// A placement mission of the collection: the player's castle and two soldiers against the ogre camp.
+		MissionInfo war = new MissionInfo();
+		war.scenes.Add("Mission");
+		war.placement.camps[0].building.ID = BuildingID.OgreCamp;
+		for (int i = 0; i < 3; i++)
+			war.placement.camps[0].minions.Add(new EnemyPlacement.Minion { ID = MinionID.Ogre });
+		Campaign(war);
+		war.placement.camps[0].hero.enable = false;
+		HQ hq = HQ.instance;
+		hq.gameMode = GameMode.Collection;
+		BuildingData castle = new BuildingData(BuildingID.EternianCastle);
+		hq.playerData.AddBuildingData(castle);
+		hq.playerData.placement.SetBuilding(Placement.CampType.HQ, castle);
+		for (int slot = 0; slot < 2; slot++)
+			hq.playerData.placement.SetMinion(Placement.CampType.HQ, slot, hq.playerData.AddMinionData(new MinionData(MinionID.SteelKnight)));
+		int savedGold = hq.playerData.gold;
 		ClChamp hero = Battle(1, Vector3.zero, MissionInfo.Type.RegularWar, stage => RewardScene());
 		ClNexus camp = game.redNexus;
 		// A blow that leaves the ogre camp standing ends nothing.
@@ -568,6 +585,8 @@ public class BattleJobTests2 : BattleTest
 		Assert.False(game.redNexusLive);
 		Assert.NotNull(GameObject.Find("Victory(Clone)"));
 		Assert.Null(GameObject.Find("Defeat(Clone)"));
+		int battleGold = (int)hero.gold;
+		Assert.True(battleGold >= 400, "the camp's bounty: " + battleGold);
 		RewardDialog rewards = GameObject.Find("_Reward").GetComponent<RewardDialog>();
 		Assert.True(rewards.manager.rewardTreasureBoxWindow.active);
 		Assert.False(rewards.isDone);
@@ -580,6 +599,9 @@ public class BattleJobTests2 : BattleTest
 		rewards.SendMessage("NextWindow");
 		RunSeconds(2f);
 		Assert.Equal("UI Main", Application.loadedLevelName);
+		// The gold won is the player's and is saved.
+		Assert.Equal(savedGold + battleGold, hq.playerData.gold);
+		Assert.Equal(hq.playerData.gold, PlayerPrefs.GetInt("Collection player gold"));
 		NoErrors();
 	}
 
