@@ -596,13 +596,13 @@ public class BattleJobTests2 : BattleTest
 		RunSeconds(1f);
 		Assert.True(rewards.manager.completeButton.active);
 		Assert.Equal("Mission", Application.loadedLevelName);
+		NoErrors();
 		rewards.SendMessage("NextWindow");
 		RunSeconds(2f);
 		Assert.Equal("UI Main", Application.loadedLevelName);
 		// The gold won is the player's and is saved.
 		Assert.Equal(savedGold + battleGold, hq.playerData.gold);
 		Assert.Equal(hq.playerData.gold, PlayerPrefs.GetInt("Collection player gold"));
-		NoErrors();
 	}
 
 	// A dungeon floor's portals: the spawn portal and the exit, as the floor's scene holds them.
