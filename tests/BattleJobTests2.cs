@@ -25,22 +25,8 @@ public class BattleJobTests2 : BattleTest
 		Mission(stageID, () =>
 		{
 			StagePrefabs();
-			// Pele's growing fire has five levels (0 to 4), one effect each.
-			ClPele pele = (ClPele)((GameObject)Resources.Load(ClGlobal.GetUnitInfo(EUnitID.UIDC_Pele).prefabName)).GetComponent<ClChamp>();
-			pele.growingFireEffect = new GameObject[5];
-			for (int i = 0; i < 5; i++)
-				pele.growingFireEffect[i] = (GameObject)Resources.Load("effect/pele/growing fire " + i);
-			// The models carry their sound source (the animation events play their sounds on it).
-			foreach (EUnitID unit in new EUnitID[] { EUnitID.UIDC_Pele, EUnitID.UIDM_Ogre, EUnitID.UIDM_PlayerUnit_1, EUnitID.UIDM_PlayerUnit_2, EUnitID.UIDS_EternianCastle, EUnitID.UIDS_OgreCamp, EUnitID.UIDT_StandardTurret })
-			{
-				GameObject model = Asset(ClGlobal.GetUnitInfo(unit).prefabName);
-				if (model.GetComponent<AudioSource>() == null)
-					model.AddComponent<AudioSource>();
-				if (model.GetComponent<Collider>() == null)
-					model.AddComponent<CapsuleCollider>();
-			}
+			ClPele pele = (ClPele)Asset(ClGlobal.GetUnitInfo(EUnitID.UIDC_Pele).prefabName).GetComponent<ClChamp>();
 			Clips(pele, "idle2", 1f);
-			Skills(pele, SkillType.ST_GROUND, SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_OFFENSIVE);
 			BattleInfoWindowPrefab();
 			TextPrefabs();
 			// The minimap's marks for things that are not units (shrine buffs, treasure boxes).
@@ -53,33 +39,6 @@ public class BattleJobTests2 : BattleTest
 				scene(stage);
 		}, type);
 		return (ClChamp)game.currentControlUnit;
-	}
-
-	// A hero's skill tables as its prefab holds them: each skill's type, animation (the clip its events are on), mana
-	// cost (40, 50, 60, 70), cooldown (8 s), range (6) and targets (enemies).
-	static void Skills(ClChamp hero, params SkillType[] types)
-	{
-		string[] clips = { "fire blow", "fire elemental", "fire trap", "volcano" };
-		for (int i = 0; i < 4; i++)
-		{
-			hero.skillAnimations[i] = hero is ClPele ? clips[i] : "";
-			hero.skillManaCost[i] = Levels(40f + 10f * i);
-			hero.skillCooldownTime[i] = Levels(8f);
-			hero.skillRange[i] = Levels(6f);
-			hero.skillTargetFilter[i] = SkillTargetFilter.STF_OPPOSITE_TEAM;
-		}
-		hero.skillTypes = types;
-		if (hero is ClPele)
-			Clips(hero, clips[0], 1f, clips[1], 1f, clips[2], 1f, clips[3], 1f);
-	}
-
-	// A skill table's value, the same at each of the four levels.
-	static SkillValueByLevel Levels(float value)
-	{
-		SkillValueByLevel table = new SkillValueByLevel();
-		for (int i = 0; i < 4; i++)
-			table[i] = value;
-		return table;
 	}
 
 	// The asset Resources gives for a path (a prefab the test fills in, as Scenes.BattlePrefabs does).
@@ -260,10 +219,10 @@ public class BattleJobTests2 : BattleTest
 		Assert.Equal("lev1", buttons[0].transform.FindChild("level").GetComponent<UISprite>().spriteName);
 		Assert.False(buttons[1].addSkillMove.gameObject.active || buttons[3].addSkillMove.gameObject.active);
 
-		// Touch the skill, then the ground: the fire blow is cast there, its mana paid and its cooldown running.
+		// Touch the skill, then the ground: the fire blow is cast that way, its mana paid and its cooldown running.
 		float sp = hero.SP;
 		buttons[0].SendMessage("OnClick");
-		Assert.Equal(ESkillUIStatus.ST_GROUND_READY, game.selectedSkillStatus);
+		Assert.Equal(ESkillUIStatus.ST_DIRECTION_SECTOR_READY, game.selectedSkillStatus);
 		hero.controller.SendEvent(EEventType.EVT_CLICKED_GROUND, new PositionEventArgs(new Vector3(13f, 0f, 10f)));
 		RunSeconds(1.5f);
 		Assert.Equal(ESkillUIStatus.ST_NONE, game.selectedSkillStatus);
@@ -464,7 +423,8 @@ public class BattleJobTests2 : BattleTest
 		ClDahlia dahlia = Prefab<ClDahlia>(EUnitID.UIDC_Dahlia, 500f, 20f, 10f, 4f);
 		dahlia.gameObject.AddComponent<AudioSource>();
 		Clips(dahlia, "idle", 1f, "idle2", 1f, "run", 1f, "attack", 1f, "dead", 1f);
-		Skills(dahlia, SkillType.ST_TARGET, SkillType.ST_TARGET, SkillType.ST_SELF_BUFF, SkillType.ST_TARGET);
+		Skills(dahlia, new string[] { "", "", "", "" }, new SkillType[] { SkillType.ST_TARGET, SkillType.ST_TARGET, SkillType.ST_SELF_BUFF, SkillType.ST_TARGET },
+			new float[] { 5f, 5f, 5f, 5f });
 		GameObject targets = Asset("SimpleTargetHeroTreasure");
 		targets.AddComponent<UIAnchor>();
 		Widgets(targets.AddComponent<UiSimpleTargetHero>());
