@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The campaign and mode tables HQ keeps beside UIDatabase (missions, challenges), and the loading scene's layout.
+/// </summary>
+static class CampaignScene
+{
+	/// <summary>
+	/// MetaScene's tables plus 40 missions (scene "Stage N", an enemy Griffin with two minions in its HQ camp;
+	/// mission 5 a dungeon, mission 6 a treasure hunt) and 10 challenges (scene "Challenge N").
+	/// </summary>
+	public static void Fill(UIDatabase db)
+	{
+		MetaScene.Fill(db);
+		HQ hq = db.GetComponent<HQ>();
+		UIMissionDatabase missions = db.gameObject.AddComponent<UIMissionDatabase>();
+		for (int i = 0; i < missions.missionInfos.Length; i++)
+		{
+			MissionInfo mission = new MissionInfo();
+			mission.type = i == 5 ? MissionInfo.Type.Dungeon : i == 6 ? MissionInfo.Type.TreasureHunt : MissionInfo.Type.RegularWar;
+			mission.availablePlayerCamp = true;
+			mission.scenes.Add("Stage " + (i + 1));
+			mission.placement.camps[0].hero.ID = HeroID.Griffin;
+			foreach (MinionID id in new MinionID[] { MinionID.Pazuzu, MinionID.Azrael })
+			{
+				EnemyPlacement.Minion minion = new EnemyPlacement.Minion();
+				minion.ID = id;
+				mission.placement.camps[0].minions.Add(minion);
+			}
+			missions.missionInfos[i] = mission;
+		}
+		UIChallengeDatabase challenges = db.gameObject.AddComponent<UIChallengeDatabase>();
+		for (int i = 0; i < challenges.missionInfos.Length; i++)
+		{
+			challenges.missionInfos[i] = new ChallengeMissionInfo();
+			challenges.missionInfos[i].scene = "Challenge " + (i + 1);
+		}
+		MetaScene.Inspect(hq, "_missionDatabase", missions);
+		MetaScene.Inspect(hq, "_challengeDatabase", challenges);
+	}
+
+	/// <summary>The "UI Loading" scene: the three matchup layouts UILoading fills, its progress bar and label.</summary>
+	public static void Loading()
+	{
+		GameObject root = new GameObject("_UI Loading");
+		root.active = false;
+		GameObject layout = MetaScene.Child(root, "Default");
+		MetaScene.Widget<UISprite>(layout, "VS");
+		foreach (string side in new string[] { "Player", "Enemy" })
+		{
+			GameObject sideObject = MetaScene.Child(layout, side);
+			Camp(MetaScene.Child(sideObject, "HQ"), 6, false);
+			Camp(MetaScene.Child(sideObject, "Camp"), 6, false);
+		}
+		Camp(MetaScene.Child(root, "Treasure Hunt"), 3, false);
+		MetaScene.Widget<UISprite>(Utilities.Find(root.transform, "Treasure Hunt").gameObject, "VS");
+		layout = MetaScene.Child(root, "PvP");
+		MetaScene.Widget<UISprite>(layout, "VS");
+		Camp(MetaScene.Child(MetaScene.Child(layout, "Player"), "HQ"), 6, true);
+		Camp(MetaScene.Child(MetaScene.Child(layout, "Enemy"), "HQ"), 6, true);
+		MetaScene.Widget<UISlider>(root, "Progress Bar");
+		MetaScene.Widget<UILabel>(root, "Label - Percent");
+		root.AddComponent<UILoading>();
+		root.active = true;
+	}
+
+	static void Camp(GameObject camp, int minions, bool pvp)
+	{
+		MetaScene.Widget<UISprite>(camp, "Hero");
+		MetaScene.Widget<UISprite>(camp, "Frame");
+		for (int i = 1; i <= minions; i++)
+			MetaScene.Widget<UISprite>(camp, "Minion " + i);
+		if (!pvp)
+			return;
+		for (int i = 1; i <= 6; i++)
+		{
+			MetaScene.Widget<UISprite>(camp, "Item " + i);
+			MetaScene.Widget<UISprite>(camp, "Enchantment " + i);
+		}
+		MetaScene.Widget<UISprite>(camp, "Miracel 1");
+		MetaScene.Widget<UISprite>(camp, "Miracel 2");
+	}
+
+	/// <summary>Named children each holding the named labels (a stats block's rows).</summary>
+	public static void Rows(GameObject parent, string[] rows, params string[] labels)
+	{
+		foreach (string row in rows)
+		{
+			GameObject go = MetaScene.Child(parent, row);
+			foreach (string label in labels)
+			{
+				if (label == "Progress Bar")
+					MetaScene.Widget<UISlider>(go, label);
+				else
+					MetaScene.Widget<UILabel>(go, label);
+			}
+		}
+	}
+}
+
+public class CampaignJobTests : GameTest
+{
+	[Fact]
+	public void M23_StartANewCampaign()
+	{
+		PlayerData collection = new PlayerData("Collection");
+		collection.AddBuildingData(new BuildingData(BuildingID.Graveyard));
+		collection.Save();
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		HQ hq = HQ.instance;
+
+		GameObject root = MetaScene.Root("Main Pages");
+		UIPage confirmNew = MetaScene.Page<UIPage>(root, "Confirm New Campaign");
+		UIPage duplicate = MetaScene.Page<UIPage>(root, "Clan Duplicate");
+		// The clan list and the clan popup.
+		UIPageClanSelect clanSelect = MetaScene.Page<UIPageClanSelect>(root, "Clan Select");
+		GameObject clanDisplay = MetaScene.Child(clanSelect.gameObject, "Clan");
+		MetaScene.Page<UIClanDescription>(clanDisplay, "Clan Description", "Label - Name", "Label - Desc");
+		MetaScene.Widget<UISprite>(MetaScene.Page<UIClanBuildingDescription>(clanDisplay, "Building Description", "Label - Name", "Label - Desc").gameObject, "Illustration");
+		clanDisplay.AddComponent<UIClanSelect>();
+		foreach (string side in new string[] { "Minion - Melee", "Minion - Range" })
+		{
+			GameObject minion = MetaScene.Child(clanSelect.gameObject, side);
+			MetaScene.Widget<UISprite>(minion, "Illustration");
+			MetaScene.Widget<UILabel>(minion, "Label - Name");
+			GameObject stats = MetaScene.Child(minion, "Stats");
+			CampaignScene.Rows(stats, new string[] { "HP", "Attack Damage", "Ability Power", "Armor", "Magic Resist" }, "Label - Value");
+			stats.AddComponent<UIClanMinionStats>();
+			minion.AddComponent<UIClanMinion>();
+		}
+		clanSelect._clanbuilding_duplicate = duplicate;
+		UIPageClan clans = MetaScene.Page<UIPageClan>(root, "Clan");
+		UIGrid clanGrid = MetaScene.List(clans.gameObject, "Clans Root");
+		UIClan clanTemplate = MetaScene.Template<UIClan>("Clan Card");
+		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Melee");
+		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Range");
+		clanTemplate._clanSelectPage = clanSelect;
+		MetaScene.Inspect(clans, "_template", clanTemplate);
+		// The hero list and the hero popup.
+		UIPageCampaignHeroInformation heroInfo = MetaScene.Page<UIPageCampaignHeroInformation>(root, "Campaign Hero Information", "Label - Name", "Label - Desc");
+		MetaScene.Widget<UISprite>(heroInfo.gameObject, "Illustration");
+		MetaScene.Widget<UIDraggablePanel>(heroInfo.gameObject, "Text");
+		MetaScene.Widget<UISkills>(heroInfo.gameObject, "Skills");
+		GameObject heroStats = MetaScene.Child(heroInfo.gameObject, "Stats");
+		CampaignScene.Rows(heroStats, new string[] { "HP", "Mana", "Attack Damage", "Ability Power", "Attack Speed", "Armor", "Magic Resist" }, "Label - Based", "Label - Added", "Progress Bar");
+		heroStats.AddComponent<UIHeroStats>();
+		UIPageCampaignHeroes heroes = MetaScene.Page<UIPageCampaignHeroes>(root, "Campaign Heroes");
+		UIGrid heroGrid = MetaScene.List(heroes.gameObject, "Heroes Root");
+		heroes._template = MetaScene.Template<UICampaignHero>("Hero Card");
+		MetaScene.Child(heroes._template.gameObject, "Already Reserved Mark");
+		heroes._template._selectPage = heroInfo;
+		clanSelect._pageCampaignHeroes = heroes;
+		// The strategy choice and the intro.
+		UIPageIntro intro = MetaScene.Page<UIPageIntro>(root, "Intro");
+		MetaScene.Inspect(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
+		UIPageCampaignStrategy strategyPage = MetaScene.Page<UIPageCampaignStrategy>(root, "Campaign Strategy");
+		GameObject desc = MetaScene.Child(strategyPage.gameObject, "Description");
+		MetaScene.Widget<UISprite>(desc, "Icon");
+		foreach (string label in new string[] { "Label - Strategy Name", "Label - Desc", "Label - Not Owned", "Button - Select" })
+			MetaScene.Widget<UILabel>(desc, label);
+		UICampaignStrategy bootCamp = MetaScene.Page<UICampaignStrategy>(strategyPage.gameObject, "Strategy - BootCamp");
+		bootCamp._strategyID = StrategyID.BootCamp;
+		MetaScene.Inspect(strategyPage, "_introPage", intro);
+		MetaScene.Open(root);
+
+		// The title menu's campaign buttons.
+		GameObject menu = new GameObject("Buttons 01 - Campaign");
+		menu.active = false;
+		MetaScene.Child(menu, "02 - Continue");
+		MetaScene.Child(menu, "etc1 - MainMenu");
+		UITitleCampaign title = menu.AddComponent<UITitleCampaign>();
+		foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "_confirmNewCampaignPage", confirmNew },
+			{ "_newCampaignStartPage", clans }, { "_notContinueTran", MetaScene.Child(menu, "Not Continue").transform }, { "_ContinueTran", MetaScene.Child(menu, "Continue").transform } })
+			MetaScene.Inspect(title, field.Key, field.Value);
+		menu.active = true;
+		Host.Frame();
+
+		// No campaign yet: straight to the clans. The undead clan's graveyard is owned already.
+		title.SendMessage("OnStartCampaign");
+		Assert.True(clans.isActive);
+		Utilities.Find(clanGrid.transform, "02 - Undeads").SendMessage("OnClick");
+		clanSelect.SendMessage("OnSelectClan");
+		Assert.True(duplicate.isActive);
+		Assert.False(heroes.isActive);
+		Utilities.Find(clanGrid.transform, "01 - SwordOfInvincibility").SendMessage("OnClick");
+		clanSelect.SendMessage("OnSelectClan");
+		Assert.True(heroes.isActive);
+		Utilities.Find(heroGrid.transform, "01 - Sirena").SendMessage("OnClick");
+		heroInfo.SendMessage("OnSelect");
+		strategyPage.Show(UIPageRoot.ActivateOption.ShowOnly);
+		strategyPage.SendMessage("OnSelectStrategy", bootCamp.gameObject);
+		strategyPage.SendMessage("OnNextPage");
+
+		Assert.True(intro.isActive);
+		Assert.Equal(GameMode.Campaign, hq.gameMode);
+		Assert.Equal(0, hq.lastCampaignMission);
+		Assert.Equal(4, hq.campaignHeroList.Length);
+		Assert.DoesNotContain(HeroID.Sirena, hq.campaignHeroList);
+		PlayerData campaign = new PlayerData("Campaign");
+		campaign.Load();
+		Assert.NotNull(campaign.GetClanData(ClanID.SwordOfInvincibility));
+		Assert.NotNull(campaign.GetBuildingData(BuildingID.RoninInn));
+		Assert.Equal(2, campaign.GetMinionDatas().Length);
+		Assert.True(campaign.HasHero(HeroID.Sirena));
+		Assert.True(campaign.HasStrategy(StrategyID.BootCamp));
+		Assert.Equal(HeroID.Sirena, campaign.placement.GetHero(Placement.CampType.HQ).ID);
+		Assert.Equal((int)HeroID.Sirena, PlayerPrefs.GetInt("campaign compensation hero ID"));
+		Assert.Equal(0, PlayerPrefs.GetInt("campaign current mission"));
+	}
+}
