@@ -23,6 +23,8 @@ static class CampaignScene
 			mission.availablePlayerCamp = true;
 			mission.scenes.Add("Stage " + (i + 1));
 			mission.placement.camps[0].hero.ID = HeroID.Griffin;
+			for (int k = 0; k < HeroData.MaxInventorySlot; k++)
+				mission.placement.camps[0].hero.inventory[k] = new EnemyPlacement.Item();
 			foreach (MinionID id in new MinionID[] { MinionID.Pazuzu, MinionID.Azrael })
 			{
 				EnemyPlacement.Minion minion = new EnemyPlacement.Minion();
@@ -97,6 +99,70 @@ static class CampaignScene
 					MetaScene.Widget<UILabel>(go, label);
 			}
 		}
+	}
+}
+
+/// <summary>The campaign map (missions 1 to 6 and the mission information) and the placement page it opens.</summary>
+sealed class CampaignPages
+{
+	public readonly GameObject root;
+	public readonly UIPageCampaign campaign;
+	public readonly UIPage startConfirm;
+	public readonly UIPagePlacement placement;
+	public readonly UIPageWarning warning;
+	public readonly UILabel description;
+
+	public CampaignPages()
+	{
+		root = MetaScene.Root("Main Pages");
+		warning = MetaScene.Warning(root);
+		startConfirm = MetaScene.Page<UIPage>(root, "Campaign Start Confirm");
+		placement = MetaScene.Page<UIPagePlacement>(root, "Placement");
+		foreach (string button in new string[] { "Button - HQ", "Button - Camp" })
+		{
+			GameObject camp = MetaScene.Child(placement.gameObject, button);
+			MetaScene.Widget<UISprite>(camp, "Hero Illustration");
+			MetaScene.Widget<UIInventory>(camp, "Hero Inventory");
+			MetaScene.Child(camp, "Minions");
+			MetaScene.Inspect(camp.AddComponent<UIButtonPlacementCamp>(), "_camp", button == "Button - HQ" ? Placement.CampType.HQ : Placement.CampType.Camp);
+		}
+		MetaScene.Inspect(placement, "_warningPage", warning);
+
+		campaign = MetaScene.Page<UIPageCampaign>(root, "Campaign");
+		GameObject information = MetaScene.Child(campaign.gameObject, "Information");
+		description = MetaScene.Widget<UILabel>(information, "Label - Description");
+		foreach (string side in new string[] { "Enemy HQ", "Enemy Camp" })
+		{
+			GameObject view = MetaScene.Child(information, side);
+			MetaScene.Widget<UISprite>(view, "Frame");
+			MetaScene.Widget<UILabel>(view, "Label - Slot Name");
+			MetaScene.Widget<UISprite>(MetaScene.Child(view, "Hero"), "Illustration");
+			MetaScene.Child(view, "Button - Informations");
+			GameObject minions = MetaScene.Child(view, "Minions");
+			for (int i = 0; i < 6; i++)
+				MetaScene.Widget<UISprite>(minions, "Minion " + i);
+			MetaScene.Widget<UIInventory>(view, "Hero Inventory");
+			view.AddComponent<UIEnemyCampView>();
+		}
+		information.AddComponent<UIMissionInformation>();
+		GameObject missions = MetaScene.Child(campaign.gameObject, "Missions");
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject mission = MetaScene.Child(missions, string.Format("Mission {0:D2}", i));
+			MetaScene.Widget<UISprite>(mission, "Icon");
+			MetaScene.Widget<UISprite>(mission, "Background");
+			MetaScene.Child(mission, "Marker");
+			mission.AddComponent<UIMission>();
+		}
+		MetaScene.Inspect(campaign, "_campaignStartConfirmPage", startConfirm);
+		MetaScene.Inspect(campaign, "_placementPage", placement);
+		MetaScene.Inspect(campaign, "_warningPage", warning);
+		MetaScene.Open(root);
+	}
+
+	public void Select(int mission)
+	{
+		campaign.SendMessage("OnSelectMission", Utilities.Find(campaign.transform, string.Format("Mission {0:D2}", mission)).gameObject);
 	}
 }
 
@@ -208,5 +274,70 @@ public class CampaignJobTests : GameTest
 		Assert.Equal(HeroID.Sirena, campaign.placement.GetHero(Placement.CampType.HQ).ID);
 		Assert.Equal((int)HeroID.Sirena, PlayerPrefs.GetInt("campaign compensation hero ID"));
 		Assert.Equal(0, PlayerPrefs.GetInt("campaign current mission"));
+	}
+	[Fact]
+	public void M24_ChooseAMission()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		HQ hq = HQ.instance;
+		hq.gameMode = GameMode.Campaign;
+		hq.lastCampaignMission = 4;
+		CampaignPages pages = new CampaignPages();
+
+		pages.campaign.Show(UIPageRoot.ActivateOption.ShowOnly);
+		Assert.Equal("Mission_5_Title\nMission_5_Desc", pages.description.text);
+		Assert.Equal("icon_campaign_background_RegularWar_clear", Utilities.FindComponent<UISprite>(pages.campaign.transform, "Background").spriteName);
+
+		// The first tutorial can't be replayed; mission 6 isn't reached yet.
+		pages.Select(0);
+		Assert.True(pages.warning.isActive);
+		pages.Select(5);
+		Assert.False(pages.startConfirm.isActive);
+		pages.Select(2);
+		Assert.True(pages.startConfirm.isActive);
+		Assert.Equal("Mission_3_Title\nMission_3_Desc", pages.description.text);
+		pages.campaign.SendMessage("OnPlacement");
+
+		Assert.True(pages.placement.isActive);
+		Assert.Equal(2, hq.missionIndex);
+		Assert.Equal("Stage 3", hq.missionScene);
+		Assert.Equal(HeroID.Griffin, hq.enemyPlacement.GetHero(Placement.CampType.HQ).ID);
+	}
+
+	[Fact]
+	public void M25_DeployAndLaunch()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		HQ hq = HQ.instance;
+		hq.campaignCompensationClanID = ClanID.Eternian;
+		hq.campaignCompensationHeroID = HeroID.Atlas;
+		hq.StartNewCampaign();
+		hq.gameMode = GameMode.Campaign;
+		hq.lastCampaignMission = 5;
+		hq.campaignPlayerData.AddMinionData(new MinionData(MinionID.Archer));
+		CampaignPages pages = new CampaignPages();
+		pages.campaign.Show(UIPageRoot.ActivateOption.ShowOnly);
+
+		// A regular war needs a camp hero: the start is refused with the deployment warning.
+		pages.Select(2);
+		pages.campaign.SendMessage("OnPlacement");
+		pages.placement.SendMessage("OnStart");
+		Host.Frame();
+		Assert.True(pages.warning.isActive);
+		Assert.Equal("Boot", Application.loadedLevelName);
+
+		// The dungeon places the reward hero and the first two minions itself, and launches.
+		pages.campaign.Show(UIPageRoot.ActivateOption.ShowOnly);
+		pages.Select(5);
+		pages.campaign.SendMessage("OnPlacement");
+		pages.placement.SendMessage("OnStart");
+		Host.Frame();
+
+		Assert.Equal("UI Loading", Application.loadedLevelName);
+		PlayerData saved = new PlayerData("Campaign");
+		saved.Load();
+		Assert.Equal(HeroID.Atlas, saved.placement.GetHero(Placement.CampType.HQ).ID);
+		Assert.Equal(new int[] { 0, 1, -1, -1, -1, -1 }, saved.placement.GetMinionIndices(Placement.CampType.HQ));
 	}
 }
