@@ -340,4 +340,40 @@ public class CampaignJobTests : GameTest
 		Assert.Equal(HeroID.Atlas, saved.placement.GetHero(Placement.CampType.HQ).ID);
 		Assert.Equal(new int[] { 0, 1, -1, -1, -1, -1 }, saved.placement.GetMinionIndices(Placement.CampType.HQ));
 	}
+	[Fact]
+	public void M26_LoadingScene()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		bool missionBuilt = false;
+		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("Stage 3", () => missionBuilt = true);
+		HQ hq = HQ.instance;
+		hq.campaignCompensationClanID = ClanID.Eternian;
+		hq.campaignCompensationHeroID = HeroID.Atlas;
+		hq.StartNewCampaign();
+		hq.gameMode = GameMode.Campaign;
+		hq.SelectMissionIndex(2, 0);
+
+		Application.LoadLevel("UI Loading");
+		Host.Frame();
+		Transform layout = Utilities.Find(GameObject.Find("_UI Loading").transform, "Default");
+		Transform player = Utilities.Find(layout, "Player"), enemy = Utilities.Find(layout, "Enemy");
+		Assert.Equal("Atlas", Sprite(player, "HQ", "Hero").spriteName);
+		Assert.Equal(new string[] { "SteelKnight", "Archer" }, new string[] { Sprite(player, "HQ", "Minion 1").spriteName, Sprite(player, "HQ", "Minion 2").spriteName });
+		Assert.Equal(0f, Sprite(player, "HQ", "Minion 3").alpha);
+		// No camp hero placed: its slot stays hidden.
+		Assert.Equal(0f, Sprite(player, "Camp", "Hero").alpha);
+		Assert.Equal("Griffin", Sprite(enemy, "HQ", "Hero").spriteName);
+		Assert.Equal("Azrael", Sprite(enemy, "HQ", "Minion 2").spriteName);
+		Assert.False(missionBuilt);
+
+		Host.Step(10);
+		Assert.True(missionBuilt);
+		Assert.Equal("Stage 3", Application.loadedLevelName);
+	}
+
+	static UISprite Sprite(Transform side, string camp, string name)
+	{
+		return Utilities.FindComponent<UISprite>(Utilities.Find(side, camp), name);
+	}
 }
