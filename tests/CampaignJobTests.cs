@@ -372,6 +372,100 @@ public class CampaignJobTests : GameTest
 		Assert.Equal("Stage 3", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void M27_CampaignEndRewardsEndingAndCredits()
+	{
+		PlayerData collection = new PlayerData("Collection");
+		collection.gold = 100;
+		BuildingData castle = new BuildingData(BuildingID.EternianCastle);
+		castle.level = 3;
+		collection.AddBuildingData(castle);
+		collection.Save();
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		HQ hq = HQ.instance;
+		hq.campaignCompensationClanID = ClanID.Eternian;
+		hq.campaignCompensationHeroID = HeroID.Atlas;
+		hq.campaignCompensationStrategyID = StrategyID.BootCamp;
+		hq.StartNewCampaign();
+		hq.gameMode = GameMode.Campaign;
+		hq.campaignPlayerData.gold = 700;
+		hq.campaignPlayerData.GetTurretData(TurretID.StandardTurret).Upgrade(TurretData.UpgradePart.Offense, 2);
+
+		// The last battle won: rewards move to the collection, and the battle marks the campaign finished.
+		hq.CompleteCampaign();
+		hq.lastCampaignMission = -2;
+		PlayerData rewarded = new PlayerData("Collection");
+		rewarded.Load();
+		Assert.Equal(800, rewarded.gold);
+		Assert.NotNull(rewarded.GetClanData(ClanID.Eternian));
+		Assert.Single(rewarded.GetBuildingDatas());
+		Assert.Equal(3, rewarded.GetBuildingData(BuildingID.EternianCastle).level);
+		Assert.True(rewarded.HasHero(HeroID.Atlas));
+		Assert.True(rewarded.HasStrategy(StrategyID.BootCamp));
+		Assert.Equal(2, rewarded.GetMinionDatas().Length);
+		Assert.Equal(4, rewarded.GetTurretDatas().Length);
+		Assert.Equal(2, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.Amplifier)).amount);
+		Assert.Equal(10, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.HealthPotion)).amount);
+		Assert.Equal(1, hq.complatedCampaignCount);
+		Assert.Empty(hq.campaignPlayerData.GetHeroDatas());
+
+		// Back in the main menu the scene's own HQ routes to the ending; the credits follow from the menu.
+		UIPageEnding ending = null;
+		UIPage dummy = null;
+		UIPageCredit credit = null;
+		UISprite[] backgrounds = null;
+		Host.RegisterScene("UI Main", () =>
+		{
+			GameObject menu = new GameObject("_UI Main Menu");
+			menu.active = false;
+			MetaScene.Widget<UILabel>(MetaScene.Child(menu, "Buttons 00 - System"), "Player");
+			foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
+				MetaScene.Child(menu, name);
+			menu.AddComponent<UIMain>();
+			menu.active = true;
+			GameObject pages = MetaScene.Root("Main Pages");
+			pages.transform.parent = new GameObject("_UI Menues").transform;
+			dummy = MetaScene.Page<UIPageMainDummy>(pages, "Main Dummy");
+			ending = MetaScene.Page<UIPageEnding>(pages, "Campaign Ending");
+			UICutScene cutScene = MetaScene.Widget<UICutScene>(ending.gameObject, "Cut Scene");
+			UICutScene.SceneEvent wait = new UICutScene.SceneEvent();
+			wait.timeSec = 1f;
+			cutScene.events.Add(wait);
+			MetaScene.Inspect(ending, "_cutScene", cutScene);
+			MetaScene.Inspect(ending, "_mainPage", dummy);
+			credit = MetaScene.Page<UIPageCredit>(pages, "Credit");
+			GameObject scroll = MetaScene.Child(credit.gameObject, "Scroll");
+			backgrounds = new UISprite[] { MetaScene.Widget<UISprite>(credit.gameObject, "Background 1"), MetaScene.Widget<UISprite>(credit.gameObject, "Background 2") };
+			MetaScene.Inspect(credit, "_sprites", backgrounds);
+			MetaScene.Inspect(credit, "_root", scroll.transform);
+			MetaScene.Inspect(credit, "_begin", MetaScene.Child(credit.gameObject, "Begin").transform);
+			GameObject end = MetaScene.Child(credit.gameObject, "End");
+			end.transform.localPosition = new Vector3(0f, -2000f, 0f);
+			MetaScene.Inspect(credit, "_end", end.transform);
+			MetaScene.Open(pages);
+			new GameObject("_HQ").AddComponent<HQ>();
+		});
+		Application.LoadLevel("UI Main");
+		Host.Frame();
+
+		Assert.True(ending.isActive);
+		Assert.Equal(GameMode.Collection, hq.gameMode);
+		Assert.Equal(-1, PlayerPrefs.GetInt("campaign current mission"));
+		Assert.Same(hq, HQ.instance);
+		// The first tap lands while the ending plays; once it is over a tap returns to the main page.
+		ending.SendMessage("OnNext");
+		Assert.False(dummy.isActive);
+		Host.Step(40);
+		ending.SendMessage("OnNext");
+		Assert.True(dummy.isActive);
+
+		credit.Show(UIPageRoot.ActivateOption.ShowOnly);
+		Host.Step(45);
+		Assert.InRange(backgrounds[0].alpha, 0.3f, 0.7f);
+		Assert.Equal(0f, backgrounds[1].alpha);
+		Assert.True(credit.transform.Find("Scroll").localPosition.y > 50f);
+	}
+
 	static UISprite Sprite(Transform side, string camp, string name)
 	{
 		return Utilities.FindComponent<UISprite>(Utilities.Find(side, camp), name);
