@@ -466,6 +466,84 @@ public class CampaignJobTests : GameTest
 		Assert.True(credit.transform.Find("Scroll").localPosition.y > 50f);
 	}
 
+	[Fact]
+	public void M28_QuickMatchAndProfiles()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		HQ hq = HQ.instance;
+		hq.nickname = "Tester";
+		PlayerData collection = hq.collectionPlayerData;
+		BuildingData inn = new BuildingData(BuildingID.RoninInn);
+		collection.AddBuildingData(inn);
+		collection.placement.SetBuilding(Placement.CampType.HQ, inn);
+		collection.placement.SetHero(Placement.CampType.HQ, collection.AddHeroData(HeroID.Sirena));
+		foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer, MinionID.SteelKnight })
+			collection.placement.SetMinion(Placement.CampType.HQ, collection.AddMinionData(new MinionData(id)), collection.GetMinionDatas().Length - 1);
+
+		GameObject root = MetaScene.Root("Main Pages");
+		UIPageArenaProfile arena = MetaScene.Page<UIPageArenaProfile>(root, "Arena Profile");
+		UIPageQuickMatch quickMatch = MetaScene.Page<UIPageQuickMatch>(root, "QuickMatch");
+		quickMatch.gameObject.AddComponent<NetworkView>();
+		MetaScene.Widget<UIInventory>(quickMatch.gameObject, "Inventory");
+		MetaScene.Widget<UISprite>(quickMatch.gameObject, "Enemy");
+		GameObject building = MetaScene.Child(quickMatch.gameObject, "Button - Building");
+		MetaScene.Widget<UISprite>(building, "Illustration");
+		UILabel buildingName = MetaScene.Widget<UILabel>(building, "Label - Name");
+		UILabel buildingLevel = MetaScene.Widget<UILabel>(building, "Label - Level");
+		building.AddComponent<UIButtonQuickMatchBuilding>();
+		GameObject hero = MetaScene.Child(quickMatch.gameObject, "Button - Hero");
+		UISprite heroIllustration = MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		hero.AddComponent<UIButtonQuickMatchHero>();
+		GameObject minions = MetaScene.Child(quickMatch.gameObject, "Minions");
+		GameObject[] slots = new GameObject[3];
+		for (int i = 0; i < slots.Length; i++)
+		{
+			slots[i] = MetaScene.Child(minions, "Minion " + (i + 1));
+			UIAtlas art = MetaScene.Widget<UISprite>(slots[i], "Illustration").atlas;
+			foreach (string name in new string[] { "SteelKnight", "Archer" })
+			{
+				UIAtlas.Sprite sprite = new UIAtlas.Sprite();
+				sprite.name = name;
+				art.spriteList.Add(sprite);
+			}
+			MetaScene.Widget<UISprite>(slots[i], "Background");
+			MetaScene.Widget<UILabel>(slots[i], "Label - Rank");
+			MetaScene.Child(slots[i], "Button - Information");
+			slots[i].AddComponent<UIButtonPlacementMinion>();
+		}
+		GameObject start = MetaScene.Child(quickMatch.gameObject, "Button - Start");
+		MetaScene.Child(quickMatch.gameObject, "Button - Give Up");
+		MetaScene.Open(root);
+
+		GameObject menu = new GameObject("Buttons 04 - Multiplay");
+		menu.active = false;
+		UITitleMultiplay title = menu.AddComponent<UITitleMultiplay>();
+		MetaScene.Inspect(title, "_QuickMatchPage", quickMatch);
+		MetaScene.Inspect(title, "_ProfilePage", arena);
+		menu.active = true;
+		Assert.Equal(GameMode.PvP, hq.gameMode);
+
+		// The match edits the collection's placement: its building, hero and the minions the inn can hold (2 of 3).
+		title.SendMessage("OnQuickMatch");
+		Assert.Equal("RoninInn", buildingName.text);
+		Assert.Equal("Level", buildingLevel.text);
+		Assert.Equal("Sirena", hero.GetComponent<UIButtonQuickMatchHero>().heroID.ToString());
+		Assert.Equal(new bool[] { true, true, false }, new bool[] { slots[0].active, slots[1].active, slots[2].active });
+		Assert.Equal("Archer", Utilities.FindComponent<UISprite>(slots[1].transform, "Illustration").spriteName);
+
+		// Disconnected: the start request reaches no peer, so the match never loads.
+		quickMatch.SendMessage("OnStart");
+		Assert.False(start.active);
+		Host.Step(5);
+		Assert.Equal("Boot", Application.loadedLevelName);
+
+		// The profile reads the player's own name; no peer sends the records.
+		title.SendMessage("OnProfile");
+		Assert.True(arena.isActive);
+		Assert.Equal("Tester", arena.nickname);
+		Assert.Null(arena.wincount);
+	}
+
 	static UISprite Sprite(Transform side, string camp, string name)
 	{
 		return Utilities.FindComponent<UISprite>(Utilities.Find(side, camp), name);
