@@ -544,6 +544,74 @@ public class CampaignJobTests : GameTest
 		Assert.Null(arena.wincount);
 	}
 
+	[Fact]
+	public void M29_Raid()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		bool missionBuilt = false;
+		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("Stage 7", () => missionBuilt = true);
+		HQ hq = HQ.instance;
+		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
+		hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
+
+		GameObject root = MetaScene.Root("Main Pages");
+		UIPageRaid raid = MetaScene.Page<UIPageRaid>(root, "Raid - Default");
+		UIButtonRaid treasureHunt = MetaScene.Page<UIButtonRaid>(MetaScene.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
+		MetaScene.Widget<UISprite>(treasureHunt.gameObject, "Background").spriteName = "raid_treasure";
+		MetaScene.Inspect(treasureHunt, "_missionIndex", 7);
+		MetaScene.Inspect(treasureHunt, "_raidPage", raid);
+		UIPageRaidPlacement placement = MetaScene.Page<UIPageRaidPlacement>(root, "Raid Placement", "Label - Name", "Label - Raid Map", "Label - Desc");
+		UISprite portrait = MetaScene.Widget<UISprite>(placement.gameObject, "Portrait");
+		GameObject start = MetaScene.Child(placement.gameObject, "Button - Start");
+		GameObject minions = MetaScene.Child(placement.gameObject, "Minions");
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			MetaScene.Widget<UISprite>(slot, "Illustration");
+			MetaScene.Widget<UISprite>(slot, "Background");
+			MetaScene.Widget<UILabel>(slot, "Label - Rank");
+			slot.AddComponent<UIButtonPlacementMinion>();
+		}
+		GameObject heroButton = MetaScene.Child(placement.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(MetaScene.Child(heroButton, "View"), "Illustration");
+		MetaScene.Widget<UIInventory>(heroButton, "Inventory");
+		UIPagePlacementHeroes heroes = MetaScene.Page<UIPagePlacementHeroes>(root, "Placement Heroes");
+		MetaScene.Child(heroes.gameObject, "Button - OK");
+		MetaScene.Child(heroes.gameObject, "Button - Back");
+		UIGrid heroGrid = MetaScene.Widget<UIGrid>(heroes.gameObject, "Grid");
+		UIPlacementHero heroTemplate = MetaScene.Template<UIPlacementHero>("Placement Hero", "Label - Slot");
+		MetaScene.Widget<UIInventory>(heroTemplate.gameObject, "Inventory");
+		MetaScene.Inspect(heroes, "_template", heroTemplate);
+		MetaScene.Inspect(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
+		MetaScene.Inspect(raid, "_placementPage", placement);
+		MetaScene.Open(root);
+
+		raid.Show(UIPageRoot.ActivateOption.ShowOnly);
+		Assert.Equal(GameMode.Raid, hq.gameMode);
+		treasureHunt.SendMessage("OnActivate", true);
+		raid.SendMessage("OnSelectPlacement");
+		Assert.Equal("TreasureHunt_Raid", Utilities.FindComponent<UILabel>(placement.transform, "Label - Name").text);
+		Assert.Equal("raid_treasure", portrait.spriteName);
+		// No hero placed yet: no start.
+		Assert.False(start.active);
+
+		heroButton.SendMessage("OnClick");
+		Utilities.Find(heroGrid.transform, "Hero 01 - Sirena").SendMessage("OnActivate", true);
+		heroes.SendMessage("OnOK");
+		heroes.Show(UIPageRoot.ActivateOption.Hide);
+		Host.Frame();
+		Assert.True(start.active);
+		Assert.Equal(HeroID.Sirena, hq.raidPlayerPlacement.GetHero(Placement.CampType.HQ).ID);
+
+		placement.SendMessage("OnStart");
+		Host.Frame();
+		Assert.Equal("UI Loading", Application.loadedLevelName);
+		Assert.Equal("Sirena", Utilities.FindComponent<UISprite>(Utilities.Find(GameObject.Find("_UI Loading").transform, "Treasure Hunt"), "Hero").spriteName);
+		Host.Step(10);
+		Assert.True(missionBuilt);
+	}
+
 	static UISprite Sprite(Transform side, string camp, string name)
 	{
 		return Utilities.FindComponent<UISprite>(Utilities.Find(side, camp), name);
