@@ -612,6 +612,94 @@ public class CampaignJobTests : GameTest
 		Assert.True(missionBuilt);
 	}
 
+	[Fact]
+	public void M30_Challenge()
+	{
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		bool missionBuilt = false;
+		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("Challenge 1", () => missionBuilt = true);
+		HQ hq = HQ.instance;
+		PlayerData collection = hq.collectionPlayerData;
+		BuildingData inn = new BuildingData(BuildingID.RoninInn);
+		inn.level = 5;
+		collection.AddBuildingData(inn);
+		collection.placement.SetBuilding(Placement.CampType.HQ, inn);
+		collection.placement.SetHero(Placement.CampType.HQ, collection.AddHeroData(HeroID.Sirena));
+		collection.placement.SetTurret(collection.AddTurretData(TurretID.StandardTurret));
+		for (int i = 0; i < 5; i++)
+			collection.placement.SetMinion(Placement.CampType.HQ, i, collection.AddMinionData(new MinionData(MinionID.SteelKnight)));
+		hq.challengeInfo.clearCount = 2;
+		hq.challengeInfo.totalPlaySeconds = 3725;
+
+		GameObject root = MetaScene.Root("Main Pages");
+		UIPageConfirm confirm = MetaScene.Page<UIPageConfirm>(root, "Confirm", "Label - Title", "Label - Message");
+		UIPageChallenge page = MetaScene.Page<UIPageChallenge>(root, "Challenge");
+		MetaScene.Widget<UIInventory>(page.gameObject, "Inventory");
+		MetaScene.Widget<UISprite>(page.gameObject, "Enemy");
+		GameObject building = MetaScene.Child(page.gameObject, "Button - Building");
+		MetaScene.Widget<UISprite>(building, "Illustration");
+		building.AddComponent<UIButtonPlacementBuilding>();
+		GameObject hero = MetaScene.Child(page.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		hero.AddComponent<UIButtonPlacementHero>();
+		GameObject minions = MetaScene.Child(page.gameObject, "Minions");
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			MetaScene.Widget<UISprite>(slot, "Illustration");
+			MetaScene.Widget<UISprite>(slot, "Background");
+			MetaScene.Widget<UILabel>(slot, "Label - Rank");
+			slot.AddComponent<UIButtonPlacementMinion>();
+		}
+		GameObject markers = MetaScene.Child(MetaScene.Child(page.gameObject, "Stages"), "Grid");
+		UISprite[] cleared = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject marker = MetaScene.Child(markers, "Stage " + i);
+			MetaScene.Widget<UISprite>(marker, "Background");
+			cleared[i] = MetaScene.Widget<UISprite>(marker, "Complete");
+			MetaScene.Child(marker, "Marker");
+			MetaScene.Inspect(marker.AddComponent<UIChallengeMarker>(), "_index", i);
+		}
+		GameObject start = MetaScene.Child(page.gameObject, "Button - Start");
+		GameObject giveUp = MetaScene.Child(page.gameObject, "Button - Give Up");
+		UILabel time = MetaScene.Widget<UILabel>(page.gameObject, "Label - Time");
+		MetaScene.Inspect(page, "_time", time);
+		MetaScene.Inspect(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
+		MetaScene.Inspect(page, "_confirmPage", confirm);
+		MetaScene.Open(root);
+
+		// Two stages cleared, an hour in: the enemy is the third challenge's hero.
+		page.Show(UIPageRoot.ActivateOption.ShowOnly);
+		Assert.Equal(GameMode.Challenge, hq.gameMode);
+		Assert.Equal("1 : 02 : 05", time.text);
+		Assert.True(giveUp.active);
+		Assert.Equal(hq.challengeInfo.challengeDatas[2].heroID, hq.enemyPlacement.GetHero(Placement.CampType.HQ).ID);
+
+		// Given up: a fresh challenge from the first stage, the clock reset and saved.
+		page.SendMessage("OnConfirmGiveUp");
+		confirm.OnYes();
+		Assert.Equal(0, hq.challengeInfo.clearCount);
+		Assert.Equal("0 : 00 : 00", time.text);
+		Assert.Equal(0f, cleared[0].alpha);
+		Assert.Equal(0, PlayerPrefs.GetInt("challenge clear count", -1));
+
+		// Five minions are too few to start; a sixth lets the first challenge mission load.
+		Host.Frame();
+		Assert.False(start.active);
+		page.SendMessage("OnStart");
+		Host.Frame();
+		Assert.Equal("Boot", Application.loadedLevelName);
+		collection.placement.SetMinion(Placement.CampType.HQ, 5, collection.AddMinionData(new MinionData(MinionID.Archer)));
+		Host.Frame();
+		Assert.True(start.active);
+		page.SendMessage("OnStart");
+		Host.Step(10);
+		Assert.True(missionBuilt);
+		Assert.Equal("Challenge 1", Application.loadedLevelName);
+	}
+
 	static UISprite Sprite(Transform side, string camp, string name)
 	{
 		return Utilities.FindComponent<UISprite>(Utilities.Find(side, camp), name);
