@@ -675,6 +675,7 @@ public class CampaignJobTests : GameTest
 		Assert.Equal(GameMode.Challenge, hq.gameMode);
 		Assert.Equal("1 : 02 : 05", time.text);
 		Assert.True(giveUp.active);
+		Assert.Equal(new float[] { 1f, 1f, 0f }, new float[] { cleared[0].alpha, cleared[1].alpha, cleared[2].alpha });
 		Assert.Equal(hq.challengeInfo.challengeDatas[2].heroID, hq.enemyPlacement.GetHero(Placement.CampType.HQ).ID);
 
 		// Given up: a fresh challenge from the first stage, the clock reset and saved.
