@@ -166,22 +166,28 @@ sealed class CampaignPages
 	}
 }
 
-public class CampaignJobTests : GameTest
+/// <summary>The new-campaign pages (clans, clan popup, heroes, hero popup, strategy, intro) and the title's campaign buttons.</summary>
+sealed class NewCampaignPages
 {
-	[Fact]
-	public void M23_StartANewCampaign()
-	{
-		PlayerData collection = new PlayerData("Collection");
-		collection.AddBuildingData(new BuildingData(BuildingID.Graveyard));
-		collection.Save();
-		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
-		HQ hq = HQ.instance;
+	public readonly UITitleCampaign title;
+	public readonly UIPage duplicate;
+	public readonly UIPageClan clans;
+	public readonly UIGrid clanGrid;
+	public readonly UIPageClanSelect clanSelect;
+	public readonly UIPageCampaignHeroes heroes;
+	public readonly UIGrid heroGrid;
+	public readonly UIPageCampaignHeroInformation heroInfo;
+	public readonly UIPageCampaignStrategy strategyPage;
+	public readonly UICampaignStrategy bootCamp;
+	public readonly UIPageIntro intro;
 
+	public NewCampaignPages()
+	{
 		GameObject root = MetaScene.Root("Main Pages");
 		UIPage confirmNew = MetaScene.Page<UIPage>(root, "Confirm New Campaign");
-		UIPage duplicate = MetaScene.Page<UIPage>(root, "Clan Duplicate");
+		duplicate = MetaScene.Page<UIPage>(root, "Clan Duplicate");
 		// The clan list and the clan popup.
-		UIPageClanSelect clanSelect = MetaScene.Page<UIPageClanSelect>(root, "Clan Select");
+		clanSelect = MetaScene.Page<UIPageClanSelect>(root, "Clan Select");
 		GameObject clanDisplay = MetaScene.Child(clanSelect.gameObject, "Clan");
 		MetaScene.Page<UIClanDescription>(clanDisplay, "Clan Description", "Label - Name", "Label - Desc");
 		MetaScene.Widget<UISprite>(MetaScene.Page<UIClanBuildingDescription>(clanDisplay, "Building Description", "Label - Name", "Label - Desc").gameObject, "Illustration");
@@ -197,36 +203,36 @@ public class CampaignJobTests : GameTest
 			minion.AddComponent<UIClanMinion>();
 		}
 		clanSelect._clanbuilding_duplicate = duplicate;
-		UIPageClan clans = MetaScene.Page<UIPageClan>(root, "Clan");
-		UIGrid clanGrid = MetaScene.List(clans.gameObject, "Clans Root");
+		clans = MetaScene.Page<UIPageClan>(root, "Clan");
+		clanGrid = MetaScene.List(clans.gameObject, "Clans Root");
 		UIClan clanTemplate = MetaScene.Template<UIClan>("Clan Card");
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Melee");
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Range");
 		clanTemplate._clanSelectPage = clanSelect;
 		MetaScene.Inspect(clans, "_template", clanTemplate);
 		// The hero list and the hero popup.
-		UIPageCampaignHeroInformation heroInfo = MetaScene.Page<UIPageCampaignHeroInformation>(root, "Campaign Hero Information", "Label - Name", "Label - Desc");
+		heroInfo = MetaScene.Page<UIPageCampaignHeroInformation>(root, "Campaign Hero Information", "Label - Name", "Label - Desc");
 		MetaScene.Widget<UISprite>(heroInfo.gameObject, "Illustration");
 		MetaScene.Widget<UIDraggablePanel>(heroInfo.gameObject, "Text");
 		MetaScene.Widget<UISkills>(heroInfo.gameObject, "Skills");
 		GameObject heroStats = MetaScene.Child(heroInfo.gameObject, "Stats");
 		CampaignScene.Rows(heroStats, new string[] { "HP", "Mana", "Attack Damage", "Ability Power", "Attack Speed", "Armor", "Magic Resist" }, "Label - Based", "Label - Added", "Progress Bar");
 		heroStats.AddComponent<UIHeroStats>();
-		UIPageCampaignHeroes heroes = MetaScene.Page<UIPageCampaignHeroes>(root, "Campaign Heroes");
-		UIGrid heroGrid = MetaScene.List(heroes.gameObject, "Heroes Root");
+		heroes = MetaScene.Page<UIPageCampaignHeroes>(root, "Campaign Heroes");
+		heroGrid = MetaScene.List(heroes.gameObject, "Heroes Root");
 		heroes._template = MetaScene.Template<UICampaignHero>("Hero Card");
 		MetaScene.Child(heroes._template.gameObject, "Already Reserved Mark");
 		heroes._template._selectPage = heroInfo;
 		clanSelect._pageCampaignHeroes = heroes;
 		// The strategy choice and the intro.
-		UIPageIntro intro = MetaScene.Page<UIPageIntro>(root, "Intro");
+		intro = MetaScene.Page<UIPageIntro>(root, "Intro");
 		MetaScene.Inspect(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
-		UIPageCampaignStrategy strategyPage = MetaScene.Page<UIPageCampaignStrategy>(root, "Campaign Strategy");
+		strategyPage = MetaScene.Page<UIPageCampaignStrategy>(root, "Campaign Strategy");
 		GameObject desc = MetaScene.Child(strategyPage.gameObject, "Description");
 		MetaScene.Widget<UISprite>(desc, "Icon");
 		foreach (string label in new string[] { "Label - Strategy Name", "Label - Desc", "Label - Not Owned", "Button - Select" })
 			MetaScene.Widget<UILabel>(desc, label);
-		UICampaignStrategy bootCamp = MetaScene.Page<UICampaignStrategy>(strategyPage.gameObject, "Strategy - BootCamp");
+		bootCamp = MetaScene.Page<UICampaignStrategy>(strategyPage.gameObject, "Strategy - BootCamp");
 		bootCamp._strategyID = StrategyID.BootCamp;
 		MetaScene.Inspect(strategyPage, "_introPage", intro);
 		MetaScene.Open(root);
@@ -236,30 +242,44 @@ public class CampaignJobTests : GameTest
 		menu.active = false;
 		MetaScene.Child(menu, "02 - Continue");
 		MetaScene.Child(menu, "etc1 - MainMenu");
-		UITitleCampaign title = menu.AddComponent<UITitleCampaign>();
+		title = menu.AddComponent<UITitleCampaign>();
 		foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "_confirmNewCampaignPage", confirmNew },
 			{ "_newCampaignStartPage", clans }, { "_notContinueTran", MetaScene.Child(menu, "Not Continue").transform }, { "_ContinueTran", MetaScene.Child(menu, "Continue").transform } })
 			MetaScene.Inspect(title, field.Key, field.Value);
 		menu.active = true;
 		Host.Frame();
+	}
+}
+
+public class CampaignJobTests : GameTest
+{
+	[Fact]
+	public void M23_StartANewCampaign()
+	{
+		PlayerData collection = new PlayerData("Collection");
+		collection.AddBuildingData(new BuildingData(BuildingID.Graveyard));
+		collection.Save();
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		HQ hq = HQ.instance;
+		NewCampaignPages pages = new NewCampaignPages();
 
 		// No campaign yet: straight to the clans. The undead clan's graveyard is owned already.
-		title.SendMessage("OnStartCampaign");
-		Assert.True(clans.isActive);
-		Utilities.Find(clanGrid.transform, "02 - Undeads").SendMessage("OnClick");
-		clanSelect.SendMessage("OnSelectClan");
-		Assert.True(duplicate.isActive);
-		Assert.False(heroes.isActive);
-		Utilities.Find(clanGrid.transform, "01 - SwordOfInvincibility").SendMessage("OnClick");
-		clanSelect.SendMessage("OnSelectClan");
-		Assert.True(heroes.isActive);
-		Utilities.Find(heroGrid.transform, "01 - Sirena").SendMessage("OnClick");
-		heroInfo.SendMessage("OnSelect");
-		strategyPage.Show(UIPageRoot.ActivateOption.ShowOnly);
-		strategyPage.SendMessage("OnSelectStrategy", bootCamp.gameObject);
-		strategyPage.SendMessage("OnNextPage");
+		pages.title.SendMessage("OnStartCampaign");
+		Assert.True(pages.clans.isActive);
+		Utilities.Find(pages.clanGrid.transform, "02 - Undeads").SendMessage("OnClick");
+		pages.clanSelect.SendMessage("OnSelectClan");
+		Assert.True(pages.duplicate.isActive);
+		Assert.False(pages.heroes.isActive);
+		Utilities.Find(pages.clanGrid.transform, "01 - SwordOfInvincibility").SendMessage("OnClick");
+		pages.clanSelect.SendMessage("OnSelectClan");
+		Assert.True(pages.heroes.isActive);
+		Utilities.Find(pages.heroGrid.transform, "01 - Sirena").SendMessage("OnClick");
+		pages.heroInfo.SendMessage("OnSelect");
+		pages.strategyPage.Show(UIPageRoot.ActivateOption.ShowOnly);
+		pages.strategyPage.SendMessage("OnSelectStrategy", pages.bootCamp.gameObject);
+		pages.strategyPage.SendMessage("OnNextPage");
 
-		Assert.True(intro.isActive);
+		Assert.True(pages.intro.isActive);
 		Assert.Equal(GameMode.Campaign, hq.gameMode);
 		Assert.Equal(0, hq.lastCampaignMission);
 		Assert.Equal(4, hq.campaignHeroList.Length);
