@@ -251,6 +251,164 @@ sealed class NewCampaignPages
 	}
 }
 
+/// <summary>The quick-match page (building, hero and three minion buttons, start), the arena profile and the title's multiplay buttons.</summary>
+sealed class QuickMatchPages
+{
+	public readonly UIPageArenaProfile arena;
+	public readonly UIPageQuickMatch quickMatch;
+	public readonly UILabel buildingName;
+	public readonly UILabel buildingLevel;
+	public readonly GameObject hero;
+	public readonly GameObject[] slots;
+	public readonly GameObject start;
+	public readonly UITitleMultiplay title;
+
+	public QuickMatchPages()
+	{
+		GameObject root = MetaScene.Root("Main Pages");
+		arena = MetaScene.Page<UIPageArenaProfile>(root, "Arena Profile");
+		quickMatch = MetaScene.Page<UIPageQuickMatch>(root, "QuickMatch");
+		quickMatch.gameObject.AddComponent<NetworkView>();
+		MetaScene.Widget<UIInventory>(quickMatch.gameObject, "Inventory");
+		MetaScene.Widget<UISprite>(quickMatch.gameObject, "Enemy");
+		GameObject building = MetaScene.Child(quickMatch.gameObject, "Button - Building");
+		MetaScene.Widget<UISprite>(building, "Illustration");
+		buildingName = MetaScene.Widget<UILabel>(building, "Label - Name");
+		buildingLevel = MetaScene.Widget<UILabel>(building, "Label - Level");
+		building.AddComponent<UIButtonQuickMatchBuilding>();
+		hero = MetaScene.Child(quickMatch.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		hero.AddComponent<UIButtonQuickMatchHero>();
+		GameObject minions = MetaScene.Child(quickMatch.gameObject, "Minions");
+		slots = new GameObject[3];
+		for (int i = 0; i < slots.Length; i++)
+		{
+			slots[i] = MetaScene.Child(minions, "Minion " + (i + 1));
+			UIAtlas art = MetaScene.Widget<UISprite>(slots[i], "Illustration").atlas;
+			foreach (string name in new string[] { "SteelKnight", "Archer" })
+			{
+				UIAtlas.Sprite sprite = new UIAtlas.Sprite();
+				sprite.name = name;
+				art.spriteList.Add(sprite);
+			}
+			MetaScene.Widget<UISprite>(slots[i], "Background");
+			MetaScene.Widget<UILabel>(slots[i], "Label - Rank");
+			MetaScene.Child(slots[i], "Button - Information");
+			slots[i].AddComponent<UIButtonPlacementMinion>();
+		}
+		start = MetaScene.Child(quickMatch.gameObject, "Button - Start");
+		MetaScene.Child(quickMatch.gameObject, "Button - Give Up");
+		MetaScene.Open(root);
+
+		GameObject menu = new GameObject("Buttons 04 - Multiplay");
+		menu.active = false;
+		title = menu.AddComponent<UITitleMultiplay>();
+		MetaScene.Inspect(title, "_QuickMatchPage", quickMatch);
+		MetaScene.Inspect(title, "_ProfilePage", arena);
+		menu.active = true;
+	}
+}
+
+/// <summary>The raid page with a treasure-hunt button (mission 7), the raid placement popup and the hero choice it opens.</summary>
+sealed class RaidPages
+{
+	public readonly UIPageRaid raid;
+	public readonly UIButtonRaid treasureHunt;
+	public readonly UIPageRaidPlacement placement;
+	public readonly UISprite portrait;
+	public readonly GameObject start;
+	public readonly GameObject heroButton;
+	public readonly UIPagePlacementHeroes heroes;
+	public readonly UIGrid heroGrid;
+
+	public RaidPages()
+	{
+		GameObject root = MetaScene.Root("Main Pages");
+		raid = MetaScene.Page<UIPageRaid>(root, "Raid - Default");
+		treasureHunt = MetaScene.Page<UIButtonRaid>(MetaScene.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
+		MetaScene.Widget<UISprite>(treasureHunt.gameObject, "Background").spriteName = "raid_treasure";
+		MetaScene.Inspect(treasureHunt, "_missionIndex", 7);
+		MetaScene.Inspect(treasureHunt, "_raidPage", raid);
+		placement = MetaScene.Page<UIPageRaidPlacement>(root, "Raid Placement", "Label - Name", "Label - Raid Map", "Label - Desc");
+		portrait = MetaScene.Widget<UISprite>(placement.gameObject, "Portrait");
+		start = MetaScene.Child(placement.gameObject, "Button - Start");
+		GameObject minions = MetaScene.Child(placement.gameObject, "Minions");
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			MetaScene.Widget<UISprite>(slot, "Illustration");
+			MetaScene.Widget<UISprite>(slot, "Background");
+			MetaScene.Widget<UILabel>(slot, "Label - Rank");
+			slot.AddComponent<UIButtonPlacementMinion>();
+		}
+		heroButton = MetaScene.Child(placement.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(MetaScene.Child(heroButton, "View"), "Illustration");
+		MetaScene.Widget<UIInventory>(heroButton, "Inventory");
+		heroes = MetaScene.Page<UIPagePlacementHeroes>(root, "Placement Heroes");
+		MetaScene.Child(heroes.gameObject, "Button - OK");
+		MetaScene.Child(heroes.gameObject, "Button - Back");
+		heroGrid = MetaScene.Widget<UIGrid>(heroes.gameObject, "Grid");
+		UIPlacementHero heroTemplate = MetaScene.Template<UIPlacementHero>("Placement Hero", "Label - Slot");
+		MetaScene.Widget<UIInventory>(heroTemplate.gameObject, "Inventory");
+		MetaScene.Inspect(heroes, "_template", heroTemplate);
+		MetaScene.Inspect(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
+		MetaScene.Inspect(raid, "_placementPage", placement);
+		MetaScene.Open(root);
+	}
+}
+
+/// <summary>The challenge page (building, hero, six minion buttons, three stage markers, start, give up, play time) and its confirm popup.</summary>
+sealed class ChallengePages
+{
+	public readonly UIPageConfirm confirm;
+	public readonly UIPageChallenge page;
+	public readonly UISprite[] cleared;
+	public readonly GameObject start;
+	public readonly GameObject giveUp;
+	public readonly UILabel time;
+
+	public ChallengePages()
+	{
+		GameObject root = MetaScene.Root("Main Pages");
+		confirm = MetaScene.Page<UIPageConfirm>(root, "Confirm", "Label - Title", "Label - Message");
+		page = MetaScene.Page<UIPageChallenge>(root, "Challenge");
+		MetaScene.Widget<UIInventory>(page.gameObject, "Inventory");
+		MetaScene.Widget<UISprite>(page.gameObject, "Enemy");
+		GameObject building = MetaScene.Child(page.gameObject, "Button - Building");
+		MetaScene.Widget<UISprite>(building, "Illustration");
+		building.AddComponent<UIButtonPlacementBuilding>();
+		GameObject hero = MetaScene.Child(page.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		hero.AddComponent<UIButtonPlacementHero>();
+		GameObject minions = MetaScene.Child(page.gameObject, "Minions");
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			MetaScene.Widget<UISprite>(slot, "Illustration");
+			MetaScene.Widget<UISprite>(slot, "Background");
+			MetaScene.Widget<UILabel>(slot, "Label - Rank");
+			slot.AddComponent<UIButtonPlacementMinion>();
+		}
+		GameObject markers = MetaScene.Child(MetaScene.Child(page.gameObject, "Stages"), "Grid");
+		cleared = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject marker = MetaScene.Child(markers, "Stage " + i);
+			MetaScene.Widget<UISprite>(marker, "Background");
+			cleared[i] = MetaScene.Widget<UISprite>(marker, "Complete");
+			MetaScene.Child(marker, "Marker");
+			MetaScene.Inspect(marker.AddComponent<UIChallengeMarker>(), "_index", i);
+		}
+		start = MetaScene.Child(page.gameObject, "Button - Start");
+		giveUp = MetaScene.Child(page.gameObject, "Button - Give Up");
+		time = MetaScene.Widget<UILabel>(page.gameObject, "Label - Time");
+		MetaScene.Inspect(page, "_time", time);
+		MetaScene.Inspect(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
+		MetaScene.Inspect(page, "_confirmPage", confirm);
+		MetaScene.Open(root);
+	}
+}
+
 public class CampaignJobTests : GameTest
 {
 	[Fact]
@@ -500,68 +658,28 @@ public class CampaignJobTests : GameTest
 		foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer, MinionID.SteelKnight })
 			collection.placement.SetMinion(Placement.CampType.HQ, collection.AddMinionData(new MinionData(id)), collection.GetMinionDatas().Length - 1);
 
-		GameObject root = MetaScene.Root("Main Pages");
-		UIPageArenaProfile arena = MetaScene.Page<UIPageArenaProfile>(root, "Arena Profile");
-		UIPageQuickMatch quickMatch = MetaScene.Page<UIPageQuickMatch>(root, "QuickMatch");
-		quickMatch.gameObject.AddComponent<NetworkView>();
-		MetaScene.Widget<UIInventory>(quickMatch.gameObject, "Inventory");
-		MetaScene.Widget<UISprite>(quickMatch.gameObject, "Enemy");
-		GameObject building = MetaScene.Child(quickMatch.gameObject, "Button - Building");
-		MetaScene.Widget<UISprite>(building, "Illustration");
-		UILabel buildingName = MetaScene.Widget<UILabel>(building, "Label - Name");
-		UILabel buildingLevel = MetaScene.Widget<UILabel>(building, "Label - Level");
-		building.AddComponent<UIButtonQuickMatchBuilding>();
-		GameObject hero = MetaScene.Child(quickMatch.gameObject, "Button - Hero");
-		UISprite heroIllustration = MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
-		hero.AddComponent<UIButtonQuickMatchHero>();
-		GameObject minions = MetaScene.Child(quickMatch.gameObject, "Minions");
-		GameObject[] slots = new GameObject[3];
-		for (int i = 0; i < slots.Length; i++)
-		{
-			slots[i] = MetaScene.Child(minions, "Minion " + (i + 1));
-			UIAtlas art = MetaScene.Widget<UISprite>(slots[i], "Illustration").atlas;
-			foreach (string name in new string[] { "SteelKnight", "Archer" })
-			{
-				UIAtlas.Sprite sprite = new UIAtlas.Sprite();
-				sprite.name = name;
-				art.spriteList.Add(sprite);
-			}
-			MetaScene.Widget<UISprite>(slots[i], "Background");
-			MetaScene.Widget<UILabel>(slots[i], "Label - Rank");
-			MetaScene.Child(slots[i], "Button - Information");
-			slots[i].AddComponent<UIButtonPlacementMinion>();
-		}
-		GameObject start = MetaScene.Child(quickMatch.gameObject, "Button - Start");
-		MetaScene.Child(quickMatch.gameObject, "Button - Give Up");
-		MetaScene.Open(root);
-
-		GameObject menu = new GameObject("Buttons 04 - Multiplay");
-		menu.active = false;
-		UITitleMultiplay title = menu.AddComponent<UITitleMultiplay>();
-		MetaScene.Inspect(title, "_QuickMatchPage", quickMatch);
-		MetaScene.Inspect(title, "_ProfilePage", arena);
-		menu.active = true;
+		QuickMatchPages pages = new QuickMatchPages();
 		Assert.Equal(GameMode.PvP, hq.gameMode);
 
 		// The match edits the collection's placement: its building, hero and the minions the inn can hold (2 of 3).
-		title.SendMessage("OnQuickMatch");
-		Assert.Equal("RoninInn", buildingName.text);
-		Assert.Equal("Level", buildingLevel.text);
-		Assert.Equal("Sirena", hero.GetComponent<UIButtonQuickMatchHero>().heroID.ToString());
-		Assert.Equal(new bool[] { true, true, false }, new bool[] { slots[0].active, slots[1].active, slots[2].active });
-		Assert.Equal("Archer", Utilities.FindComponent<UISprite>(slots[1].transform, "Illustration").spriteName);
+		pages.title.SendMessage("OnQuickMatch");
+		Assert.Equal("RoninInn", pages.buildingName.text);
+		Assert.Equal("Level", pages.buildingLevel.text);
+		Assert.Equal("Sirena", pages.hero.GetComponent<UIButtonQuickMatchHero>().heroID.ToString());
+		Assert.Equal(new bool[] { true, true, false }, new bool[] { pages.slots[0].active, pages.slots[1].active, pages.slots[2].active });
+		Assert.Equal("Archer", Utilities.FindComponent<UISprite>(pages.slots[1].transform, "Illustration").spriteName);
 
 		// Disconnected: the start request reaches no peer, so the match never loads.
-		quickMatch.SendMessage("OnStart");
-		Assert.False(start.active);
+		pages.quickMatch.SendMessage("OnStart");
+		Assert.False(pages.start.active);
 		Host.Step(5);
 		Assert.Equal("Boot", Application.loadedLevelName);
 
 		// The profile reads the player's own name; no peer sends the records.
-		title.SendMessage("OnProfile");
-		Assert.True(arena.isActive);
-		Assert.Equal("Tester", arena.nickname);
-		Assert.Null(arena.wincount);
+		pages.title.SendMessage("OnProfile");
+		Assert.True(pages.arena.isActive);
+		Assert.Equal("Tester", pages.arena.nickname);
+		Assert.Null(pages.arena.wincount);
 	}
 
 	[Fact]
@@ -575,56 +693,26 @@ public class CampaignJobTests : GameTest
 		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
 		hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
 
-		GameObject root = MetaScene.Root("Main Pages");
-		UIPageRaid raid = MetaScene.Page<UIPageRaid>(root, "Raid - Default");
-		UIButtonRaid treasureHunt = MetaScene.Page<UIButtonRaid>(MetaScene.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
-		MetaScene.Widget<UISprite>(treasureHunt.gameObject, "Background").spriteName = "raid_treasure";
-		MetaScene.Inspect(treasureHunt, "_missionIndex", 7);
-		MetaScene.Inspect(treasureHunt, "_raidPage", raid);
-		UIPageRaidPlacement placement = MetaScene.Page<UIPageRaidPlacement>(root, "Raid Placement", "Label - Name", "Label - Raid Map", "Label - Desc");
-		UISprite portrait = MetaScene.Widget<UISprite>(placement.gameObject, "Portrait");
-		GameObject start = MetaScene.Child(placement.gameObject, "Button - Start");
-		GameObject minions = MetaScene.Child(placement.gameObject, "Minions");
-		for (int i = 1; i <= 2; i++)
-		{
-			GameObject slot = MetaScene.Child(minions, "Minion " + i);
-			MetaScene.Widget<UISprite>(slot, "Illustration");
-			MetaScene.Widget<UISprite>(slot, "Background");
-			MetaScene.Widget<UILabel>(slot, "Label - Rank");
-			slot.AddComponent<UIButtonPlacementMinion>();
-		}
-		GameObject heroButton = MetaScene.Child(placement.gameObject, "Button - Hero");
-		MetaScene.Widget<UISprite>(MetaScene.Child(heroButton, "View"), "Illustration");
-		MetaScene.Widget<UIInventory>(heroButton, "Inventory");
-		UIPagePlacementHeroes heroes = MetaScene.Page<UIPagePlacementHeroes>(root, "Placement Heroes");
-		MetaScene.Child(heroes.gameObject, "Button - OK");
-		MetaScene.Child(heroes.gameObject, "Button - Back");
-		UIGrid heroGrid = MetaScene.Widget<UIGrid>(heroes.gameObject, "Grid");
-		UIPlacementHero heroTemplate = MetaScene.Template<UIPlacementHero>("Placement Hero", "Label - Slot");
-		MetaScene.Widget<UIInventory>(heroTemplate.gameObject, "Inventory");
-		MetaScene.Inspect(heroes, "_template", heroTemplate);
-		MetaScene.Inspect(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
-		MetaScene.Inspect(raid, "_placementPage", placement);
-		MetaScene.Open(root);
+		RaidPages pages = new RaidPages();
 
-		raid.Show(UIPageRoot.ActivateOption.ShowOnly);
+		pages.raid.Show(UIPageRoot.ActivateOption.ShowOnly);
 		Assert.Equal(GameMode.Raid, hq.gameMode);
-		treasureHunt.SendMessage("OnActivate", true);
-		raid.SendMessage("OnSelectPlacement");
-		Assert.Equal("TreasureHunt_Raid", Utilities.FindComponent<UILabel>(placement.transform, "Label - Name").text);
-		Assert.Equal("raid_treasure", portrait.spriteName);
+		pages.treasureHunt.SendMessage("OnActivate", true);
+		pages.raid.SendMessage("OnSelectPlacement");
+		Assert.Equal("TreasureHunt_Raid", Utilities.FindComponent<UILabel>(pages.placement.transform, "Label - Name").text);
+		Assert.Equal("raid_treasure", pages.portrait.spriteName);
 		// No hero placed yet: no start.
-		Assert.False(start.active);
+		Assert.False(pages.start.active);
 
-		heroButton.SendMessage("OnClick");
-		Utilities.Find(heroGrid.transform, "Hero 01 - Sirena").SendMessage("OnActivate", true);
-		heroes.SendMessage("OnOK");
-		heroes.Show(UIPageRoot.ActivateOption.Hide);
+		pages.heroButton.SendMessage("OnClick");
+		Utilities.Find(pages.heroGrid.transform, "Hero 01 - Sirena").SendMessage("OnActivate", true);
+		pages.heroes.SendMessage("OnOK");
+		pages.heroes.Show(UIPageRoot.ActivateOption.Hide);
 		Host.Frame();
-		Assert.True(start.active);
+		Assert.True(pages.start.active);
 		Assert.Equal(HeroID.Sirena, hq.raidPlayerPlacement.GetHero(Placement.CampType.HQ).ID);
 
-		placement.SendMessage("OnStart");
+		pages.placement.SendMessage("OnStart");
 		Host.Frame();
 		Assert.Equal("UI Loading", Application.loadedLevelName);
 		Assert.Equal("Sirena", Utilities.FindComponent<UISprite>(Utilities.Find(GameObject.Find("_UI Loading").transform, "Treasure Hunt"), "Hero").spriteName);
@@ -652,70 +740,34 @@ public class CampaignJobTests : GameTest
 		hq.challengeInfo.clearCount = 2;
 		hq.challengeInfo.totalPlaySeconds = 3725;
 
-		GameObject root = MetaScene.Root("Main Pages");
-		UIPageConfirm confirm = MetaScene.Page<UIPageConfirm>(root, "Confirm", "Label - Title", "Label - Message");
-		UIPageChallenge page = MetaScene.Page<UIPageChallenge>(root, "Challenge");
-		MetaScene.Widget<UIInventory>(page.gameObject, "Inventory");
-		MetaScene.Widget<UISprite>(page.gameObject, "Enemy");
-		GameObject building = MetaScene.Child(page.gameObject, "Button - Building");
-		MetaScene.Widget<UISprite>(building, "Illustration");
-		building.AddComponent<UIButtonPlacementBuilding>();
-		GameObject hero = MetaScene.Child(page.gameObject, "Button - Hero");
-		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
-		hero.AddComponent<UIButtonPlacementHero>();
-		GameObject minions = MetaScene.Child(page.gameObject, "Minions");
-		for (int i = 1; i <= 6; i++)
-		{
-			GameObject slot = MetaScene.Child(minions, "Minion " + i);
-			MetaScene.Widget<UISprite>(slot, "Illustration");
-			MetaScene.Widget<UISprite>(slot, "Background");
-			MetaScene.Widget<UILabel>(slot, "Label - Rank");
-			slot.AddComponent<UIButtonPlacementMinion>();
-		}
-		GameObject markers = MetaScene.Child(MetaScene.Child(page.gameObject, "Stages"), "Grid");
-		UISprite[] cleared = new UISprite[3];
-		for (int i = 0; i < 3; i++)
-		{
-			GameObject marker = MetaScene.Child(markers, "Stage " + i);
-			MetaScene.Widget<UISprite>(marker, "Background");
-			cleared[i] = MetaScene.Widget<UISprite>(marker, "Complete");
-			MetaScene.Child(marker, "Marker");
-			MetaScene.Inspect(marker.AddComponent<UIChallengeMarker>(), "_index", i);
-		}
-		GameObject start = MetaScene.Child(page.gameObject, "Button - Start");
-		GameObject giveUp = MetaScene.Child(page.gameObject, "Button - Give Up");
-		UILabel time = MetaScene.Widget<UILabel>(page.gameObject, "Label - Time");
-		MetaScene.Inspect(page, "_time", time);
-		MetaScene.Inspect(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
-		MetaScene.Inspect(page, "_confirmPage", confirm);
-		MetaScene.Open(root);
+		ChallengePages pages = new ChallengePages();
 
 		// Two stages cleared, an hour in: the enemy is the third challenge's hero.
-		page.Show(UIPageRoot.ActivateOption.ShowOnly);
+		pages.page.Show(UIPageRoot.ActivateOption.ShowOnly);
 		Assert.Equal(GameMode.Challenge, hq.gameMode);
-		Assert.Equal("1 : 02 : 05", time.text);
-		Assert.True(giveUp.active);
-		Assert.Equal(new float[] { 1f, 1f, 0f }, new float[] { cleared[0].alpha, cleared[1].alpha, cleared[2].alpha });
+		Assert.Equal("1 : 02 : 05", pages.time.text);
+		Assert.True(pages.giveUp.active);
+		Assert.Equal(new float[] { 1f, 1f, 0f }, new float[] { pages.cleared[0].alpha, pages.cleared[1].alpha, pages.cleared[2].alpha });
 		Assert.Equal(hq.challengeInfo.challengeDatas[2].heroID, hq.enemyPlacement.GetHero(Placement.CampType.HQ).ID);
 
 		// Given up: a fresh challenge from the first stage, the clock reset and saved.
-		page.SendMessage("OnConfirmGiveUp");
-		confirm.OnYes();
+		pages.page.SendMessage("OnConfirmGiveUp");
+		pages.confirm.OnYes();
 		Assert.Equal(0, hq.challengeInfo.clearCount);
-		Assert.Equal("0 : 00 : 00", time.text);
-		Assert.Equal(0f, cleared[0].alpha);
+		Assert.Equal("0 : 00 : 00", pages.time.text);
+		Assert.Equal(0f, pages.cleared[0].alpha);
 		Assert.Equal(0, PlayerPrefs.GetInt("challenge clear count", -1));
 
 		// Five minions are too few to start; a sixth lets the first challenge mission load.
 		Host.Frame();
-		Assert.False(start.active);
-		page.SendMessage("OnStart");
+		Assert.False(pages.start.active);
+		pages.page.SendMessage("OnStart");
 		Host.Frame();
 		Assert.Equal("Boot", Application.loadedLevelName);
 		collection.placement.SetMinion(Placement.CampType.HQ, 5, collection.AddMinionData(new MinionData(MinionID.Archer)));
 		Host.Frame();
-		Assert.True(start.active);
-		page.SendMessage("OnStart");
+		Assert.True(pages.start.active);
+		pages.page.SendMessage("OnStart");
 		Host.Step(10);
 		Assert.True(missionBuilt);
 		Assert.Equal("Challenge 1", Application.loadedLevelName);
