@@ -409,6 +409,50 @@ sealed class ChallengePages
 	}
 }
 
+/// <summary>
+/// The main menu scene as the game returns to it: the menu root, the page root with the main dummy page, the campaign
+/// ending (a one-second cut scene) and the credits (two backgrounds, a scroll 2000 units long), and the scene's own HQ.
+/// </summary>
+sealed class MainScene
+{
+	public readonly UIPage dummy;
+	public readonly UIPageEnding ending;
+	public readonly UIPageCredit credit;
+	public readonly UISprite[] backgrounds;
+
+	public MainScene()
+	{
+		GameObject menu = new GameObject("_UI Main Menu");
+		menu.active = false;
+		MetaScene.Widget<UILabel>(MetaScene.Child(menu, "Buttons 00 - System"), "Player");
+		foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
+			MetaScene.Child(menu, name);
+		menu.AddComponent<UIMain>();
+		menu.active = true;
+		GameObject pages = MetaScene.Root("Main Pages");
+		pages.transform.parent = new GameObject("_UI Menues").transform;
+		dummy = MetaScene.Page<UIPageMainDummy>(pages, "Main Dummy");
+		ending = MetaScene.Page<UIPageEnding>(pages, "Campaign Ending");
+		UICutScene cutScene = MetaScene.Widget<UICutScene>(ending.gameObject, "Cut Scene");
+		UICutScene.SceneEvent wait = new UICutScene.SceneEvent();
+		wait.timeSec = 1f;
+		cutScene.events.Add(wait);
+		MetaScene.Inspect(ending, "_cutScene", cutScene);
+		MetaScene.Inspect(ending, "_mainPage", dummy);
+		credit = MetaScene.Page<UIPageCredit>(pages, "Credit");
+		GameObject scroll = MetaScene.Child(credit.gameObject, "Scroll");
+		backgrounds = new UISprite[] { MetaScene.Widget<UISprite>(credit.gameObject, "Background 1"), MetaScene.Widget<UISprite>(credit.gameObject, "Background 2") };
+		MetaScene.Inspect(credit, "_sprites", backgrounds);
+		MetaScene.Inspect(credit, "_root", scroll.transform);
+		MetaScene.Inspect(credit, "_begin", MetaScene.Child(credit.gameObject, "Begin").transform);
+		GameObject end = MetaScene.Child(credit.gameObject, "End");
+		end.transform.localPosition = new Vector3(0f, -2000f, 0f);
+		MetaScene.Inspect(credit, "_end", end.transform);
+		MetaScene.Open(pages);
+		new GameObject("_HQ").AddComponent<HQ>();
+	}
+}
+
 public class CampaignJobTests : GameTest
 {
 	[Fact]
@@ -588,60 +632,27 @@ public class CampaignJobTests : GameTest
 		Assert.Empty(hq.campaignPlayerData.GetHeroDatas());
 
 		// Back in the main menu the scene's own HQ routes to the ending; the credits follow from the menu.
-		UIPageEnding ending = null;
-		UIPage dummy = null;
-		UIPageCredit credit = null;
-		UISprite[] backgrounds = null;
-		Host.RegisterScene("UI Main", () =>
-		{
-			GameObject menu = new GameObject("_UI Main Menu");
-			menu.active = false;
-			MetaScene.Widget<UILabel>(MetaScene.Child(menu, "Buttons 00 - System"), "Player");
-			foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
-				MetaScene.Child(menu, name);
-			menu.AddComponent<UIMain>();
-			menu.active = true;
-			GameObject pages = MetaScene.Root("Main Pages");
-			pages.transform.parent = new GameObject("_UI Menues").transform;
-			dummy = MetaScene.Page<UIPageMainDummy>(pages, "Main Dummy");
-			ending = MetaScene.Page<UIPageEnding>(pages, "Campaign Ending");
-			UICutScene cutScene = MetaScene.Widget<UICutScene>(ending.gameObject, "Cut Scene");
-			UICutScene.SceneEvent wait = new UICutScene.SceneEvent();
-			wait.timeSec = 1f;
-			cutScene.events.Add(wait);
-			MetaScene.Inspect(ending, "_cutScene", cutScene);
-			MetaScene.Inspect(ending, "_mainPage", dummy);
-			credit = MetaScene.Page<UIPageCredit>(pages, "Credit");
-			GameObject scroll = MetaScene.Child(credit.gameObject, "Scroll");
-			backgrounds = new UISprite[] { MetaScene.Widget<UISprite>(credit.gameObject, "Background 1"), MetaScene.Widget<UISprite>(credit.gameObject, "Background 2") };
-			MetaScene.Inspect(credit, "_sprites", backgrounds);
-			MetaScene.Inspect(credit, "_root", scroll.transform);
-			MetaScene.Inspect(credit, "_begin", MetaScene.Child(credit.gameObject, "Begin").transform);
-			GameObject end = MetaScene.Child(credit.gameObject, "End");
-			end.transform.localPosition = new Vector3(0f, -2000f, 0f);
-			MetaScene.Inspect(credit, "_end", end.transform);
-			MetaScene.Open(pages);
-			new GameObject("_HQ").AddComponent<HQ>();
-		});
+		MainScene scene = null;
+		Host.RegisterScene("UI Main", () => scene = new MainScene());
 		Application.LoadLevel("UI Main");
 		Host.Frame();
 
-		Assert.True(ending.isActive);
+		Assert.True(scene.ending.isActive);
 		Assert.Equal(GameMode.Collection, hq.gameMode);
 		Assert.Equal(-1, PlayerPrefs.GetInt("campaign current mission"));
 		Assert.Same(hq, HQ.instance);
 		// The first tap lands while the ending plays; once it is over a tap returns to the main page.
-		ending.SendMessage("OnNext");
-		Assert.False(dummy.isActive);
+		scene.ending.SendMessage("OnNext");
+		Assert.False(scene.dummy.isActive);
 		Host.Step(40);
-		ending.SendMessage("OnNext");
-		Assert.True(dummy.isActive);
+		scene.ending.SendMessage("OnNext");
+		Assert.True(scene.dummy.isActive);
 
-		credit.Show(UIPageRoot.ActivateOption.ShowOnly);
+		scene.credit.Show(UIPageRoot.ActivateOption.ShowOnly);
 		Host.Step(45);
-		Assert.InRange(backgrounds[0].alpha, 0.3f, 0.7f);
-		Assert.Equal(0f, backgrounds[1].alpha);
-		Assert.True(credit.transform.Find("Scroll").localPosition.y > 50f);
+		Assert.InRange(scene.backgrounds[0].alpha, 0.3f, 0.7f);
+		Assert.Equal(0f, scene.backgrounds[1].alpha);
+		Assert.True(scene.credit.transform.Find("Scroll").localPosition.y > 50f);
 	}
 
 	[Fact]
