@@ -169,6 +169,7 @@ sealed class CampaignPages
 /// <summary>The new-campaign pages (clans, clan popup, heroes, hero popup, strategy, intro) and the title's campaign buttons.</summary>
 sealed class NewCampaignPages
 {
+	public readonly UIPage confirmNew;
 	public readonly UITitleCampaign title;
 	public readonly UIPage duplicate;
 	public readonly UIPageClan clans;
@@ -184,7 +185,7 @@ sealed class NewCampaignPages
 	public NewCampaignPages()
 	{
 		GameObject root = MetaScene.Root("Main Pages");
-		UIPage confirmNew = MetaScene.Page<UIPage>(root, "Confirm New Campaign");
+		confirmNew = MetaScene.Page<UIPage>(root, "Confirm New Campaign");
 		duplicate = MetaScene.Page<UIPage>(root, "Clan Duplicate");
 		// The clan list and the clan popup.
 		clanSelect = MetaScene.Page<UIPageClanSelect>(root, "Clan Select");
@@ -782,6 +783,28 @@ public class CampaignJobTests : GameTest
 		Host.Step(10);
 		Assert.True(missionBuilt);
 		Assert.Equal("Challenge 1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AStartedCampaignIsConfirmedBeforeStartingOver()
+	{
+		PlayerPrefs.SetInt("campaign current mission", 3);
+		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
+		NewCampaignPages pages = new NewCampaignPages();
+		Transform continueButton = Utilities.Find(pages.title.transform, "02 - Continue");
+		Assert.True(continueButton.gameObject.active);
+
+		pages.title.SendMessage("OnStartCampaign");
+		Assert.True(pages.confirmNew.isActive);
+		Assert.False(pages.clans.isActive);
+		Assert.Equal(3, HQ.instance.lastCampaignMission);
+
+		// Confirmed: the campaign in progress is dropped and the clan choice opens; Continue goes away.
+		pages.title.SendMessage("OnRestartCampaign");
+		Host.Frame();
+		Assert.True(pages.clans.isActive);
+		Assert.Equal(-1, HQ.instance.lastCampaignMission);
+		Assert.False(continueButton.gameObject.active);
 	}
 
 	static UISprite Sprite(Transform side, string camp, string name)
