@@ -18,8 +18,8 @@ public class BattleJobTests2 : BattleTest
 		return Battle(301, spawn, type, scene);
 	}
 
-	// A stage's mission scene with the battle's prefabs (BattleTest's stage prefabs, and the HUD, windows and hero kit
-	// these jobs use), the scene's inspector values and objects given by scene.
+	// A stage's mission scene with the battle's prefabs (BattleTest's stage prefabs, and the hero's victory pose, windows,
+	// floating texts and minimap marks these jobs use), the scene's inspector values and objects given by scene.
 	ClChamp Battle(int stageID, Vector3 spawn, MissionInfo.Type type, Action<ClGame> scene)
 	{
 		Mission(stageID, () =>
