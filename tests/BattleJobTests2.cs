@@ -41,7 +41,7 @@ public class BattleJobTests2 : BattleTest
 		return (ClChamp)game.currentControlUnit;
 	}
 
-	// The asset Resources gives for a path (a prefab the test fills in, as Scenes.BattlePrefabs does).
+	// The asset Resources gives for a path (a prefab the test fills in, as MissionScene.BattlePrefabs does).
 	static GameObject Asset(string path)
 	{
 		return (GameObject)Resources.Load(path);
@@ -316,7 +316,7 @@ public class BattleJobTests2 : BattleTest
 	{
 		Host.RegisterScene("Mission", () =>
 		{
-			Scenes.Mission(301, MissionInfo.Type.Dungeon, true, 16);
+			MissionScene.Mission(301, MissionInfo.Type.Dungeon, true, 16);
 			ClGlobal.Start();
 			StagePrefabs();
 			BattleInfoWindowPrefab();

@@ -1,5 +1,4 @@
-// Battle test base: a mission scene as the start builds it (Scenes.Mission, with the battle prefabs of
-// Scenes.BattlePrefabs), the unit prefabs a stage loads with their inspector values and animation clips, units spawned
+// Battle test base: a mission scene (MissionScene.Mission, with the battle prefabs of MissionScene.BattlePrefabs), the unit prefabs a stage loads with their inspector values and animation clips, units spawned
 // through the game's own ClGame.SpawnUnit, and frames run through the host.
 using System;
 using System.IO;
@@ -39,7 +38,7 @@ public abstract class BattleTest : GameTest
 		Host.RegisterScene("Mission", () =>
 		{
 			// A small map (16 tiles a side) holds a stage's bases and keeps the path searches short.
-			Scenes.Mission(stageID, type, false, 16);
+			MissionScene.Mission(stageID, type, false, 16);
 			ClGlobal.Start();
 			(prefabs ?? StagePrefabs)();
 		});

@@ -1,8 +1,9 @@
-// Scene builder for the battle (mission) scenes and the battle prefabs the scripts load from Resources: the root objects
-// and the named children and scripts the battle scripts look up, with no game values beyond the inspector's.
+// Test helper: a battle (mission) scene and the battle prefabs the scripts load from Resources, as a scene and its prefabs
+// would hold them: the root objects and the named children and scripts the battle scripts look up, with the inspector
+// values a test chooses. Scene and prefab content is not in the tree, so it lives with the tests.
 using UnityEngine;
 
-public static partial class Scenes
+public static class MissionScene
 {
 	/// <summary>
 	/// A mission scene: its own copies of the build and settings managers (the first ones loaded are kept), the battle
