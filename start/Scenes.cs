@@ -61,7 +61,10 @@ public static partial class Scenes
 		pages.active = false;
 		pages.AddComponent<UIPageRoot>();
 		Page<UIPageMainDummy>(pages, "Main Dummy");
-		Page<UIPageHQ>(pages, "HQ");
+		GameObject hq = Page<UIPageHQ>(pages, "HQ");
+		Child(hq, "Label - Title").AddComponent<UILabel>();
+		Child(hq, "Label - Desc").AddComponent<UILabel>();
+		Child(hq, "Button - Next Mission");
 		pages.active = true;
 
 		new GameObject("Title Network").AddComponent<UITitleNetwork>();
