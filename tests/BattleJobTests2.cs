@@ -95,7 +95,7 @@ public class BattleJobTests2 : BattleTest
 		foreach (string part in new string[] { "Icon - Box", "Icon - Reward" })
 			Part<UISprite>(box, part);
 		Part<UILabel>(box, "Label - Amount");
-		Inspect(boxes, "_template", box.AddComponent<UITreasureBox>());
+		Wire(boxes, "_template", box.AddComponent<UITreasureBox>());
 		reward.AddComponent<RewardDialog>().manager = manager;
 		reward.active = true;
 		// The network client the boot scene left (the reward log and ranking requests go through it).
@@ -360,12 +360,6 @@ public class BattleJobTests2 : BattleTest
 		}
 	}
 
-	// A private inspector field of a scene object, set as the scene file sets it.
-	static void Inspect(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
-	}
-
 	// The program booted with HQ (the menus' hub: the player's save, the item and challenge tables, the campaign's
 	// missions), the player's Pele placed as the HQ hero and the mission chosen, as the menus leave it before the
 	// mission scene loads.
@@ -406,12 +400,12 @@ public class BattleJobTests2 : BattleTest
 		HQ hq = HQ.instance;
 		UIMissionDatabase missions = hq.gameObject.AddComponent<UIMissionDatabase>();
 		missions.missionInfos[0] = mission;
-		Inspect(hq, "_missionDatabase", missions);
+		Wire(hq, "_missionDatabase", missions);
 		// The music table: the win and lose tunes.
 		CelBgSoundDB music = hq.gameObject.AddComponent<CelBgSoundDB>();
 		foreach (string tune in new string[] { "victory", "defeat" })
 			music.listAudioClip.Add((AudioClip)Resources.Load("Sound/BGM/" + tune, typeof(AudioClip)));
-		Inspect(hq, "_celBgSoundDB", music);
+		Wire(hq, "_celBgSoundDB", music);
 		hq.SelectMissionIndex(0, 0);
 		hq.playerData.placement.SetHero(Placement.CampType.HQ, hq.playerData.AddHeroData(HeroID.Pele));
 	}
@@ -787,14 +781,6 @@ public class BattleJobTests2 : BattleTest
 		Run(1);
 		Assert.True(((eye.position - hero.myTransform.position) - offset).magnitude < 0.5f, "camera at " + eye.position);
 		NoErrors();
-	}
-
-	// A scene object with a child of each given name under it (scene objects, not prefab parts).
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
 	}
 
 	// A stage's opening as its scene holds it: the dialogue box ("_Dialog"), Kael hidden in the scene, and the scene

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public abstract class BattleTest : GameTest
@@ -141,7 +140,7 @@ public abstract class BattleTest : GameTest
 		for (int i = 0; i < 3; i++)
 			camp.minions.Add(new EnemyPlacement.Minion { ID = MinionID.Ogre });
 		missions.missionInfos[0] = mission;
-		typeof(HQ).GetField("_missionDatabase", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hq, missions);
+		Wire(hq, "_missionDatabase", missions);
 		hq.missionIndex = 0;
 
 		Mission(stageID, () => { });

@@ -39,8 +39,8 @@ static class CampaignScene
 			challenges.missionInfos[i] = new ChallengeMissionInfo();
 			challenges.missionInfos[i].scene = "Challenge " + (i + 1);
 		}
-		MetaScene.Inspect(hq, "_missionDatabase", missions);
-		MetaScene.Inspect(hq, "_challengeDatabase", challenges);
+		GameTest.Wire(hq, "_missionDatabase", missions);
+		GameTest.Wire(hq, "_challengeDatabase", challenges);
 	}
 
 	/// <summary>The "UI Loading" scene: the three matchup layouts UILoading fills, its progress bar and label.</summary>
@@ -48,20 +48,20 @@ static class CampaignScene
 	{
 		GameObject root = new GameObject("_UI Loading");
 		root.active = false;
-		GameObject layout = MetaScene.Child(root, "Default");
+		GameObject layout = GameTest.Child(root, "Default");
 		MetaScene.Widget<UISprite>(layout, "VS");
 		foreach (string side in new string[] { "Player", "Enemy" })
 		{
-			GameObject sideObject = MetaScene.Child(layout, side);
-			Camp(MetaScene.Child(sideObject, "HQ"), 6, false);
-			Camp(MetaScene.Child(sideObject, "Camp"), 6, false);
+			GameObject sideObject = GameTest.Child(layout, side);
+			Camp(GameTest.Child(sideObject, "HQ"), 6, false);
+			Camp(GameTest.Child(sideObject, "Camp"), 6, false);
 		}
-		Camp(MetaScene.Child(root, "Treasure Hunt"), 3, false);
+		Camp(GameTest.Child(root, "Treasure Hunt"), 3, false);
 		MetaScene.Widget<UISprite>(Utilities.Find(root.transform, "Treasure Hunt").gameObject, "VS");
-		layout = MetaScene.Child(root, "PvP");
+		layout = GameTest.Child(root, "PvP");
 		MetaScene.Widget<UISprite>(layout, "VS");
-		Camp(MetaScene.Child(MetaScene.Child(layout, "Player"), "HQ"), 6, true);
-		Camp(MetaScene.Child(MetaScene.Child(layout, "Enemy"), "HQ"), 6, true);
+		Camp(GameTest.Child(GameTest.Child(layout, "Player"), "HQ"), 6, true);
+		Camp(GameTest.Child(GameTest.Child(layout, "Enemy"), "HQ"), 6, true);
 		MetaScene.Widget<UISlider>(root, "Progress Bar");
 		MetaScene.Widget<UILabel>(root, "Label - Percent");
 		root.AddComponent<UILoading>();
@@ -90,7 +90,7 @@ static class CampaignScene
 	{
 		foreach (string row in rows)
 		{
-			GameObject go = MetaScene.Child(parent, row);
+			GameObject go = GameTest.Child(parent, row);
 			foreach (string label in labels)
 			{
 				if (label == "Progress Bar")
@@ -120,43 +120,43 @@ sealed class CampaignPages
 		placement = MetaScene.Page<UIPagePlacement>(root, "Placement");
 		foreach (string button in new string[] { "Button - HQ", "Button - Camp" })
 		{
-			GameObject camp = MetaScene.Child(placement.gameObject, button);
+			GameObject camp = GameTest.Child(placement.gameObject, button);
 			MetaScene.Widget<UISprite>(camp, "Hero Illustration");
 			MetaScene.Widget<UIInventory>(camp, "Hero Inventory");
-			MetaScene.Child(camp, "Minions");
-			MetaScene.Inspect(camp.AddComponent<UIButtonPlacementCamp>(), "_camp", button == "Button - HQ" ? Placement.CampType.HQ : Placement.CampType.Camp);
+			GameTest.Child(camp, "Minions");
+			GameTest.Wire(camp.AddComponent<UIButtonPlacementCamp>(), "_camp", button == "Button - HQ" ? Placement.CampType.HQ : Placement.CampType.Camp);
 		}
-		MetaScene.Inspect(placement, "_warningPage", warning);
+		GameTest.Wire(placement, "_warningPage", warning);
 
 		campaign = MetaScene.Page<UIPageCampaign>(root, "Campaign");
-		GameObject information = MetaScene.Child(campaign.gameObject, "Information");
+		GameObject information = GameTest.Child(campaign.gameObject, "Information");
 		description = MetaScene.Widget<UILabel>(information, "Label - Description");
 		foreach (string side in new string[] { "Enemy HQ", "Enemy Camp" })
 		{
-			GameObject view = MetaScene.Child(information, side);
+			GameObject view = GameTest.Child(information, side);
 			MetaScene.Widget<UISprite>(view, "Frame");
 			MetaScene.Widget<UILabel>(view, "Label - Slot Name");
-			MetaScene.Widget<UISprite>(MetaScene.Child(view, "Hero"), "Illustration");
-			MetaScene.Child(view, "Button - Informations");
-			GameObject minions = MetaScene.Child(view, "Minions");
+			MetaScene.Widget<UISprite>(GameTest.Child(view, "Hero"), "Illustration");
+			GameTest.Child(view, "Button - Informations");
+			GameObject minions = GameTest.Child(view, "Minions");
 			for (int i = 0; i < 6; i++)
 				MetaScene.Widget<UISprite>(minions, "Minion " + i);
 			MetaScene.Widget<UIInventory>(view, "Hero Inventory");
 			view.AddComponent<UIEnemyCampView>();
 		}
 		information.AddComponent<UIMissionInformation>();
-		GameObject missions = MetaScene.Child(campaign.gameObject, "Missions");
+		GameObject missions = GameTest.Child(campaign.gameObject, "Missions");
 		for (int i = 0; i < 6; i++)
 		{
-			GameObject mission = MetaScene.Child(missions, string.Format("Mission {0:D2}", i));
+			GameObject mission = GameTest.Child(missions, string.Format("Mission {0:D2}", i));
 			MetaScene.Widget<UISprite>(mission, "Icon");
 			MetaScene.Widget<UISprite>(mission, "Background");
-			MetaScene.Child(mission, "Marker");
+			GameTest.Child(mission, "Marker");
 			mission.AddComponent<UIMission>();
 		}
-		MetaScene.Inspect(campaign, "_campaignStartConfirmPage", startConfirm);
-		MetaScene.Inspect(campaign, "_placementPage", placement);
-		MetaScene.Inspect(campaign, "_warningPage", warning);
+		GameTest.Wire(campaign, "_campaignStartConfirmPage", startConfirm);
+		GameTest.Wire(campaign, "_placementPage", placement);
+		GameTest.Wire(campaign, "_warningPage", warning);
 		MetaScene.Open(root);
 	}
 
@@ -189,16 +189,16 @@ sealed class NewCampaignPages
 		duplicate = MetaScene.Page<UIPage>(root, "Clan Duplicate");
 		// The clan list and the clan popup.
 		clanSelect = MetaScene.Page<UIPageClanSelect>(root, "Clan Select");
-		GameObject clanDisplay = MetaScene.Child(clanSelect.gameObject, "Clan");
+		GameObject clanDisplay = GameTest.Child(clanSelect.gameObject, "Clan");
 		MetaScene.Page<UIClanDescription>(clanDisplay, "Clan Description", "Label - Name", "Label - Desc");
 		MetaScene.Widget<UISprite>(MetaScene.Page<UIClanBuildingDescription>(clanDisplay, "Building Description", "Label - Name", "Label - Desc").gameObject, "Illustration");
 		clanDisplay.AddComponent<UIClanSelect>();
 		foreach (string side in new string[] { "Minion - Melee", "Minion - Range" })
 		{
-			GameObject minion = MetaScene.Child(clanSelect.gameObject, side);
+			GameObject minion = GameTest.Child(clanSelect.gameObject, side);
 			MetaScene.Widget<UISprite>(minion, "Illustration");
 			MetaScene.Widget<UILabel>(minion, "Label - Name");
-			GameObject stats = MetaScene.Child(minion, "Stats");
+			GameObject stats = GameTest.Child(minion, "Stats");
 			CampaignScene.Rows(stats, new string[] { "HP", "Attack Damage", "Ability Power", "Armor", "Magic Resist" }, "Label - Value");
 			stats.AddComponent<UIClanMinionStats>();
 			minion.AddComponent<UIClanMinion>();
@@ -210,43 +210,43 @@ sealed class NewCampaignPages
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Melee");
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Range");
 		clanTemplate._clanSelectPage = clanSelect;
-		MetaScene.Inspect(clans, "_template", clanTemplate);
+		GameTest.Wire(clans, "_template", clanTemplate);
 		// The hero list and the hero popup.
 		heroInfo = MetaScene.Page<UIPageCampaignHeroInformation>(root, "Campaign Hero Information", "Label - Name", "Label - Desc");
 		MetaScene.Widget<UISprite>(heroInfo.gameObject, "Illustration");
 		MetaScene.Widget<UIDraggablePanel>(heroInfo.gameObject, "Text");
 		MetaScene.Widget<UISkills>(heroInfo.gameObject, "Skills");
-		GameObject heroStats = MetaScene.Child(heroInfo.gameObject, "Stats");
+		GameObject heroStats = GameTest.Child(heroInfo.gameObject, "Stats");
 		CampaignScene.Rows(heroStats, new string[] { "HP", "Mana", "Attack Damage", "Ability Power", "Attack Speed", "Armor", "Magic Resist" }, "Label - Based", "Label - Added", "Progress Bar");
 		heroStats.AddComponent<UIHeroStats>();
 		heroes = MetaScene.Page<UIPageCampaignHeroes>(root, "Campaign Heroes");
 		heroGrid = MetaScene.List(heroes.gameObject, "Heroes Root");
 		heroes._template = MetaScene.Template<UICampaignHero>("Hero Card");
-		MetaScene.Child(heroes._template.gameObject, "Already Reserved Mark");
+		GameTest.Child(heroes._template.gameObject, "Already Reserved Mark");
 		heroes._template._selectPage = heroInfo;
 		clanSelect._pageCampaignHeroes = heroes;
 		// The strategy choice and the intro.
 		intro = MetaScene.Page<UIPageIntro>(root, "Intro");
-		MetaScene.Inspect(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
+		GameTest.Wire(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
 		strategyPage = MetaScene.Page<UIPageCampaignStrategy>(root, "Campaign Strategy");
-		GameObject desc = MetaScene.Child(strategyPage.gameObject, "Description");
+		GameObject desc = GameTest.Child(strategyPage.gameObject, "Description");
 		MetaScene.Widget<UISprite>(desc, "Icon");
 		foreach (string label in new string[] { "Label - Strategy Name", "Label - Desc", "Label - Not Owned", "Button - Select" })
 			MetaScene.Widget<UILabel>(desc, label);
 		bootCamp = MetaScene.Page<UICampaignStrategy>(strategyPage.gameObject, "Strategy - BootCamp");
 		bootCamp._strategyID = StrategyID.BootCamp;
-		MetaScene.Inspect(strategyPage, "_introPage", intro);
+		GameTest.Wire(strategyPage, "_introPage", intro);
 		MetaScene.Open(root);
 
 		// The title menu's campaign buttons.
 		GameObject menu = new GameObject("Buttons 01 - Campaign");
 		menu.active = false;
-		MetaScene.Child(menu, "02 - Continue");
-		MetaScene.Child(menu, "etc1 - MainMenu");
+		GameTest.Child(menu, "02 - Continue");
+		GameTest.Child(menu, "etc1 - MainMenu");
 		title = menu.AddComponent<UITitleCampaign>();
 		foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "_confirmNewCampaignPage", confirmNew },
-			{ "_newCampaignStartPage", clans }, { "_notContinueTran", MetaScene.Child(menu, "Not Continue").transform }, { "_ContinueTran", MetaScene.Child(menu, "Continue").transform } })
-			MetaScene.Inspect(title, field.Key, field.Value);
+			{ "_newCampaignStartPage", clans }, { "_notContinueTran", GameTest.Child(menu, "Not Continue").transform }, { "_ContinueTran", GameTest.Child(menu, "Continue").transform } })
+			GameTest.Wire(title, field.Key, field.Value);
 		menu.active = true;
 		Host.Frame();
 	}
@@ -272,19 +272,19 @@ sealed class QuickMatchPages
 		quickMatch.gameObject.AddComponent<NetworkView>();
 		MetaScene.Widget<UIInventory>(quickMatch.gameObject, "Inventory");
 		MetaScene.Widget<UISprite>(quickMatch.gameObject, "Enemy");
-		GameObject building = MetaScene.Child(quickMatch.gameObject, "Button - Building");
+		GameObject building = GameTest.Child(quickMatch.gameObject, "Button - Building");
 		MetaScene.Widget<UISprite>(building, "Illustration");
 		buildingName = MetaScene.Widget<UILabel>(building, "Label - Name");
 		buildingLevel = MetaScene.Widget<UILabel>(building, "Label - Level");
 		building.AddComponent<UIButtonQuickMatchBuilding>();
-		hero = MetaScene.Child(quickMatch.gameObject, "Button - Hero");
-		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		hero = GameTest.Child(quickMatch.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(GameTest.Child(hero, "View"), "Illustration");
 		hero.AddComponent<UIButtonQuickMatchHero>();
-		GameObject minions = MetaScene.Child(quickMatch.gameObject, "Minions");
+		GameObject minions = GameTest.Child(quickMatch.gameObject, "Minions");
 		slots = new GameObject[3];
 		for (int i = 0; i < slots.Length; i++)
 		{
-			slots[i] = MetaScene.Child(minions, "Minion " + (i + 1));
+			slots[i] = GameTest.Child(minions, "Minion " + (i + 1));
 			UIAtlas art = MetaScene.Widget<UISprite>(slots[i], "Illustration").atlas;
 			foreach (string name in new string[] { "SteelKnight", "Archer" })
 			{
@@ -294,18 +294,18 @@ sealed class QuickMatchPages
 			}
 			MetaScene.Widget<UISprite>(slots[i], "Background");
 			MetaScene.Widget<UILabel>(slots[i], "Label - Rank");
-			MetaScene.Child(slots[i], "Button - Information");
+			GameTest.Child(slots[i], "Button - Information");
 			slots[i].AddComponent<UIButtonPlacementMinion>();
 		}
-		start = MetaScene.Child(quickMatch.gameObject, "Button - Start");
-		MetaScene.Child(quickMatch.gameObject, "Button - Give Up");
+		start = GameTest.Child(quickMatch.gameObject, "Button - Start");
+		GameTest.Child(quickMatch.gameObject, "Button - Give Up");
 		MetaScene.Open(root);
 
 		GameObject menu = new GameObject("Buttons 04 - Multiplay");
 		menu.active = false;
 		title = menu.AddComponent<UITitleMultiplay>();
-		MetaScene.Inspect(title, "_QuickMatchPage", quickMatch);
-		MetaScene.Inspect(title, "_ProfilePage", arena);
+		GameTest.Wire(title, "_QuickMatchPage", quickMatch);
+		GameTest.Wire(title, "_ProfilePage", arena);
 		menu.active = true;
 	}
 }
@@ -326,34 +326,34 @@ sealed class RaidPages
 	{
 		GameObject root = MetaScene.Root("Main Pages");
 		raid = MetaScene.Page<UIPageRaid>(root, "Raid - Default");
-		treasureHunt = MetaScene.Page<UIButtonRaid>(MetaScene.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
+		treasureHunt = MetaScene.Page<UIButtonRaid>(GameTest.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
 		MetaScene.Widget<UISprite>(treasureHunt.gameObject, "Background").spriteName = "raid_treasure";
-		MetaScene.Inspect(treasureHunt, "_missionIndex", 7);
-		MetaScene.Inspect(treasureHunt, "_raidPage", raid);
+		GameTest.Wire(treasureHunt, "_missionIndex", 7);
+		GameTest.Wire(treasureHunt, "_raidPage", raid);
 		placement = MetaScene.Page<UIPageRaidPlacement>(root, "Raid Placement", "Label - Name", "Label - Raid Map", "Label - Desc");
 		portrait = MetaScene.Widget<UISprite>(placement.gameObject, "Portrait");
-		start = MetaScene.Child(placement.gameObject, "Button - Start");
-		GameObject minions = MetaScene.Child(placement.gameObject, "Minions");
+		start = GameTest.Child(placement.gameObject, "Button - Start");
+		GameObject minions = GameTest.Child(placement.gameObject, "Minions");
 		for (int i = 1; i <= 2; i++)
 		{
-			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			GameObject slot = GameTest.Child(minions, "Minion " + i);
 			MetaScene.Widget<UISprite>(slot, "Illustration");
 			MetaScene.Widget<UISprite>(slot, "Background");
 			MetaScene.Widget<UILabel>(slot, "Label - Rank");
 			slot.AddComponent<UIButtonPlacementMinion>();
 		}
-		heroButton = MetaScene.Child(placement.gameObject, "Button - Hero");
-		MetaScene.Widget<UISprite>(MetaScene.Child(heroButton, "View"), "Illustration");
+		heroButton = GameTest.Child(placement.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(GameTest.Child(heroButton, "View"), "Illustration");
 		MetaScene.Widget<UIInventory>(heroButton, "Inventory");
 		heroes = MetaScene.Page<UIPagePlacementHeroes>(root, "Placement Heroes");
-		MetaScene.Child(heroes.gameObject, "Button - OK");
-		MetaScene.Child(heroes.gameObject, "Button - Back");
+		GameTest.Child(heroes.gameObject, "Button - OK");
+		GameTest.Child(heroes.gameObject, "Button - Back");
 		heroGrid = MetaScene.Widget<UIGrid>(heroes.gameObject, "Grid");
 		UIPlacementHero heroTemplate = MetaScene.Template<UIPlacementHero>("Placement Hero", "Label - Slot");
 		MetaScene.Widget<UIInventory>(heroTemplate.gameObject, "Inventory");
-		MetaScene.Inspect(heroes, "_template", heroTemplate);
-		MetaScene.Inspect(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
-		MetaScene.Inspect(raid, "_placementPage", placement);
+		GameTest.Wire(heroes, "_template", heroTemplate);
+		GameTest.Wire(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
+		GameTest.Wire(raid, "_placementPage", placement);
 		MetaScene.Open(root);
 	}
 }
@@ -375,37 +375,37 @@ sealed class ChallengePages
 		page = MetaScene.Page<UIPageChallenge>(root, "Challenge");
 		MetaScene.Widget<UIInventory>(page.gameObject, "Inventory");
 		MetaScene.Widget<UISprite>(page.gameObject, "Enemy");
-		GameObject building = MetaScene.Child(page.gameObject, "Button - Building");
+		GameObject building = GameTest.Child(page.gameObject, "Button - Building");
 		MetaScene.Widget<UISprite>(building, "Illustration");
 		building.AddComponent<UIButtonPlacementBuilding>();
-		GameObject hero = MetaScene.Child(page.gameObject, "Button - Hero");
-		MetaScene.Widget<UISprite>(MetaScene.Child(hero, "View"), "Illustration");
+		GameObject hero = GameTest.Child(page.gameObject, "Button - Hero");
+		MetaScene.Widget<UISprite>(GameTest.Child(hero, "View"), "Illustration");
 		hero.AddComponent<UIButtonPlacementHero>();
-		GameObject minions = MetaScene.Child(page.gameObject, "Minions");
+		GameObject minions = GameTest.Child(page.gameObject, "Minions");
 		for (int i = 1; i <= 6; i++)
 		{
-			GameObject slot = MetaScene.Child(minions, "Minion " + i);
+			GameObject slot = GameTest.Child(minions, "Minion " + i);
 			MetaScene.Widget<UISprite>(slot, "Illustration");
 			MetaScene.Widget<UISprite>(slot, "Background");
 			MetaScene.Widget<UILabel>(slot, "Label - Rank");
 			slot.AddComponent<UIButtonPlacementMinion>();
 		}
-		GameObject markers = MetaScene.Child(MetaScene.Child(page.gameObject, "Stages"), "Grid");
+		GameObject markers = GameTest.Child(GameTest.Child(page.gameObject, "Stages"), "Grid");
 		cleared = new UISprite[3];
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject marker = MetaScene.Child(markers, "Stage " + i);
+			GameObject marker = GameTest.Child(markers, "Stage " + i);
 			MetaScene.Widget<UISprite>(marker, "Background");
 			cleared[i] = MetaScene.Widget<UISprite>(marker, "Complete");
-			MetaScene.Child(marker, "Marker");
-			MetaScene.Inspect(marker.AddComponent<UIChallengeMarker>(), "_index", i);
+			GameTest.Child(marker, "Marker");
+			GameTest.Wire(marker.AddComponent<UIChallengeMarker>(), "_index", i);
 		}
-		start = MetaScene.Child(page.gameObject, "Button - Start");
-		giveUp = MetaScene.Child(page.gameObject, "Button - Give Up");
+		start = GameTest.Child(page.gameObject, "Button - Start");
+		giveUp = GameTest.Child(page.gameObject, "Button - Give Up");
 		time = MetaScene.Widget<UILabel>(page.gameObject, "Label - Time");
-		MetaScene.Inspect(page, "_time", time);
-		MetaScene.Inspect(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
-		MetaScene.Inspect(page, "_confirmPage", confirm);
+		GameTest.Wire(page, "_time", time);
+		GameTest.Wire(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
+		GameTest.Wire(page, "_confirmPage", confirm);
 		MetaScene.Open(root);
 	}
 }
@@ -425,9 +425,9 @@ sealed class MainScene
 	{
 		GameObject menu = new GameObject("_UI Main Menu");
 		menu.active = false;
-		MetaScene.Widget<UILabel>(MetaScene.Child(menu, "Buttons 00 - System"), "Player");
+		MetaScene.Widget<UILabel>(GameTest.Child(menu, "Buttons 00 - System"), "Player");
 		foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
-			MetaScene.Child(menu, name);
+			GameTest.Child(menu, name);
 		menu.AddComponent<UIMain>();
 		menu.active = true;
 		GameObject pages = MetaScene.Root("Main Pages");
@@ -438,17 +438,17 @@ sealed class MainScene
 		UICutScene.SceneEvent wait = new UICutScene.SceneEvent();
 		wait.timeSec = 1f;
 		cutScene.events.Add(wait);
-		MetaScene.Inspect(ending, "_cutScene", cutScene);
-		MetaScene.Inspect(ending, "_mainPage", dummy);
+		GameTest.Wire(ending, "_cutScene", cutScene);
+		GameTest.Wire(ending, "_mainPage", dummy);
 		credit = MetaScene.Page<UIPageCredit>(pages, "Credit");
-		GameObject scroll = MetaScene.Child(credit.gameObject, "Scroll");
+		GameObject scroll = GameTest.Child(credit.gameObject, "Scroll");
 		backgrounds = new UISprite[] { MetaScene.Widget<UISprite>(credit.gameObject, "Background 1"), MetaScene.Widget<UISprite>(credit.gameObject, "Background 2") };
-		MetaScene.Inspect(credit, "_sprites", backgrounds);
-		MetaScene.Inspect(credit, "_root", scroll.transform);
-		MetaScene.Inspect(credit, "_begin", MetaScene.Child(credit.gameObject, "Begin").transform);
-		GameObject end = MetaScene.Child(credit.gameObject, "End");
+		GameTest.Wire(credit, "_sprites", backgrounds);
+		GameTest.Wire(credit, "_root", scroll.transform);
+		GameTest.Wire(credit, "_begin", GameTest.Child(credit.gameObject, "Begin").transform);
+		GameObject end = GameTest.Child(credit.gameObject, "End");
 		end.transform.localPosition = new Vector3(0f, -2000f, 0f);
-		MetaScene.Inspect(credit, "_end", end.transform);
+		GameTest.Wire(credit, "_end", end.transform);
 		MetaScene.Open(pages);
 		new GameObject("_HQ").AddComponent<HQ>();
 	}

@@ -2,6 +2,7 @@
 // and a temporary PlayerPrefs folder for each test, and the game-server stand-in for the network tests.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -36,5 +37,31 @@ public abstract class GameTest : IDisposable
 		Host.RegisterScene("Boot", () => Scenes.Boot(build, database, splash));
 		Application.LoadLevel("Boot");
 		Host.Frame();
+	}
+
+	/// <summary>A new object of the given name under the parent (a root object when the parent is null).</summary>
+	internal static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>A new child of the given name carrying a new T (or, for T = Transform, its own transform).</summary>
+	protected static T Child<T>(GameObject parent, string name) where T : Component
+	{
+		GameObject go = Child(parent, name);
+		return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
+	}
+
+	/// <summary>Sets an inspector field as the scene file would: public or private, declared by the class or a base.</summary>
+	internal static void Wire(object target, string field, object value)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f != null) { f.SetValue(target, value); return; }
+		}
+		throw new ArgumentException(field);
 	}
 }

@@ -3,7 +3,6 @@
 // code reads, named as the scripts look it up, inspector fields set before the objects wake.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,16 +30,9 @@ public class MenuJobTests : GameTest
 
 	// ---- scene content ----
 
-	static GameObject Node(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
 	static T Add<T>(GameObject parent, string name) where T : Component
 	{
-		T c = Node(parent, name).AddComponent<T>();
+		T c = Child(parent, name).AddComponent<T>();
 		UISprite sprite = c as UISprite;
 		if (sprite != null) sprite.atlas = Atlas;
 		return c;
@@ -67,17 +59,6 @@ public class MenuJobTests : GameTest
 			}
 			return s_Atlas;
 		}
-	}
-
-	/// <summary>An inspector value, set as the scene file would set it (private serialized fields too).</summary>
-	static void Wire(object target, string field, object value)
-	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (f != null) { f.SetValue(target, value); return; }
-		}
-		throw new ArgumentException(field);
 	}
 
 	/// <summary>A prefab: an inactive object carrying the game's script, as an asset is.</summary>
@@ -171,7 +152,7 @@ public class MenuJobTests : GameTest
 	static Store BuildStore()
 	{
 		Store s = new Store();
-		GameObject pages = Node(null, "Shop Pages");
+		GameObject pages = Child(null, "Shop Pages");
 		pages.active = false;
 		pages.AddComponent<UIPageRoot>();
 		Add<UIPage>(pages, "Main");
@@ -185,11 +166,11 @@ public class MenuJobTests : GameTest
 		foreach (string label in new string[] { "Label - Hundred", "Label - Decimal", "Label - Final" })
 			Add<UILabel>(s.editor.gameObject, label);
 
-		GameObject d = Node(shop, "Store Item Desc");
+		GameObject d = Child(shop, "Store Item Desc");
 		s.itemDesc = ItemDesc(d, "Desc");
 		s.price = Add<UILabel>(d, "Label - Price");
-		s.buyButton = Node(d, "Button - Buy");
-		s.saleButton = Node(d, "Button - Sale");
+		s.buyButton = Child(d, "Button - Buy");
+		s.saleButton = Child(d, "Button - Sale");
 		s.inventory = InventoryView<UIStoreInventorySlot>(shop, "Inventory", StoreSlotParts);
 		s.desc = d.AddComponent<UIStoreDescription>();
 		Wire(s.desc, "_warningPage", s.warning);
@@ -205,7 +186,7 @@ public class MenuJobTests : GameTest
 
 	static T Slot<T>(GameObject parent, string name) where T : UIInventorySlot
 	{
-		GameObject go = Node(parent, name);
+		GameObject go = Child(parent, name);
 		Add<UISprite>(go, "Icon");
 		Add<UILabel>(go, "Label - Amount");
 		return go.AddComponent<T>();
@@ -240,7 +221,7 @@ public class MenuJobTests : GameTest
 	/// <summary>An inventory view whose slot template (made by the given maker) sits beside its grid.</summary>
 	static UIInventory InventoryView<T>(GameObject parent, string name, Action<T> extra = null) where T : UIInventorySlot
 	{
-		GameObject go = Node(parent, name);
+		GameObject go = Child(parent, name);
 		Add<UIGrid>(go, "Grid");
 		T template = Slot<T>(go, "Slot Template");
 		if (extra != null) extra(template);
@@ -254,7 +235,7 @@ public class MenuJobTests : GameTest
 		UIHeroStats stats = Add<UIHeroStats>(parent, "Stats");
 		foreach (string row in new string[] { "HP", "Mana", "Attack Damage", "Ability Power", "Attack Speed", "Armor", "Magic Resist" })
 		{
-			GameObject r = Node(stats.gameObject, row);
+			GameObject r = Child(stats.gameObject, row);
 			Add<UILabel>(r, "Label - Based");
 			Add<UILabel>(r, "Label - Added");
 			Add<UISlider>(r, "Progress Bar");
@@ -283,7 +264,7 @@ public class MenuJobTests : GameTest
 	static HeroPages BuildHeroPages()
 	{
 		HeroPages h = new HeroPages();
-		GameObject pages = Node(null, "Hero Pages");
+		GameObject pages = Child(null, "Hero Pages");
 		pages.active = false;
 		h.root = pages.AddComponent<UIPageRoot>();
 		Add<UIPage>(pages, "Main");
@@ -301,7 +282,7 @@ public class MenuJobTests : GameTest
 		Add<UISprite>(h.info.gameObject, "Illustration");
 		Add<UILabel>(h.info.gameObject, "Label - Desc");
 		Stats(h.info.gameObject);
-		GameObject skills = Node(h.info.gameObject, "Skills");
+		GameObject skills = Child(h.info.gameObject, "Skills");
 		Add<UISprite>(skills, "Attribute");
 		Add<UISprite>(skills, "Skill_1");
 		h.skills = skills.AddComponent<UISkills>();
@@ -320,10 +301,10 @@ public class MenuJobTests : GameTest
 		h.equip._heroPage = h.list;
 
 		// The hero card template the list copies.
-		GameObject card = Node(null, "Hero Card");
+		GameObject card = Child(null, "Hero Card");
 		Add<UISprite>(card, "Illustration");
-		Node(card, "Button - Informations");
-		Node(card, "Button - Equipments");
+		Child(card, "Button - Informations");
+		Child(card, "Button - Equipments");
 		InventoryView<UIInventorySlot>(card, "Inventory");
 		UIHero hero = card.AddComponent<UIHero>();
 		Wire(hero, "_heroInformationsPage", h.info);
@@ -436,7 +417,7 @@ public class MenuJobTests : GameTest
 
 		// Reset from the setup page wipes the roster.
 		hq.CEL = 50;
-		Node(null, "Setup").AddComponent<UIPageSetup>().SendMessage("OnReset");
+		Child(null, "Setup").AddComponent<UIPageSetup>().SendMessage("OnReset");
 		Assert.Empty(hq.collectionPlayerData.GetClanDatas());
 		Assert.False(hq.collectionPlayerData.HasHero(HeroID.DragonKnight));
 		hq.Load();
@@ -465,24 +446,24 @@ public class MenuJobTests : GameTest
 		hq.Trial_day = start.Day;
 		hq.Trial_howmanyday = 10;                        // ended twenty days ago
 
-		GameObject pages = Node(null, "Main Pages");
+		GameObject pages = Child(null, "Main Pages");
 		pages.active = false;
 		UIPageRoot root = pages.AddComponent<UIPageRoot>();
 		UIPage dummy = Add<UIPage>(pages, "Main Dummy");
 		UIPage ranking = Add<UIPage>(pages, "Ranking");
 		UIPageWarning warning = Add<UIPageWarning>(pages, "Warning");
-		Add<UILabel>(Node(warning.gameObject, "Title"), "Label");
+		Add<UILabel>(Child(warning.gameObject, "Title"), "Label");
 		UILabel message = Add<UILabel>(warning.gameObject, "Label - Message");
-		GameObject close = Node(warning.gameObject, "Button - Close");
+		GameObject close = Child(warning.gameObject, "Button - Close");
 		UIPage iphone = Add<UIPage>(pages, "Device iPhone");
 		UIPage notice = Add<UIPage>(pages, "Setup Notice");
 		pages.active = true;
 
-		GameObject menu = Node(null, "_UI Main Menu");
+		GameObject menu = Child(null, "_UI Main Menu");
 		menu.active = false;
-		UILabel player = Add<UILabel>(Node(menu, "Buttons 00 - System"), "Player");
+		UILabel player = Add<UILabel>(Child(menu, "Buttons 00 - System"), "Player");
 		foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
-			Node(menu, name);
+			Child(menu, name);
 		UIMain main = menu.AddComponent<UIMain>();
 		Wire(main, "_warning", warning);
 		Wire(main, "_device_iphone", iphone);
@@ -526,11 +507,11 @@ public class MenuJobTests : GameTest
 	public void LogoPageShowsItsNextPageWhenItsFadeCompletes()
 	{
 		Boot(CustomBuild.BuildConfigType.Default, Tables, false);
-		GameObject pages = Node(null, "Splash");
+		GameObject pages = Child(null, "Splash");
 		pages.active = false;
 		pages.AddComponent<UIPageRoot>();
 		UIPageLogo logo = Add<UIPageLogo>(pages, "Company");
-		UISprite art = Add<UISprite>(Node(logo.gameObject, "Child"), "Logo");
+		UISprite art = Add<UISprite>(Child(logo.gameObject, "Child"), "Logo");
 		UIPage next = Add<UIPage>(pages, "Next");
 		Wire(logo, "_nextPage", next);
 		pages.active = true;
@@ -811,7 +792,7 @@ public class MenuJobTests : GameTest
 	/// <summary>The drag cursor an item follows while it is dragged.</summary>
 	static void Cursor()
 	{
-		GameObject cursor = Node(null, "Cursor");
+		GameObject cursor = Child(null, "Cursor");
 		Add<UISprite>(cursor, "Icon");
 		Add<UISprite>(cursor, "Enchantment");
 		Add<UILabel>(cursor, "Label - Amount");
@@ -838,7 +819,7 @@ public class MenuJobTests : GameTest
 		potions.amount = 3;
 		int potionSlot = player.inventory.AddItem(potions);
 
-		GameObject pages = Node(null, "Pages");
+		GameObject pages = Child(null, "Pages");
 		pages.active = false;
 		UIPageRoot root = pages.AddComponent<UIPageRoot>();
 		Add<UIPage>(pages, "Main");
@@ -875,7 +856,7 @@ public class MenuJobTests : GameTest
 	}
 	static T EnhancementSlot<T>(GameObject page, string name, params string[] labels) where T : UIItemSlot
 	{
-		GameObject go = Node(page, name);
+		GameObject go = Child(page, name);
 		Add<UISprite>(go, "Icon");
 		foreach (string label in labels)
 			Add<UILabel>(go, label);
@@ -903,15 +884,15 @@ public class MenuJobTests : GameTest
 	{
 		Enhancement e = new Enhancement();
 		// The slots wake (and find their blinkers) before the page root first shows its pages.
-		GameObject pages = Node(null, "Shop Pages");
-		e.inventory = InventoryView<UIStoreInventorySlot>(Node(pages, "Main"), "Inventory", StoreSlotParts);
+		GameObject pages = Child(null, "Shop Pages");
+		e.inventory = InventoryView<UIStoreInventorySlot>(Child(pages, "Main"), "Inventory", StoreSlotParts);
 		e.page = Add<UIPageEnhancement>(pages, "Enhancement");
 		e.requiredGold = Add<UILabel>(e.page.gameObject, "Label - Required Price");
 		e.targetSlot = EnhancementSlot<UIHeroItemSlot>(e.page.gameObject, "Slot - Hero Item");
 		e.stoneSlot = EnhancementSlot<UIEnhancementStoneSlot>(e.page.gameObject, "Slot - Enhancement Stone", "Label - Required Amount");
 		e.scrollSlot = EnhancementSlot<UIPowerScrollSlot>(e.page.gameObject, "Slot - Power Scroll");
-		e.button = Node(e.page.gameObject, "Button - Enhancement");
-		e.result = Node(e.page.gameObject, "Enhancement Result");
+		e.button = Child(e.page.gameObject, "Button - Enhancement");
+		e.result = Child(e.page.gameObject, "Enhancement Result");
 		foreach (string sprite in new string[] { "Icon", "Enchantment", "Effect" })
 			Add<UISprite>(e.result, sprite);
 		e.result.AddComponent<UIEnhancementResult>();

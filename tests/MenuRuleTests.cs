@@ -1,7 +1,6 @@
 // Rules the menu, save and dialogue jobs rest on (issue 12's slips): each test fails on the slip it covers.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -73,14 +72,14 @@ public class MenuRuleTests : GameTest
 
 		GameObject template = Child(null, "Building");
 		Sprite(template, "Illustration");
-		Widget<UILabel>(template, "Label - Name");
-		Widget<UIButtonPressedButton>(template, "Button - Building Buy");
-		Widget<UIButtonPressedButton>(template, "Button - Building Detail");
+		Child<UILabel>(template, "Label - Name");
+		Child<UIButtonPressedButton>(template, "Button - Building Buy");
+		Child<UIButtonPressedButton>(template, "Button - Building Detail");
 		GameObject page = Child(null, "Buildings");
 		UIPageBuildings buildings = page.AddComponent<UIPageBuildings>();
-		Inspector(buildings, "_template", template.AddComponent<UIBuilding>());
-		GameObject grid = Widget<UIDraggablePanel>(page, "Buildings Root").gameObject;
-		Widget<UIGrid>(grid, "Grid");
+		Wire(buildings, "_template", template.AddComponent<UIBuilding>());
+		GameObject grid = Child<UIDraggablePanel>(page, "Buildings Root").gameObject;
+		Child<UIGrid>(grid, "Grid");
 		buildings.OnInit();
 		page.SendMessage("OnEnablePage");
 
@@ -105,7 +104,7 @@ public class MenuRuleTests : GameTest
 		Sprite(card, "Background - Charge");
 		Sprite(card, "Discount");
 		foreach (string label in new[] { "Label - Charge", "Label - Price", "Label - Discount", "Label - Name" })
-			Widget<UILabel>(card, label);
+			Child<UILabel>(card, label);
 		UIStoreItem item = card.AddComponent<UIStoreItem>();
 		item.Init(HQ.instance.database.GetItem(id), 0);
 		return item;
@@ -113,7 +112,7 @@ public class MenuRuleTests : GameTest
 
 	static UISprite Sprite(GameObject parent, string name)
 	{
-		UISprite sprite = Widget<UISprite>(parent, name);
+		UISprite sprite = Child<UISprite>(parent, name);
 		sprite.atlas = Child(null, "Atlas").AddComponent<UIAtlas>();
 		return sprite;
 	}
@@ -155,7 +154,7 @@ public class MenuRuleTests : GameTest
 			for (int k = 0; k < enemy.inventory.Length; k++)
 				enemy.inventory[k] = new EnemyPlacement.Item();
 		}
-		Inspector(HQ.instance, "_missionDatabase", missions);
+		Wire(HQ.instance, "_missionDatabase", missions);
 	}
 
 	/// <summary>A battle's game object at the given stage, started: the battle scene's content past it is not built here.</summary>
@@ -287,13 +286,13 @@ public class MenuRuleTests : GameTest
 			db._minions.Add(new UIDatabase.Minion(MinionID.SteelKnight) { prefab = knight });
 		});
 		GameObject page = Child(null, "Training Confirm");
-		Widget<UILabel>(page, "Label - Description");
+		Child<UILabel>(page, "Label - Description");
 		foreach (string row in new[] { "1st", "2nd" })
 		{
-			Widget<UILabel>(page, "Label - " + row + " Stat Name");
-			Widget<UILabel>(page, "Label - " + row + " Prev Stat");
-			Widget<UISprite>(page, row + " Arrow");
-			Widget<UILabel>(page, "Label - " + row + " Next Stat");
+			Child<UILabel>(page, "Label - " + row + " Stat Name");
+			Child<UILabel>(page, "Label - " + row + " Prev Stat");
+			Child<UISprite>(page, row + " Arrow");
+			Child<UILabel>(page, "Label - " + row + " Next Stat");
 		}
 		UIPageMinionTrainingConfirm confirm = page.AddComponent<UIPageMinionTrainingConfirm>();
 		confirm.OnInit();
@@ -316,17 +315,17 @@ public class MenuRuleTests : GameTest
 		foreach (string side in new[] { "Left", "Right" })
 		{
 			GameObject dialog = Child(root, "Dialog - " + side);
-			Widget<UISprite>(Child(dialog, "Portrait"), "Sprite - Portrait");
-			Widget<UILabel>(Child(dialog, "Name"), "Label - Name");
-			Widget<UILabel>(Child(dialog, "Text"), "Label - Text").font = Child(null, "Font").AddComponent<UIFont>();
-			Widget<UILabel>(dialog, "Label - Skip");
+			Child<UISprite>(Child(dialog, "Portrait"), "Sprite - Portrait");
+			Child<UILabel>(Child(dialog, "Name"), "Label - Name");
+			Child<UILabel>(Child(dialog, "Text"), "Label - Text").font = Child(null, "Font").AddComponent<UIFont>();
+			Child<UILabel>(dialog, "Label - Skip");
 			dialog.AddComponent<UIDialog>();
 		}
 		UIDialogRoot dialogRoot = root.AddComponent<UIDialogRoot>();
 		dialogRoot._useTypewriterEffect = typewriter;
 		dialogRoot._conversation = Child(root, "Conversation");
-		dialogRoot._spriteBlackBg = Widget<UISprite>(root, "Black");
-		dialogRoot._spriteCutsceneBg = Widget<UISprite>(root, "Cutscene");
+		dialogRoot._spriteBlackBg = Child<UISprite>(root, "Black");
+		dialogRoot._spriteCutsceneBg = Child<UISprite>(root, "Cutscene");
 		root.active = true;
 		return dialogRoot;
 	}
@@ -339,26 +338,5 @@ public class MenuRuleTests : GameTest
 	static string DialogText(UIDialogRoot dialog, string side)
 	{
 		return Utilities.FindComponent<UILabel>(dialog.transform.FindChild("Dialog - " + side), "Label - Text").text;
-	}
-
-	// --- helpers: what a scene holds, named as the scripts look it up ---
-
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static T Widget<T>(GameObject parent, string name) where T : Component
-	{
-		return Child(parent, name).AddComponent<T>();
-	}
-
-	/// <summary>Sets an inspector field, as the scene file would before the script wakes.</summary>
-	static void Inspector(object script, string field, object value)
-	{
-		script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(script, value);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -84,7 +83,7 @@ public class NetworkJobTests : GameTest
 		UILabel typed = NicknamePage(root, out UIPageNick nick);
 		UIPageTerms terms = Child<UIPageTerms>(root, "Terms");
 		Child(terms.gameObject, "Button - OK");
-		Inspect(terms, "_nickUI", nick);
+		Wire(terms, "_nickUI", nick);
 		root.active = true;
 
 		terms.SendMessage("OnActivate", true);
@@ -195,7 +194,7 @@ public class NetworkJobTests : GameTest
 		Child(hq.gameObject, "Button - Next Mission");
 		UIButtonGift button = Child<UIButtonGift>(root, "Button - Gift");
 		UISprite badge = Child<UISprite>(button.gameObject, "Gift Box On");
-		Inspect(button, "_giftBoxOn", badge);
+		Wire(button, "_giftBoxOn", badge);
 		root.active = true;
 		Host.Frame();
 		Assert.True(badge.gameObject.active);
@@ -246,7 +245,7 @@ public class NetworkJobTests : GameTest
 		UICheckbox totalTab = Child<UICheckbox>(page.gameObject, "Tab - Total");
 		totalTab.eventReceiver = page.gameObject;
 		totalTab.functionName = "OnActivateTotal";
-		Inspect(page, "_default", totalTab);
+		Wire(page, "_default", totalTab);
 		root.active = true;
 		page.Show(UIPageRoot.ActivateOption.ShowOnly);
 		Until(() => Cell(total, 1, "Label - Name") != string.Empty);
@@ -510,7 +509,7 @@ public class NetworkJobTests : GameTest
 		s.Input = Child<UIInput>(box, "02 - NickInput");
 		s.NotExist = Child<UILabel>(box, "Notexist-Label");
 		s.SearchBox = box.AddComponent<UISearch>();
-		Inspect(s.SearchBox, "searchcategory", s.Search);
+		Wire(s.SearchBox, "searchcategory", s.Search);
 		box.active = true;
 
 		GameObject allies = Root("Allies");
@@ -533,8 +532,8 @@ public class NetworkJobTests : GameTest
 	static UIPageFriendCategory Tab(GameObject root, string name, FriendsType type, GameObject template)
 	{
 		UIPageFriendCategory tab = Child<UIPageFriendCategory>(root, name);
-		Inspect(tab, "_FriendType", type);
-		Inspect(tab, "_template", template);
+		Wire(tab, "_FriendType", type);
+		Wire(tab, "_template", template);
 		Child<UIGrid>(tab.gameObject, "Grid");
 		return tab;
 	}
@@ -645,10 +644,10 @@ public class NetworkJobTests : GameTest
 	{
 		nick = Child<UIPageNick>(root, "Nickname");
 		UILabel typed = Child<UILabel>(nick.gameObject, "Label - Typed");
-		Inspect(nick, "label", typed);
+		Wire(nick, "label", typed);
 		nick.small_Char = Child(nick.gameObject, "Keys - Small");
 		nick.big_Char = Child(nick.gameObject, "Keys - Big");
-		Inspect(nick, "_noticePage", GameObject.Find("StartNotice").GetComponent<UIPageStartNotice>());
+		Wire(nick, "_noticePage", GameObject.Find("StartNotice").GetComponent<UIPageStartNotice>());
 		return typed;
 	}
 
@@ -707,18 +706,6 @@ public class NetworkJobTests : GameTest
 		return go.AddComponent<T>();
 	}
 
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static T Child<T>(GameObject parent, string name) where T : Component
-	{
-		return Child(parent, name).AddComponent<T>();
-	}
-
 	/// <summary>An inactive page root whose first (default) page is blank; activate it once its pages are set.</summary>
 	static GameObject Root(string name)
 	{
@@ -727,18 +714,5 @@ public class NetworkJobTests : GameTest
 		root.AddComponent<UIPageRoot>();
 		Child<UIPage>(root, "Blank");
 		return root;
-	}
-
-	/// <summary>Sets a serialized field as the scene's inspector would, private ones included.</summary>
-	static void Inspect(object target, string field, object value)
-	{
-		Type type = target.GetType();
-		FieldInfo info = null;
-		while (info == null && type != null)
-		{
-			info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			type = type.BaseType;
-		}
-		info.SetValue(target, value);
 	}
 }

@@ -1,6 +1,5 @@
 // The settings and system jobs (M37-M40), through the setup, exit and tip pages as the menu scene holds them.
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -202,7 +201,7 @@ public class SettingsJobTests : GameTest
 		UIPageTip.Page[] tips = new UIPageTip.Page[3];
 		for (int i = 0; i < tips.Length; i++)
 			tips[i] = new UIPageTip.Page { spriteName = "tip_" + i, key = "Tip_Desc_" + i };
-		typeof(UIPageTip).GetField("_pages", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tip, tips);
+		Wire(tip, "_pages", tips);
 		link = Child<Transform>(tip.HomPageSlot, "Button - Global Page").gameObject;
 		link.active = false;
 		UIButtonURLpage_forGlobal button = link.AddComponent<UIButtonURLpage_forGlobal>();
@@ -215,13 +214,6 @@ public class SettingsJobTests : GameTest
 	static string[] TipShown(GameObject tips)
 	{
 		return new[] { Utilities.FindComponent<UISprite>(tips.transform, "Tip Image").spriteName, Utilities.FindComponent<UILabel>(tips.transform, "Label - Desc").text };
-	}
-
-	static T Child<T>(GameObject parent, string name) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
 	}
 
 	/// <summary>The page in front: pages are hidden far back, popups stack nearer.</summary>
