@@ -22,6 +22,8 @@ static class Start
 			Register("UI Main", Scenes.MainMenu);
 			Register("UI Loading", Scenes.Loading);
 			Application.LoadLevel("Boot");
+			Host.Frame();
+			Debug.Log("Start: build config '" + CustomBuild.instance.buildConfigName + "', game server " + CustomBuild.instance.webServerAddressPrefix);
 			int frames = Host.RunUntilQuit(MaxFrames);
 			Debug.Log("Start: ran " + frames + " frames in scene '" + Application.loadedLevelName + "'");
 		}

@@ -172,7 +172,7 @@ namespace GameServer
 								status = 200;
 							}
 							if (Log != null)
-								Log("GameServer: " + Str(root, "req") + " -> " + (reply ?? "400 Bad Request"));
+								Log("GameServer: " + param + " -> " + (reply ?? "400 Bad Request"));
 						}
 					}
 				}
