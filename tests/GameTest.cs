@@ -39,6 +39,15 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
+	/// <summary>A prefab: an inactive object carrying the game's script, kept across scene loads (an asset, not a scene object).</summary>
+	internal static T Prefab<T>(string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.active = false;
+		UnityEngine.Object.DontDestroyOnLoad(go);
+		return go.AddComponent<T>();
+	}
+
 	/// <summary>A new object of the given name under the parent (a root object when the parent is null).</summary>
 	internal static GameObject Child(GameObject parent, string name)
 	{

@@ -698,14 +698,6 @@ public class NetworkJobTests : GameTest
 		return hero;
 	}
 
-	static T Prefab<T>(string name) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		go.active = false;
-		UnityEngine.Object.DontDestroyOnLoad(go);
-		return go.AddComponent<T>();
-	}
-
 	/// <summary>An inactive page root whose first (default) page is blank; activate it once its pages are set.</summary>
 	static GameObject Root(string name)
 	{
