@@ -25,7 +25,11 @@ static class Start
 			Host.Frame();
 			Debug.Log("Start: build config '" + CustomBuild.instance.buildConfigName + "', game server " + CustomBuild.instance.webServerAddressPrefix);
 			int frames = Host.RunUntilQuit(MaxFrames);
-			Debug.Log("Start: ran " + frames + " frames in scene '" + Application.loadedLevelName + "'");
+			string shown = "";
+			foreach (UIPage page in UnityEngine.Object.FindObjectsOfType(typeof(UIPage)))
+				if (page.transform.localPosition == Vector3.zero)
+					shown += " '" + page.name + "'";
+			Debug.Log("Start: ran " + frames + " frames in scene '" + Application.loadedLevelName + "', pages in front:" + shown);
 		}
 		return 0;
 	}

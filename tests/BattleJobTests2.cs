@@ -95,7 +95,7 @@ public class BattleJobTests2 : BattleTest
 		foreach (string part in new string[] { "Icon - Box", "Icon - Reward" })
 			Part<UISprite>(box, part);
 		Part<UILabel>(box, "Label - Amount");
-		Wire(boxes, "_template", box.AddComponent<UITreasureBox>());
+		Scenes.Wire(boxes, "_template", box.AddComponent<UITreasureBox>());
 		reward.AddComponent<RewardDialog>().manager = manager;
 		reward.active = true;
 		// The network client the boot scene left (the reward log and ranking requests go through it).
@@ -369,29 +369,10 @@ public class BattleJobTests2 : BattleTest
 		{
 			foreach (ItemID item in new ItemID[] { ItemID.HealthPotion, ItemID.ManaPotion })
 				database._items.Add(new UIDatabase.Item(item));
-			// The heroes and clans the first run's challenge set is drawn from.
-			foreach (HeroID id in new HeroID[] { HeroID.Pele, HeroID.DragonKnight, HeroID.Sirena, HeroID.ForestArcher, HeroID.Atlas,
-				HeroID.Griffin, HeroID.Dahlia, HeroID.OgreChamp, HeroID.Vagabond, HeroID.DrTerror })
-			{
-				UIDatabase.Hero hero = new UIDatabase.Hero(id);
-				hero.state = database._heroes.Count < 5 ? UIDatabase.Hero.State.Playable : UIDatabase.Hero.State.Enemy;
-				hero.prefab = Asset("hero/" + id).AddComponent<ClChamp>();
-				database._heroes.Add(hero);
-			}
-			foreach (BuildingID id in new BuildingID[] { BuildingID.EternianCastle, BuildingID.OgreCamp })
-			{
-				UIDatabase.Building building = new UIDatabase.Building(id);
-				building.prefab = Asset("building/" + id).AddComponent<ClNexus>();
-				database._buildings.Add(building);
-			}
-			foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer })
-			{
-				UIDatabase.Minion minion = new UIDatabase.Minion(id);
-				minion.prefab = Asset("minion/" + id).AddComponent<ClMinion>();
-				database._minions.Add(minion);
-			}
-			for (int i = 0; i < UIChallengeDatabase.MAX_CHALLENGE; i++)
-				database._clans.Add(new UIDatabase.Clan((ClanID)i));
+			Scenes.Tables(database);
+			UIDatabase.Building camp = new UIDatabase.Building(BuildingID.OgreCamp);
+			camp.prefab = Asset("building/" + camp.ID).AddComponent<ClNexus>();
+			database._buildings.Add(camp);
 		});
 		// The enemy placement's hero, with its authored (empty) item slots.
 		mission.placement.camps[0].hero.ID = HeroID.Dahlia;
@@ -400,12 +381,12 @@ public class BattleJobTests2 : BattleTest
 		HQ hq = HQ.instance;
 		UIMissionDatabase missions = hq.gameObject.AddComponent<UIMissionDatabase>();
 		missions.missionInfos[0] = mission;
-		Wire(hq, "_missionDatabase", missions);
+		Scenes.Wire(hq, "_missionDatabase", missions);
 		// The music table: the win and lose tunes.
 		CelBgSoundDB music = hq.gameObject.AddComponent<CelBgSoundDB>();
 		foreach (string tune in new string[] { "victory", "defeat" })
 			music.listAudioClip.Add((AudioClip)Resources.Load("Sound/BGM/" + tune, typeof(AudioClip)));
-		Wire(hq, "_celBgSoundDB", music);
+		Scenes.Wire(hq, "_celBgSoundDB", music);
 		hq.SelectMissionIndex(0, 0);
 		hq.playerData.placement.SetHero(Placement.CampType.HQ, hq.playerData.AddHeroData(HeroID.Pele));
 	}

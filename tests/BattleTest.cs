@@ -140,7 +140,7 @@ public abstract class BattleTest : GameTest
 		for (int i = 0; i < 3; i++)
 			camp.minions.Add(new EnemyPlacement.Minion { ID = MinionID.Ogre });
 		missions.missionInfos[0] = mission;
-		Wire(hq, "_missionDatabase", missions);
+		Scenes.Wire(hq, "_missionDatabase", missions);
 		hq.missionIndex = 0;
 
 		Mission(stageID, () => { });

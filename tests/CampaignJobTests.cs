@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The campaign and mode tables HQ keeps beside UIDatabase (missions, challenges), and the loading scene's layout.
+/// The campaign and mode tables HQ keeps beside UIDatabase (missions, challenges).
 /// </summary>
 static class CampaignScene
 {
@@ -39,50 +39,8 @@ static class CampaignScene
 			challenges.missionInfos[i] = new ChallengeMissionInfo();
 			challenges.missionInfos[i].scene = "Challenge " + (i + 1);
 		}
-		GameTest.Wire(hq, "_missionDatabase", missions);
-		GameTest.Wire(hq, "_challengeDatabase", challenges);
-	}
-
-	/// <summary>The "UI Loading" scene: the three matchup layouts UILoading fills, its progress bar and label.</summary>
-	public static void Loading()
-	{
-		GameObject root = new GameObject("_UI Loading");
-		root.active = false;
-		GameObject layout = GameTest.Child(root, "Default");
-		MetaScene.Widget<UISprite>(layout, "VS");
-		foreach (string side in new string[] { "Player", "Enemy" })
-		{
-			GameObject sideObject = GameTest.Child(layout, side);
-			Camp(GameTest.Child(sideObject, "HQ"), 6, false);
-			Camp(GameTest.Child(sideObject, "Camp"), 6, false);
-		}
-		Camp(GameTest.Child(root, "Treasure Hunt"), 3, false);
-		MetaScene.Widget<UISprite>(Utilities.Find(root.transform, "Treasure Hunt").gameObject, "VS");
-		layout = GameTest.Child(root, "PvP");
-		MetaScene.Widget<UISprite>(layout, "VS");
-		Camp(GameTest.Child(GameTest.Child(layout, "Player"), "HQ"), 6, true);
-		Camp(GameTest.Child(GameTest.Child(layout, "Enemy"), "HQ"), 6, true);
-		MetaScene.Widget<UISlider>(root, "Progress Bar");
-		MetaScene.Widget<UILabel>(root, "Label - Percent");
-		root.AddComponent<UILoading>();
-		root.active = true;
-	}
-
-	static void Camp(GameObject camp, int minions, bool pvp)
-	{
-		MetaScene.Widget<UISprite>(camp, "Hero");
-		MetaScene.Widget<UISprite>(camp, "Frame");
-		for (int i = 1; i <= minions; i++)
-			MetaScene.Widget<UISprite>(camp, "Minion " + i);
-		if (!pvp)
-			return;
-		for (int i = 1; i <= 6; i++)
-		{
-			MetaScene.Widget<UISprite>(camp, "Item " + i);
-			MetaScene.Widget<UISprite>(camp, "Enchantment " + i);
-		}
-		MetaScene.Widget<UISprite>(camp, "Miracel 1");
-		MetaScene.Widget<UISprite>(camp, "Miracel 2");
+		Scenes.Wire(hq, "_missionDatabase", missions);
+		Scenes.Wire(hq, "_challengeDatabase", challenges);
 	}
 
 	/// <summary>Named children each holding the named labels (a stats block's rows).</summary>
@@ -124,9 +82,9 @@ sealed class CampaignPages
 			MetaScene.Widget<UISprite>(camp, "Hero Illustration");
 			MetaScene.Widget<UIInventory>(camp, "Hero Inventory");
 			GameTest.Child(camp, "Minions");
-			GameTest.Wire(camp.AddComponent<UIButtonPlacementCamp>(), "_camp", button == "Button - HQ" ? Placement.CampType.HQ : Placement.CampType.Camp);
+			Scenes.Wire(camp.AddComponent<UIButtonPlacementCamp>(), "_camp", button == "Button - HQ" ? Placement.CampType.HQ : Placement.CampType.Camp);
 		}
-		GameTest.Wire(placement, "_warningPage", warning);
+		Scenes.Wire(placement, "_warningPage", warning);
 
 		campaign = MetaScene.Page<UIPageCampaign>(root, "Campaign");
 		GameObject information = GameTest.Child(campaign.gameObject, "Information");
@@ -154,9 +112,9 @@ sealed class CampaignPages
 			GameTest.Child(mission, "Marker");
 			mission.AddComponent<UIMission>();
 		}
-		GameTest.Wire(campaign, "_campaignStartConfirmPage", startConfirm);
-		GameTest.Wire(campaign, "_placementPage", placement);
-		GameTest.Wire(campaign, "_warningPage", warning);
+		Scenes.Wire(campaign, "_campaignStartConfirmPage", startConfirm);
+		Scenes.Wire(campaign, "_placementPage", placement);
+		Scenes.Wire(campaign, "_warningPage", warning);
 		MetaScene.Open(root);
 	}
 
@@ -210,7 +168,7 @@ sealed class NewCampaignPages
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Melee");
 		MetaScene.Widget<UISprite>(clanTemplate.gameObject, "Illustration - Range");
 		clanTemplate._clanSelectPage = clanSelect;
-		GameTest.Wire(clans, "_template", clanTemplate);
+		Scenes.Wire(clans, "_template", clanTemplate);
 		// The hero list and the hero popup.
 		heroInfo = MetaScene.Page<UIPageCampaignHeroInformation>(root, "Campaign Hero Information", "Label - Name", "Label - Desc");
 		MetaScene.Widget<UISprite>(heroInfo.gameObject, "Illustration");
@@ -227,7 +185,7 @@ sealed class NewCampaignPages
 		clanSelect._pageCampaignHeroes = heroes;
 		// The strategy choice and the intro.
 		intro = MetaScene.Page<UIPageIntro>(root, "Intro");
-		GameTest.Wire(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
+		Scenes.Wire(intro, "_cutScene", MetaScene.Widget<UICutScene>(intro.gameObject, "Cut Scene"));
 		strategyPage = MetaScene.Page<UIPageCampaignStrategy>(root, "Campaign Strategy");
 		GameObject desc = GameTest.Child(strategyPage.gameObject, "Description");
 		MetaScene.Widget<UISprite>(desc, "Icon");
@@ -235,7 +193,7 @@ sealed class NewCampaignPages
 			MetaScene.Widget<UILabel>(desc, label);
 		bootCamp = MetaScene.Page<UICampaignStrategy>(strategyPage.gameObject, "Strategy - BootCamp");
 		bootCamp._strategyID = StrategyID.BootCamp;
-		GameTest.Wire(strategyPage, "_introPage", intro);
+		Scenes.Wire(strategyPage, "_introPage", intro);
 		MetaScene.Open(root);
 
 		// The title menu's campaign buttons.
@@ -246,7 +204,7 @@ sealed class NewCampaignPages
 		title = menu.AddComponent<UITitleCampaign>();
 		foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "_confirmNewCampaignPage", confirmNew },
 			{ "_newCampaignStartPage", clans }, { "_notContinueTran", GameTest.Child(menu, "Not Continue").transform }, { "_ContinueTran", GameTest.Child(menu, "Continue").transform } })
-			GameTest.Wire(title, field.Key, field.Value);
+			Scenes.Wire(title, field.Key, field.Value);
 		menu.active = true;
 		Host.Frame();
 	}
@@ -304,8 +262,8 @@ sealed class QuickMatchPages
 		GameObject menu = new GameObject("Buttons 04 - Multiplay");
 		menu.active = false;
 		title = menu.AddComponent<UITitleMultiplay>();
-		GameTest.Wire(title, "_QuickMatchPage", quickMatch);
-		GameTest.Wire(title, "_ProfilePage", arena);
+		Scenes.Wire(title, "_QuickMatchPage", quickMatch);
+		Scenes.Wire(title, "_ProfilePage", arena);
 		menu.active = true;
 	}
 }
@@ -328,8 +286,8 @@ sealed class RaidPages
 		raid = MetaScene.Page<UIPageRaid>(root, "Raid - Default");
 		treasureHunt = MetaScene.Page<UIButtonRaid>(GameTest.Child(raid.gameObject, "Buttons"), "Raid 07", "Label");
 		MetaScene.Widget<UISprite>(treasureHunt.gameObject, "Background").spriteName = "raid_treasure";
-		GameTest.Wire(treasureHunt, "_missionIndex", 7);
-		GameTest.Wire(treasureHunt, "_raidPage", raid);
+		Scenes.Wire(treasureHunt, "_missionIndex", 7);
+		Scenes.Wire(treasureHunt, "_raidPage", raid);
 		placement = MetaScene.Page<UIPageRaidPlacement>(root, "Raid Placement", "Label - Name", "Label - Raid Map", "Label - Desc");
 		portrait = MetaScene.Widget<UISprite>(placement.gameObject, "Portrait");
 		start = GameTest.Child(placement.gameObject, "Button - Start");
@@ -351,9 +309,9 @@ sealed class RaidPages
 		heroGrid = MetaScene.Widget<UIGrid>(heroes.gameObject, "Grid");
 		UIPlacementHero heroTemplate = MetaScene.Template<UIPlacementHero>("Placement Hero", "Label - Slot");
 		MetaScene.Widget<UIInventory>(heroTemplate.gameObject, "Inventory");
-		GameTest.Wire(heroes, "_template", heroTemplate);
-		GameTest.Wire(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
-		GameTest.Wire(raid, "_placementPage", placement);
+		Scenes.Wire(heroes, "_template", heroTemplate);
+		Scenes.Wire(heroButton.AddComponent<UIButtonPlacementHero>(), "_heroesPage", heroes);
+		Scenes.Wire(raid, "_placementPage", placement);
 		MetaScene.Open(root);
 	}
 }
@@ -398,14 +356,14 @@ sealed class ChallengePages
 			MetaScene.Widget<UISprite>(marker, "Background");
 			cleared[i] = MetaScene.Widget<UISprite>(marker, "Complete");
 			GameTest.Child(marker, "Marker");
-			GameTest.Wire(marker.AddComponent<UIChallengeMarker>(), "_index", i);
+			Scenes.Wire(marker.AddComponent<UIChallengeMarker>(), "_index", i);
 		}
 		start = GameTest.Child(page.gameObject, "Button - Start");
 		giveUp = GameTest.Child(page.gameObject, "Button - Give Up");
 		time = MetaScene.Widget<UILabel>(page.gameObject, "Label - Time");
-		GameTest.Wire(page, "_time", time);
-		GameTest.Wire(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
-		GameTest.Wire(page, "_confirmPage", confirm);
+		Scenes.Wire(page, "_time", time);
+		Scenes.Wire(page, "_time_label", MetaScene.Widget<UILabel>(page.gameObject, "Label - Time Title"));
+		Scenes.Wire(page, "_confirmPage", confirm);
 		MetaScene.Open(root);
 	}
 }
@@ -438,17 +396,17 @@ sealed class MainScene
 		UICutScene.SceneEvent wait = new UICutScene.SceneEvent();
 		wait.timeSec = 1f;
 		cutScene.events.Add(wait);
-		GameTest.Wire(ending, "_cutScene", cutScene);
-		GameTest.Wire(ending, "_mainPage", dummy);
+		Scenes.Wire(ending, "_cutScene", cutScene);
+		Scenes.Wire(ending, "_mainPage", dummy);
 		credit = MetaScene.Page<UIPageCredit>(pages, "Credit");
 		GameObject scroll = GameTest.Child(credit.gameObject, "Scroll");
 		backgrounds = new UISprite[] { MetaScene.Widget<UISprite>(credit.gameObject, "Background 1"), MetaScene.Widget<UISprite>(credit.gameObject, "Background 2") };
-		GameTest.Wire(credit, "_sprites", backgrounds);
-		GameTest.Wire(credit, "_root", scroll.transform);
-		GameTest.Wire(credit, "_begin", GameTest.Child(credit.gameObject, "Begin").transform);
+		Scenes.Wire(credit, "_sprites", backgrounds);
+		Scenes.Wire(credit, "_root", scroll.transform);
+		Scenes.Wire(credit, "_begin", GameTest.Child(credit.gameObject, "Begin").transform);
 		GameObject end = GameTest.Child(credit.gameObject, "End");
 		end.transform.localPosition = new Vector3(0f, -2000f, 0f);
-		GameTest.Wire(credit, "_end", end.transform);
+		Scenes.Wire(credit, "_end", end.transform);
 		MetaScene.Open(pages);
 		new GameObject("_HQ").AddComponent<HQ>();
 	}
@@ -531,7 +489,7 @@ public class CampaignJobTests : GameTest
 	public void M25_DeployAndLaunch()
 	{
 		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
-		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("UI Loading", Scenes.Loading);
 		HQ hq = HQ.instance;
 		hq.campaignCompensationClanID = ClanID.Eternian;
 		hq.campaignCompensationHeroID = HeroID.Atlas;
@@ -568,7 +526,7 @@ public class CampaignJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
 		bool missionBuilt = false;
-		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("UI Loading", Scenes.Loading);
 		Host.RegisterScene("Stage 3", () => missionBuilt = true);
 		HQ hq = HQ.instance;
 		hq.campaignCompensationClanID = ClanID.Eternian;
@@ -699,7 +657,7 @@ public class CampaignJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
 		bool missionBuilt = false;
-		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("UI Loading", Scenes.Loading);
 		Host.RegisterScene("Stage 7", () => missionBuilt = true);
 		HQ hq = HQ.instance;
 		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
@@ -737,7 +695,7 @@ public class CampaignJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
 		bool missionBuilt = false;
-		Host.RegisterScene("UI Loading", CampaignScene.Loading);
+		Host.RegisterScene("UI Loading", Scenes.Loading);
 		Host.RegisterScene("Challenge 1", () => missionBuilt = true);
 		HQ hq = HQ.instance;
 		PlayerData collection = hq.collectionPlayerData;

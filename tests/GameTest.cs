@@ -2,7 +2,6 @@
 // and a temporary PlayerPrefs folder for each test, and the game-server stand-in for the network tests.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -39,15 +38,6 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
-	/// <summary>A prefab: an inactive object carrying the game's script, kept across scene loads (an asset, not a scene object).</summary>
-	internal static T Prefab<T>(string name) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		go.active = false;
-		UnityEngine.Object.DontDestroyOnLoad(go);
-		return go.AddComponent<T>();
-	}
-
 	/// <summary>A new object of the given name under the parent (a root object when the parent is null).</summary>
 	internal static GameObject Child(GameObject parent, string name)
 	{
@@ -61,16 +51,5 @@ public abstract class GameTest : IDisposable
 	{
 		GameObject go = Child(parent, name);
 		return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
-	}
-
-	/// <summary>Sets an inspector field as the scene file would: public or private, declared by the class or a base.</summary>
-	internal static void Wire(object target, string field, object value)
-	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (f != null) { f.SetValue(target, value); return; }
-		}
-		throw new ArgumentException(field);
 	}
 }

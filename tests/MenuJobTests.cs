@@ -61,47 +61,6 @@ public class MenuJobTests : GameTest
 		}
 	}
 
-	/// <summary>A prefab: an inactive object carrying the game's script, as an asset is.</summary>
-	static T Prefab<T>(string name) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		go.active = false;
-		return go.AddComponent<T>();
-	}
-
-	static readonly HeroID[] PlayableHeroes = { HeroID.DragonKnight, HeroID.Sirena, HeroID.ForestArcher, HeroID.Atlas, HeroID.Pele };
-	static readonly HeroID[] EnemyHeroes = { HeroID.Griffin, HeroID.Dahlia, HeroID.OgreChamp, HeroID.Vagabond, HeroID.DrTerror };
-
-	/// <summary>The UIDatabase tables the boot reads: heroes and clans with prefabs, enough for the challenge set.</summary>
-	static void Tables(UIDatabase db)
-	{
-		foreach (HeroID id in PlayableHeroes)
-		{
-			UIDatabase.Hero hero = new UIDatabase.Hero(id);
-			hero.state = UIDatabase.Hero.State.Playable;
-			hero.prefab = Prefab<ClChamp>(id.ToString());
-			hero.prefab.HPMax = 500 + (int)id;
-			db._heroes.Add(hero);
-		}
-		foreach (HeroID id in EnemyHeroes)
-		{
-			UIDatabase.Hero hero = new UIDatabase.Hero(id);
-			hero.prefab = Prefab<ClChamp>(id.ToString());
-			db._heroes.Add(hero);
-		}
-		UIDatabase.Building castle = new UIDatabase.Building(BuildingID.EternianCastle);
-		castle.prefab = Prefab<ClNexus>("EternianCastle");
-		db._buildings.Add(castle);
-		foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer })
-		{
-			UIDatabase.Minion minion = new UIDatabase.Minion(id);
-			minion.prefab = Prefab<ClMinion>(id.ToString());
-			db._minions.Add(minion);
-		}
-		for (int i = 0; i < UIChallengeDatabase.MAX_CHALLENGE; i++)
-			db._clans.Add(new UIDatabase.Clan((ClanID)i));
-	}
-
 	static UIDatabase.Item Item(ItemID id, Currency currency, int price, int charge = 1)
 	{
 		UIDatabase.Item item = new UIDatabase.Item(id);
@@ -173,11 +132,11 @@ public class MenuJobTests : GameTest
 		s.saleButton = Child(d, "Button - Sale");
 		s.inventory = InventoryView<UIStoreInventorySlot>(shop, "Inventory", StoreSlotParts);
 		s.desc = d.AddComponent<UIStoreDescription>();
-		Wire(s.desc, "_warningPage", s.warning);
-		Wire(s.desc, "_buySuccessPage", s.success);
-		Wire(s.desc, "_buyConfirmPage", s.confirm);
-		Wire(s.desc, "_inputEditor", s.editor);
-		Wire(s.desc, "_inventory", s.inventory);
+		Scenes.Wire(s.desc, "_warningPage", s.warning);
+		Scenes.Wire(s.desc, "_buySuccessPage", s.success);
+		Scenes.Wire(s.desc, "_buyConfirmPage", s.confirm);
+		Scenes.Wire(s.desc, "_inputEditor", s.editor);
+		Scenes.Wire(s.desc, "_inventory", s.inventory);
 		s.confirm._storeDesc = s.desc;
 		pages.active = true;
 		s.inventory.inventory = HQ.instance.playerData.inventory;   // as the shop page does when it opens
@@ -213,7 +172,7 @@ public class MenuJobTests : GameTest
 	static void ClickStoreItem(Store store, UIDatabase.Item item)
 	{
 		UIStoreItem button = Add<UIStoreItem>(null, "Store Item " + item.ID);
-		Wire(button, "_storeDescription", store.desc);
+		Scenes.Wire(button, "_storeDescription", store.desc);
 		button.Init(item, 0);
 		button.SendMessage("OnClick");
 	}
@@ -226,7 +185,7 @@ public class MenuJobTests : GameTest
 		T template = Slot<T>(go, "Slot Template");
 		if (extra != null) extra(template);
 		UIInventory view = go.AddComponent<UIInventory>();
-		Wire(view, "_template", template);
+		Scenes.Wire(view, "_template", template);
 		return view;
 	}
 
@@ -296,7 +255,7 @@ public class MenuJobTests : GameTest
 		Stats(h.equip.gameObject);
 		InventoryView<UIInventorySlot>(h.equip.gameObject, "Hero Inventory", slot => slot.gameObject.AddComponent<SphereCollider>());
 		InventoryView<UIInventorySlot>(h.equip.gameObject, "Inventory", slot => slot.gameObject.AddComponent<SphereCollider>());
-		Wire(h.equip, "_Dismiss_Button", Add<UIButtonPressedButton>(h.equip.gameObject, "Button - Dismiss"));
+		Scenes.Wire(h.equip, "_Dismiss_Button", Add<UIButtonPressedButton>(h.equip.gameObject, "Button - Dismiss"));
 		h.equip._heroInformationsPage = h.info;
 		h.equip._heroPage = h.list;
 
@@ -307,9 +266,9 @@ public class MenuJobTests : GameTest
 		Child(card, "Button - Equipments");
 		InventoryView<UIInventorySlot>(card, "Inventory");
 		UIHero hero = card.AddComponent<UIHero>();
-		Wire(hero, "_heroInformationsPage", h.info);
-		Wire(hero, "_heroEquipmentsPage", h.equip);
-		Wire(h.list, "_template", hero);
+		Scenes.Wire(hero, "_heroInformationsPage", h.info);
+		Scenes.Wire(hero, "_heroEquipmentsPage", h.equip);
+		Scenes.Wire(h.list, "_template", hero);
 		pages.active = true;
 		return h;
 	}
@@ -341,7 +300,7 @@ public class MenuJobTests : GameTest
 		PlayerPrefs.SetInt("CEC CELKey", 1000);
 		PlayerPrefs.SetInt("CEC CELVerify", 1500);     // not key + CEL: the stored currency was edited
 
-		Boot(CustomBuild.BuildConfigType.SK_Light, Tables);
+		Boot(CustomBuild.BuildConfigType.SK_Light);
 		HQ hq = HQ.instance;
 
 		Assert.Equal("SK_Light", CustomBuild.instance.buildConfigName);
@@ -358,7 +317,7 @@ public class MenuJobTests : GameTest
 		// First run: a challenge set drawn from the tables, player heroes on even slots, enemies on odd.
 		Assert.Equal(UIChallengeDatabase.MAX_CHALLENGE, hq.challengeInfo.challengeDatas.Count);
 		for (int i = 0; i < UIChallengeDatabase.MAX_CHALLENGE; i++)
-			Assert.Contains(hq.challengeInfo.challengeDatas[i].heroID, i % 2 == 0 ? PlayableHeroes : EnemyHeroes);
+			Assert.Contains(hq.challengeInfo.challengeDatas[i].heroID, hq.database.GetHeroIDs(i % 2 == 0 ? UIDatabase.Hero.State.Playable : UIDatabase.Hero.State.Enemy));
 		Assert.Equal(MinionID.Archer, hq.challengeInfo.challengeDatas[3].minionIDs[5]);
 
 		// The screen size is cached by an Invoke three seconds after waking.
@@ -372,7 +331,7 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M8_SaveLoadIntegrityCheckReset()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		HQ hq = HQ.instance;
 		PlayerData saved = hq.collectionPlayerData;
 		saved.gold = 1234;
@@ -391,7 +350,7 @@ public class MenuJobTests : GameTest
 
 		// A restart loads it all back through HQ.Load.
 		Host.ResetWorld();
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		hq = HQ.instance;
 		PlayerData loaded = hq.collectionPlayerData;
 		Assert.Equal(300, hq.CEL);
@@ -436,7 +395,7 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M6_MainMenuAndPageNavigation()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		HQ hq = HQ.instance;
 		hq.nickname = "Menu";
 		DateTime start = DateTime.Now.Date.AddDays(-30);
@@ -465,9 +424,9 @@ public class MenuJobTests : GameTest
 		foreach (string name in new string[] { "Main Menu Camera", "Buttons 01 - Campaign", "Buttons 02 - Main", "Buttons 03 - Collection", "Buttons 04 - Multiplay" })
 			Child(menu, name);
 		UIMain main = menu.AddComponent<UIMain>();
-		Wire(main, "_warning", warning);
-		Wire(main, "_device_iphone", iphone);
-		Wire(main, "_uipagesetupnotic", notice);
+		Scenes.Wire(main, "_warning", warning);
+		Scenes.Wire(main, "_device_iphone", iphone);
+		Scenes.Wire(main, "_uipagesetupnotic", notice);
 		menu.active = true;
 
 		// The expired trial shows its warning with no way to close it.
@@ -506,14 +465,14 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void LogoPageShowsItsNextPageWhenItsFadeCompletes()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables, false);
+		Boot(CustomBuild.BuildConfigType.Default, splash: false);
 		GameObject pages = Child(null, "Splash");
 		pages.active = false;
 		pages.AddComponent<UIPageRoot>();
 		UIPageLogo logo = Add<UIPageLogo>(pages, "Company");
 		UISprite art = Add<UISprite>(Child(logo.gameObject, "Child"), "Logo");
 		UIPage next = Add<UIPage>(pages, "Next");
-		Wire(logo, "_nextPage", next);
+		Scenes.Wire(logo, "_nextPage", next);
 		pages.active = true;
 
 		Host.Step(15);                                   // half-way through the one-second fade in
@@ -531,7 +490,7 @@ public class MenuJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, db =>
 		{
-			Tables(db);
+			Scenes.Tables(db);
 			db._items.Add(Item(ItemID.Sword, Currency.Gold, 300));
 			db._items.Add(Item(ItemID.Gold_Pack_1, Currency.CEL, 50, 1000));
 		});
@@ -576,7 +535,7 @@ public class MenuJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, db =>
 		{
-			Tables(db);
+			Scenes.Tables(db);
 			db._items.Add(Item(ItemID.Griffin, Currency.Gold, 800));
 			db._items.Add(Item(ItemID.DragonKnight, Currency.CEL, 40));
 		});
@@ -611,7 +570,7 @@ public class MenuJobTests : GameTest
 		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", _server.Server.Prefix);
 		Boot(CustomBuild.BuildConfigType.SK_Light, db =>
 		{
-			Tables(db);
+			Scenes.Tables(db);
 			UIDatabase.Item pack = Item(ItemID.CEL_Pack_1, Currency.Cash, 1000, 100);
 			pack.buyPrices[0].PID.AddRange(new string[] { "", "sk.cel.100" });   // indexed by StoreID
 			db._items.Add(pack);
@@ -636,7 +595,7 @@ public class MenuJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, db =>
 		{
-			Tables(db);
+			Scenes.Tables(db);
 			UIDatabase.Item sword = Item(ItemID.Sword, Currency.Gold, 300);
 			sword.sellPrice = new int[] { 100, 200, 300, 400 };
 			db._items.Add(sword);
@@ -711,11 +670,12 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M13_HeroesDetailsAndSkills()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		HQ hq = HQ.instance;
 		hq.collectionPlayerData.AddHeroData(HeroID.DragonKnight);
 		hq.collectionPlayerData.AddHeroData(HeroID.Sirena);
-		hq.collectionPlayerData.AddHeroData(HeroID.Frosty);        // owned, but its table entry has no prefab
+		hq.collectionPlayerData.AddHeroData(HeroID.Frosty);        // owned, but not in the tables (no prefab)
+		hq.database.GetHero(HeroID.Sirena).prefab.HPMax = 534;
 		HeroPages h = BuildHeroPages();
 
 		h.root.ShowPage("Heroes", UIPageRoot.ActivateOption.ShowOnly);
@@ -750,7 +710,7 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M14_EquipHeroItems()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		HQ hq = HQ.instance;
 		hq.database.GetHero(HeroID.DragonKnight).prefab.AD = 50;
 		PlayerData player = hq.collectionPlayerData;
@@ -812,7 +772,7 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void M15_Inventory()
 	{
-		Boot(CustomBuild.BuildConfigType.Default, Tables);
+		Boot(CustomBuild.BuildConfigType.Default);
 		PlayerData player = HQ.instance.collectionPlayerData;
 		player.inventory.AddItem(new ItemData(ItemID.Sword));
 		ItemData potions = new ItemData(ItemID.HealthPotion);
@@ -914,10 +874,10 @@ public class MenuJobTests : GameTest
 		ItemDesc(e.confirm.gameObject, "Preview Item Desc");
 		UIPageDialog dialog = Add<UIPageDialog>(pages, "Dialog");
 		Add<UIDialog>(dialog.gameObject, "Left");
-		Wire(dialog, "_camera", Add<Camera>(dialog.gameObject, "Camera"));
-		Wire(e.page, "_warningAndStorePage", warning);
-		Wire(e.page, "_upgradeConfirmPage", e.confirm);
-		Wire(e.page, "_dialogPage", dialog);
+		Scenes.Wire(dialog, "_camera", Add<Camera>(dialog.gameObject, "Camera"));
+		Scenes.Wire(e.page, "_warningAndStorePage", warning);
+		Scenes.Wire(e.page, "_upgradeConfirmPage", e.confirm);
+		Scenes.Wire(e.page, "_dialogPage", dialog);
 		e.page._playerInventory = e.inventory;
 		e.root = pages.AddComponent<UIPageRoot>();
 		e.inventory.inventory = player.inventory;                  // as the shop does when it opens
@@ -930,7 +890,7 @@ public class MenuJobTests : GameTest
 	{
 		Boot(CustomBuild.BuildConfigType.Default, db =>
 		{
-			Tables(db);
+			Scenes.Tables(db);
 			for (int i = 0; i < 3; i++)
 			{
 				db._itemEnhancementTable[i] = new UIDatabase.ItemEnhancement();

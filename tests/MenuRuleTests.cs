@@ -77,7 +77,7 @@ public class MenuRuleTests : GameTest
 		Child<UIButtonPressedButton>(template, "Button - Building Detail");
 		GameObject page = Child(null, "Buildings");
 		UIPageBuildings buildings = page.AddComponent<UIPageBuildings>();
-		Wire(buildings, "_template", template.AddComponent<UIBuilding>());
+		Scenes.Wire(buildings, "_template", template.AddComponent<UIBuilding>());
 		GameObject grid = Child<UIDraggablePanel>(page, "Buildings Root").gameObject;
 		Child<UIGrid>(grid, "Grid");
 		buildings.OnInit();
@@ -154,7 +154,7 @@ public class MenuRuleTests : GameTest
 			for (int k = 0; k < enemy.inventory.Length; k++)
 				enemy.inventory[k] = new EnemyPlacement.Item();
 		}
-		Wire(HQ.instance, "_missionDatabase", missions);
+		Scenes.Wire(HQ.instance, "_missionDatabase", missions);
 	}
 
 	/// <summary>A battle's game object at the given stage, started: the battle scene's content past it is not built here.</summary>

@@ -49,9 +49,7 @@ public class NetworkJobTests : GameTest
 		HQ.instance.Save();
 		Host.ResetWorld();
 		BootNetworked();
-		GameObject root = Root("Registration");
-		UILabel typed = NicknamePage(root, out UIPageNick nick);
-		root.active = true;
+		UILabel typed = NicknamePage(out UIPageNick nick);
 		// The company logo's fade ends (iTween calls its oncomplete).
 		GameObject.Find("Nooby").SendMessage("OnCompleteOut");
 		UIPageMessageBox box = GameObject.Find("MessageBox").GetComponent<UIPageMessageBox>();
@@ -80,10 +78,10 @@ public class NetworkJobTests : GameTest
 		HQ.instance.SaveNetPrefs();
 
 		GameObject root = Root("Registration");
-		UILabel typed = NicknamePage(root, out UIPageNick nick);
+		UILabel typed = NicknamePage(out UIPageNick nick);
 		UIPageTerms terms = Child<UIPageTerms>(root, "Terms");
 		Child(terms.gameObject, "Button - OK");
-		Wire(terms, "_nickUI", nick);
+		Scenes.Wire(terms, "_nickUI", nick);
 		root.active = true;
 
 		terms.SendMessage("OnActivate", true);
@@ -194,7 +192,7 @@ public class NetworkJobTests : GameTest
 		Child(hq.gameObject, "Button - Next Mission");
 		UIButtonGift button = Child<UIButtonGift>(root, "Button - Gift");
 		UISprite badge = Child<UISprite>(button.gameObject, "Gift Box On");
-		Wire(button, "_giftBoxOn", badge);
+		Scenes.Wire(button, "_giftBoxOn", badge);
 		root.active = true;
 		Host.Frame();
 		Assert.True(badge.gameObject.active);
@@ -245,7 +243,7 @@ public class NetworkJobTests : GameTest
 		UICheckbox totalTab = Child<UICheckbox>(page.gameObject, "Tab - Total");
 		totalTab.eventReceiver = page.gameObject;
 		totalTab.functionName = "OnActivateTotal";
-		Wire(page, "_default", totalTab);
+		Scenes.Wire(page, "_default", totalTab);
 		root.active = true;
 		page.Show(UIPageRoot.ActivateOption.ShowOnly);
 		Until(() => Cell(total, 1, "Label - Name") != string.Empty);
@@ -509,7 +507,7 @@ public class NetworkJobTests : GameTest
 		s.Input = Child<UIInput>(box, "02 - NickInput");
 		s.NotExist = Child<UILabel>(box, "Notexist-Label");
 		s.SearchBox = box.AddComponent<UISearch>();
-		Wire(s.SearchBox, "searchcategory", s.Search);
+		Scenes.Wire(s.SearchBox, "searchcategory", s.Search);
 		box.active = true;
 
 		GameObject allies = Root("Allies");
@@ -532,8 +530,8 @@ public class NetworkJobTests : GameTest
 	static UIPageFriendCategory Tab(GameObject root, string name, FriendsType type, GameObject template)
 	{
 		UIPageFriendCategory tab = Child<UIPageFriendCategory>(root, name);
-		Wire(tab, "_FriendType", type);
-		Wire(tab, "_template", template);
+		Scenes.Wire(tab, "_FriendType", type);
+		Scenes.Wire(tab, "_template", template);
 		Child<UIGrid>(tab.gameObject, "Grid");
 		return tab;
 	}
@@ -608,7 +606,7 @@ public class NetworkJobTests : GameTest
 
 	static void BootNetworked()
 	{
-		Boot(CustomBuild.BuildConfigType.GoogleGlobal, FillDatabase);
+		Boot(CustomBuild.BuildConfigType.GoogleGlobal);
 	}
 
 	/// <summary>Runs frames until the condition holds (at most maxFrames), then asserts it.</summary>
@@ -639,16 +637,11 @@ public class NetworkJobTests : GameTest
 		return new Player { Guid = HQ.instance.netGuid, Nickname = nickname };
 	}
 
-	/// <summary>The nickname page with its typed label and keyboards; after it the start notice is shown.</summary>
-	static UILabel NicknamePage(GameObject root, out UIPageNick nick)
+	/// <summary>The boot scene's nickname page and its typed label.</summary>
+	static UILabel NicknamePage(out UIPageNick nick)
 	{
-		nick = Child<UIPageNick>(root, "Nickname");
-		UILabel typed = Child<UILabel>(nick.gameObject, "Label - Typed");
-		Wire(nick, "label", typed);
-		nick.small_Char = Child(nick.gameObject, "Keys - Small");
-		nick.big_Char = Child(nick.gameObject, "Keys - Big");
-		Wire(nick, "_noticePage", GameObject.Find("StartNotice").GetComponent<UIPageStartNotice>());
-		return typed;
+		nick = GameObject.Find("Nickname").GetComponent<UIPageNick>();
+		return Utilities.FindComponent<UILabel>(nick.transform, "Label - Typed");
 	}
 
 	/// <summary>Switches HQ to the given player and logs in as HQ.Login does.</summary>
@@ -661,41 +654,6 @@ public class NetworkJobTests : GameTest
 		HQ.instance.Login();
 		Until(() => ok);
 		ClNetwork.Instance().LoginSuccess = null;
-	}
-
-	/// <summary>The tables HQ reads at boot (the challenge roster wants ten clans and heroes with prefabs).</summary>
-	static void FillDatabase(UIDatabase db)
-	{
-		HeroID[] playable = { HeroID.DragonKnight, HeroID.ForestArcher, HeroID.Sirena, HeroID.Atlas, HeroID.Pele };
-		HeroID[] enemies = { HeroID.Griffin, HeroID.Dahlia, HeroID.Frosty, HeroID.Harpooner, HeroID.BambooWarrior };
-		for (int i = 0; i < playable.Length; i++)
-		{
-			db._heroes.Add(Hero(playable[i], UIDatabase.Hero.State.Playable));
-			db._heroes.Add(Hero(enemies[i], UIDatabase.Hero.State.Enemy));
-		}
-		UIDatabase.Building castle = new UIDatabase.Building(BuildingID.EternianCastle);
-		castle.prefab = Prefab<ClNexus>("Castle");
-		db._buildings.Add(castle);
-		foreach (MinionID id in new MinionID[] { MinionID.SteelKnight, MinionID.Archer })
-		{
-			UIDatabase.Minion minion = new UIDatabase.Minion(id);
-			minion.prefab = Prefab<ClMinion>(id.ToString());
-			db._minions.Add(minion);
-		}
-		for (int i = 0; i < 10; i++)
-		{
-			UIDatabase.Clan clan = new UIDatabase.Clan((ClanID)i);
-			clan.state = UIDatabase.Clan.State.Playable;
-			db._clans.Add(clan);
-		}
-	}
-
-	static UIDatabase.Hero Hero(HeroID id, UIDatabase.Hero.State state)
-	{
-		UIDatabase.Hero hero = new UIDatabase.Hero(id);
-		hero.state = state;
-		hero.prefab = Prefab<ClChamp>(id.ToString());
-		return hero;
 	}
 
 	/// <summary>An inactive page root whose first (default) page is blank; activate it once its pages are set.</summary>

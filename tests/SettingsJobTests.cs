@@ -13,7 +13,7 @@ public class SettingsJobTests : GameTest
 	public void M37_SoundAndBgmSettings()
 	{
 		Boot();
-		AudioSource music = SoundManager.Instance().gameObject.AddComponent<AudioSource>();
+		AudioSource music = SoundManager.Instance().audio;
 		music.clip = new AudioClip();
 		music.loop = true;
 		UIPageRoot root = PageRoot(Page<UIPageSetup>("Setup"), SoundPage(), BgmPage());
@@ -201,7 +201,7 @@ public class SettingsJobTests : GameTest
 		UIPageTip.Page[] tips = new UIPageTip.Page[3];
 		for (int i = 0; i < tips.Length; i++)
 			tips[i] = new UIPageTip.Page { spriteName = "tip_" + i, key = "Tip_Desc_" + i };
-		Wire(tip, "_pages", tips);
+		Scenes.Wire(tip, "_pages", tips);
 		link = Child<Transform>(tip.HomPageSlot, "Button - Global Page").gameObject;
 		link.active = false;
 		UIButtonURLpage_forGlobal button = link.AddComponent<UIButtonURLpage_forGlobal>();
