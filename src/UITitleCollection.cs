@@ -27,6 +27,7 @@ public class UITitleCollection : MonoBehaviour
 		if (HQ.instance.complatedCampaignCount >0 && _isLock== false )  
 		{
 			_mainUI.Close();
+			HQ.instance.gameMode = GameMode.Collection;
 			_HQPage.Show(UIPageRoot.ActivateOption.ShowOnly);
         } else	{
             _WarningPage.Set(Localization.instance.Get("Lock_Main_Menu_Message"));

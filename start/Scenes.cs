@@ -101,7 +101,7 @@ public static partial class Scenes
 		return hero;
 	}
 
-	/// <summary>The main menu scene ("UI Main"): the menu root and the page root the returning HQ routes through.</summary>
+	/// <summary>The main menu scene ("UI Main"): the menu root with the collection's buttons, and the page root the returning HQ routes through.</summary>
 	public static void MainMenu()
 	{
 		GameObject menu = new GameObject("_UI Main Menu");
@@ -122,6 +122,10 @@ public static partial class Scenes
 		Child(hq, "Label - Desc").AddComponent<UILabel>();
 		Child(hq, "Button - Next Mission");
 		pages.active = true;
+		// The collection's buttons open its HQ page and close the menu.
+		UITitleCollection collection = menu.transform.FindChild("Buttons 03 - Collection").gameObject.AddComponent<UITitleCollection>();
+		Wire(collection, "_mainUI", menu.GetComponent<UIMain>());
+		Wire(collection, "_HQPage", hq.GetComponent<UIPage>());
 
 		new GameObject("Title Network").AddComponent<UITitleNetwork>();
 	}

@@ -499,7 +499,10 @@ public class BattleJobTests2 : BattleTest
 		Campaign(war);
 		war.placement.camps[0].hero.enable = false;
 		HQ hq = HQ.instance;
-		hq.gameMode = GameMode.Collection;
+		Host.RegisterScene("UI Main", Scenes.MainMenu);
+		Application.LoadLevel("UI Main");
+		Host.Frame();
+		OpenCollectionHq();
 		BuildingData castle = new BuildingData(BuildingID.EternianCastle);
 		hq.playerData.AddBuildingData(castle);
 		hq.playerData.placement.SetBuilding(Placement.CampType.HQ, castle);

@@ -38,6 +38,18 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
+	/// <summary>
+	/// From the main menu ("UI Main"), the player opens the collection's HQ through its collection buttons, the menu
+	/// unlocked and a campaign completed, as UITitleCollection.OnHQ asks.
+	/// </summary>
+	protected static void OpenCollectionHq()
+	{
+		UITitleCollection collection = GameObject.Find("Buttons 03 - Collection").GetComponent<UITitleCollection>();
+		Scenes.Wire(collection, "_isLock", false);
+		HQ.instance._complatedCampaignCount = 1;
+		collection.SendMessage("OnHQ");
+	}
+
 	/// <summary>A new object of the given name under the parent (a root object when the parent is null).</summary>
 	internal static GameObject Child(GameObject parent, string name)
 	{

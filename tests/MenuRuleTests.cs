@@ -126,7 +126,9 @@ public class MenuRuleTests : GameTest
 		Missions(4);
 		Host.RegisterScene("UI Main", () => { Scenes.MainMenu(); Child(null, "_HQ").AddComponent<HQ>(); });
 
-		HQ.instance.gameMode = GameMode.Collection;
+		Application.LoadLevel("UI Main");
+		Host.Frame();
+		OpenCollectionHq();
 		Game(2);
 		OptionWindow().SendMessage("TouchHq");
 		Host.Frame();

@@ -172,33 +172,29 @@ public class NetworkJobTests : GameTest
 	public void M7_HqHubAndGifts()
 	{
 		BootNetworked();
-		new GameObject("Title Network").AddComponent<UITitleNetwork>();
-		Host.Frame();
 		Player me = Register(Unique("Fay"));
-		HQ.instance.gameMode = GameMode.Collection;
 		int gold = HQ.instance.playerData.gold;
 		int cel = HQ.instance.CEL;
 		int goldGift = _fixture.Server.AddGift(me.Nickname, true, false, 0, "collection", 500);
 		_fixture.Server.AddGift(me.Nickname, false, false, (int)ItemID.HealthPotion, "collection", 4);
 		_fixture.Server.AddGift(me.Nickname, false, true, 0, string.Empty, 30);
 
-		HQ.instance.Login();
-		Until(() => HQ.instance.giftList.Length == 3);
-
-		GameObject root = Root("Main Pages");
-		UIPageHQ hq = Child<UIPageHQ>(root, "HQ");
-		UILabel title = Child<UILabel>(hq.gameObject, "Label - Title");
-		Child<UILabel>(hq.gameObject, "Label - Desc");
-		Child(hq.gameObject, "Button - Next Mission");
+		Host.RegisterScene("UI Main", Scenes.MainMenu);
+		Application.LoadLevel("UI Main");
+		Host.Frame();
+		GameObject root = GameObject.Find("Main Pages");
 		UIButtonGift button = Child<UIButtonGift>(root, "Button - Gift");
 		UISprite badge = Child<UISprite>(button.gameObject, "Gift Box On");
 		Scenes.Wire(button, "_giftBoxOn", badge);
-		root.active = true;
+
+		HQ.instance.Login();
+		Until(() => HQ.instance.giftList.Length == 3);
 		Host.Frame();
 		Assert.True(badge.gameObject.active);
 
-		hq.Show(UIPageRoot.ActivateOption.ShowOnly);
+		OpenCollectionHq();
 		Host.Frame();
+		UILabel title = Utilities.FindComponent<UILabel>(root.transform.FindChild("HQ"), "Label - Title");
 		Assert.Equal("Collection", title.text);
 		Assert.Empty(HQ.instance.giftList);
 		Assert.False(badge.gameObject.active);
