@@ -48,6 +48,8 @@ namespace UnityEngine
 		public static void SetAxis(string axisName, float value) { Input.s_Axes[axisName] = value; }
 		public static void SetTouches(params Touch[] touches) { Input.s_Touches = touches ?? new Touch[0]; }
 		public static void SetScreenSize(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; }
+		// A click on the immediate-mode GUI control with this label, taken in the next frame's GUI pass.
+		public static void PressGUI(string label) { GUI.s_Pressed.Add(label); }
 
 		internal static void RequestLoad(string name, AsyncOperation op)
 		{
@@ -55,7 +57,7 @@ namespace UnityEngine
 			if (op != null) s_PendingOps.Add(op);
 		}
 
-		// One frame: fixed steps, Start, Update, coroutines, invokes, animation, LateUpdate, end of frame, destroys, level load.
+		// One frame: fixed steps, Start, Update, coroutines, invokes, animation, LateUpdate, OnGUI, end of frame, destroys, level load.
 		public static void Frame()
 		{
 			WWW.CompletePending();
@@ -85,6 +87,8 @@ namespace UnityEngine
 			Scheduler.RunInvokes();
 			Engine.AdvanceAnimations();
 			Engine.RunMessage("LateUpdate");
+			Engine.RunMessage("OnGUI");
+			GUI.s_Pressed.Clear();
 			Scheduler.Resume(false, true);
 			Engine.ProcessDestroys();
 			if (s_PendingScene != null)
@@ -134,6 +138,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			Application.s_LoadedLevelName = "";
 			Input.Reset();
+			GUI.s_Pressed.Clear();
 			Resources.ClearCache();
 		}
 	}

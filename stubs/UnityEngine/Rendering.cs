@@ -1,4 +1,7 @@
-// Stand-in for Unity rendering: renderers, meshes, materials, textures, particles, GUI and GL hold what is set and draw nothing.
+// Stand-in for Unity rendering: renderers, meshes, materials, textures, particles, GUI and GL hold what is set and draw nothing;
+// GUI controls answer the presses the host sets.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -104,12 +107,22 @@ namespace UnityEngine
 
 	public static class GUI
 	{
+		// Labels the host pressed for this GUI pass (Host.PressGUI); each press is taken by the first control holding it.
+		internal static readonly List<string> s_Pressed = new List<string>();
+
 		public static Color color { get; set; } = Color.white;
-		public static bool Button(Rect position, string text) { return false; }
+		public static bool Button(Rect position, string text) { return s_Pressed.Remove(text); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return false; }
 		public static void Label(Rect position, string text) { }
-		public static bool Toggle(Rect position, bool value, string text) { return value; }
-		public static int Toolbar(Rect position, int selected, string[] texts) { return selected; }
+		public static bool Toggle(Rect position, bool value, string text) { return s_Pressed.Remove(text) ? !value : value; }
+
+		public static int Toolbar(Rect position, int selected, string[] texts)
+		{
+			for (int i = 0; i < texts.Length; i++)
+				if (s_Pressed.Remove(texts[i])) return i;
+			return selected;
+		}
+
 		public static void DrawTexture(Rect position, Texture image) { }
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
 	}
