@@ -311,7 +311,7 @@ public class BattleJobTests2 : BattleTest
 		NoErrors();
 	}
 
-	// The stage editor: the mission scene opened in editor mode.
+	// The stage editor: the mission scene opened in editor mode, with the editor's unit spawn point.
 	void Editor()
 	{
 		Host.RegisterScene("Mission", () =>
@@ -320,6 +320,7 @@ public class BattleJobTests2 : BattleTest
 			ClGlobal.Start();
 			StagePrefabs();
 			BattleInfoWindowPrefab();
+			new GameObject("Spawn1").transform.position = new Vector3(10f, 0f, 10f);
 		});
 		Application.LoadLevel("Mission");
 		Run(3);
@@ -333,24 +334,34 @@ public class BattleJobTests2 : BattleTest
 		{
 			Editor();
 			Assert.Null(game.currentControlUnit);
-			// The engine's GUI pass reaches the editor's panels: the camera toolbar (Front by default) takes the camera.
-			game.SendMessage("OnGUI");
+			// The frame's GUI pass reaches the editor's panels: the camera toolbar (Front by default) takes the camera.
 			Assert.Equal(ClCameraState.CLCAM_FRONT, ClCamera.Instance().cameraState);
 
-			// Edit Block Mode on, three taps on the ground (as ClGameControl passes them): the second tile is tapped
-			// twice, which clears it again. Then Save Tile Info.
-			game.editorEditBlock = true;
+			// The ETC mode, its small grid and Edit Block Mode, one click a frame; three taps on the ground (as
+			// ClGameControl passes them): the second tile is tapped twice, which clears it again. Then Save Tile Info.
+			foreach (string label in new string[] { "ETC", "Draw Small Line", "Edit Block Mode" })
+			{
+				Host.PressGUI(label);
+				Run(1);
+			}
 			Vector3 a = new Vector3(5.2f, 0f, 5.2f), b = new Vector3(6.2f, 0f, 5.2f), c = new Vector3(5.2f, 0f, 9.2f);
 			foreach (Vector3 tap in new Vector3[] { a, b, c, b })
 				game.OnClickTerrainPosition(tap);
 			Assert.True(game.IsBlockedAreaByObject(a) && game.IsBlockedAreaByObject(c));
 			Assert.False(game.IsBlockedAreaByObject(b));
-			game.SendMessage("SaveTileInfo");
+			Host.PressGUI("Save Tile Info");
+			Run(1);
 
-			// Opening the scene in the editor again loads the saved tiles.
+			// Opening the scene in the editor again loads the saved tiles; the unit menu's heroes spawn Pele.
 			Editor();
 			Assert.True(game.IsBlockedAreaByObject(a) && game.IsBlockedAreaByObject(c));
 			Assert.False(game.IsBlockedAreaByObject(b));
+			foreach (string label in new string[] { "Hero", "Pele" })
+			{
+				Host.PressGUI(label);
+				Run(1);
+			}
+			Assert.IsType<ClPele>(game.currentControlUnit);
 			NoErrors();
 		}
 		finally
