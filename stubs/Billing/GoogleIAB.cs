@@ -1,6 +1,6 @@
 // Stands in for Prime31's Google in-app billing plug-in (UIStoreDescription's Google store path).
-// A billing service that answers unpaid: nothing is owned unless a test's own call made a purchase succeed,
-// consuming what is not owned fails with the plug-in's message, and the inventory lists only what is owned.
+// A billing service that answers unpaid: nothing is owned, consuming what is not owned fails with the plug-in's
+// message, and the inventory lists only what is owned.
 using System.Collections.Generic;
 
 public static class GoogleIAB

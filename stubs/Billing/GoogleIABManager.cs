@@ -1,6 +1,5 @@
 // Stands in for Prime31's Google in-app billing event hub (the events UIStoreDescription.GoogleKitInit listens to).
-// GoogleIAB raises the events; SimulatePurchaseSucceeded is for tests only: the game never calls it, so in the
-// program every purchase stays unpaid.
+// GoogleIAB raises the events; billing answers unpaid, so every purchase stays unpaid.
 using System;
 using System.Collections.Generic;
 
@@ -15,16 +14,6 @@ public static class GoogleIABManager
 	public static event Action<string> purchaseFailedEvent;
 	public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
 	public static event Action<string> consumePurchaseFailedEvent;
-
-	/// <summary>For tests: the store reports the purchase paid; it is owned until consumed.</summary>
-	public static void SimulatePurchaseSucceeded(GooglePurchase purchase)
-	{
-		GoogleIAB.owned.Add(purchase);
-		if (purchaseSucceededEvent != null)
-		{
-			purchaseSucceededEvent(purchase);
-		}
-	}
 
 	internal static void RaiseQueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
 	{

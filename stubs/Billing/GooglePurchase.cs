@@ -1,5 +1,5 @@
 // Stands in for Prime31's Google in-app billing purchase record (handed to GoogleIABManager's purchase events).
-// Billing answers unpaid here, so only a test makes one (see GoogleIABManager.SimulatePurchaseSucceeded).
+// Billing answers unpaid here, so none is ever handed over.
 public class GooglePurchase
 {
 	public GooglePurchase(string productId)
