@@ -34,13 +34,12 @@ namespace GameServer
 			Prefix = prefix;
 		}
 
-		/// <summary>Starts listening on 127.0.0.1 (port 0: a free port).</summary>
-		public static GameServerHost Start(int port = 0)
+		/// <summary>Starts listening on 127.0.0.1 on a free port.</summary>
+		public static GameServerHost Start()
 		{
 			for (int attempt = 0; ; attempt++)
 			{
-				int p = port != 0 ? port : FreePort();
-				string prefix = "http://127.0.0.1:" + p + "/";
+				string prefix = "http://127.0.0.1:" + FreePort() + "/";
 				HttpListener listener = new HttpListener();
 				listener.Prefixes.Add(prefix);
 				try
@@ -50,7 +49,7 @@ namespace GameServer
 				catch (HttpListenerException)
 				{
 					listener.Close();
-					if (port != 0 || attempt >= 5)
+					if (attempt >= 5)
 					{
 						throw;
 					}
@@ -99,12 +98,6 @@ namespace GameServer
 		public void SetNotice(string market, string textHtml)
 		{
 			lock (_gate) { _state.Notices[market ?? string.Empty] = textHtml ?? string.Empty; }
-		}
-
-		/// <summary>Sets an item's discounted prices, sent to each player at login.</summary>
-		public void SetItemDiscount(int itemCode, int pricePurchase, int priceUpgrade, bool isOnce, bool isPermanent)
-		{
-			lock (_gate) { _state.Discounts[itemCode] = new int[] { pricePurchase, priceUpgrade, isOnce ? 1 : 0, isPermanent ? 1 : 0 }; }
 		}
 
 		// === HTTP ==================================================================================
@@ -351,7 +344,6 @@ namespace GameServer
 				case "rank_display":
 					return RankDisplay(root, me);
 				case "purchase_validation":
-					_state.Log.Add(new string[] { me?.Nickname, "purchase_validation", Str(root, "market"), Str(root, "data_validation"), Str(root, "data_extra") });
 					return One("purchase_result", "product_purchased", string.Empty);
 				case "nickname_retry":
 				case "gift_open":
@@ -410,7 +402,6 @@ namespace GameServer
 						return One("notify", "is_rank_add_ok", 1);
 					}
 				case "action":
-					_state.Log.Add(new string[] { me.Nickname, Str(root, "action_type"), Str(root, "value1"), Str(root, "value2"), Str(root, "desc") });
 					return new List<Dictionary<string, object>>();
 				default:
 					return Friend(root, me);
@@ -439,8 +430,6 @@ namespace GameServer
 			{
 				me.Uid = uid;
 			}
-			me.Version = Str(root, "version");
-			me.Market = Str(root, "market");
 
 			List<Dictionary<string, object>> messages = new List<Dictionary<string, object>>();
 			if (me.Nickname == null)
@@ -452,10 +441,6 @@ namespace GameServer
 			foreach (Gift gift in _state.Gifts.Where(g => g.To == me && !g.Opened))
 			{
 				messages.Add(Msg("gift_exist", "gift_id", gift.Id));
-			}
-			foreach (KeyValuePair<int, int[]> d in _state.Discounts)
-			{
-				messages.Add(Msg("store", "item_code", d.Key, "price_purchase", d.Value[0], "price_upgrade", d.Value[1], "is_once", d.Value[2], "is_permanent", d.Value[3]));
 			}
 			return messages;
 		}
@@ -476,8 +461,6 @@ namespace GameServer
 				_state.Players.Add(me);
 			}
 			me.Phone = phone;
-			me.Email = email;
-			me.MultitouchCount = Int(root, "max_multitouch_count");
 			string nickname = Str(root, "nickname");
 			Player holder = string.IsNullOrEmpty(nickname) ? null : _state.FindByNickname(nickname);
 			me.Nickname = (string.IsNullOrEmpty(nickname) || (holder != null && holder != me)) ? null : nickname;
@@ -655,8 +638,7 @@ namespace GameServer
 
 		sealed class Player
 		{
-			public string Uid, Phone, Email, Nickname, FacebookId, Version, Market;
-			public int MultitouchCount;
+			public string Uid, Phone, Nickname, FacebookId;
 			public Dictionary<int, RankEntry> Ranks = new Dictionary<int, RankEntry>();
 			public List<Player> Friends = new List<Player>();
 		}
@@ -704,8 +686,6 @@ namespace GameServer
 			public List<Invite> Invites = new List<Invite>();
 			public List<FriendSend> FriendGifts = new List<FriendSend>(), FriendBuffs = new List<FriendSend>();
 			public Dictionary<string, string> Notices = new Dictionary<string, string>();
-			public Dictionary<int, int[]> Discounts = new Dictionary<int, int[]>();
-			public List<string[]> Log = new List<string[]>();
 			public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
 
 			public Player FindByNickname(string nickname)
