@@ -15,7 +15,6 @@ public class UICamera : MonoBehaviour
 	{
 		public Vector2 pos;
 		public Vector2 delta;
-		public Vector2 totalDelta;
 		public GameObject current;
 		public GameObject pressed;
 		public ClickNotification clickNotification = ClickNotification.Always;

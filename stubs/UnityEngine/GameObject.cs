@@ -35,7 +35,6 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
 
-		public bool activeSelf { get { return m_ActiveSelf; } }
 		public bool activeInHierarchy { get { return m_ActiveCache && !m_Destroyed; } }
 
 		// Old API: reads whether the object is active in the scene; writes this object's own flag.

@@ -44,7 +44,6 @@ namespace UnityEngine
 		// Input the host sets (no device here).
 		public static void SetKey(KeyCode key, bool held) { Input.SetKey(key, held); }
 		public static void SetMouseButton(int button, bool held) { Input.SetMouseButton(button, held); }
-		public static void SetMousePosition(Vector3 position) { Input.s_MousePosition = position; }
 		public static void SetAxis(string axisName, float value) { Input.s_Axes[axisName] = value; }
 		public static void SetTouches(params Touch[] touches) { Input.s_Touches = touches ?? new Touch[0]; }
 		public static void SetScreenSize(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; }
