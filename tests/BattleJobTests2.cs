@@ -27,7 +27,6 @@ public class BattleJobTests2 : BattleTest
 			StagePrefabs();
 			ClPele pele = (ClPele)Asset(ClGlobal.GetUnitInfo(EUnitID.UIDC_Pele).prefabName).GetComponent<ClChamp>();
 			Clips(pele, "idle2", 1f);
-			BattleInfoWindowPrefab();
 			TextPrefabs();
 			// The minimap's marks for things that are not units (shrine buffs, treasure boxes).
 			GameObject icon = Asset("Minimap/MinimapIconNotForUnit");
@@ -58,20 +57,6 @@ public class BattleJobTests2 : BattleTest
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	// A window's widgets (its sprite, label, slider and group fields), one child each, as the window's prefab or scene
-	// object holds them.
-	static void Widgets(MonoBehaviour window, bool inScene = false)
-	{
-		foreach (System.Reflection.FieldInfo field in window.GetType().GetFields())
-		{
-			if (field.GetValue(window) != null || !(typeof(UIWidget).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(UISlider) || field.FieldType == typeof(GameObject)))
-				continue;
-			GameObject child = inScene ? new GameObject(field.Name) : Part<Transform>(window.gameObject, field.Name).gameObject;
-			child.transform.parent = window.transform;
-			field.SetValue(window, field.FieldType == typeof(GameObject) ? (object)child : child.AddComponent(field.FieldType));
-		}
-	}
-
 	// The reward dialog the mission scene holds ("_Reward"): its collection window with its panels and atlases.
 	static void RewardScene()
 	{
@@ -80,7 +65,7 @@ public class BattleJobTests2 : BattleTest
 		GameObject collection = new GameObject("Collection");
 		collection.transform.parent = reward.transform;
 		AddCollectionManager manager = collection.AddComponent<AddCollectionManager>();
-		Widgets(manager, true);
+		MissionScene.Widgets(manager, true);
 		manager.okButtons = new UILabel[0];
 		manager._atlas = new List<UIAtlas>();
 		for (int i = 0; i < 4; i++)
@@ -120,25 +105,6 @@ public class BattleJobTests2 : BattleTest
 				continue;
 			text.AddComponent<UILabel>();
 			text.AddComponent<UiTextShowProcess>().uiTextType = type;
-		}
-	}
-
-	// The battle statistics window: its widgets, and the four players' item, enchantment and miracle slots.
-	static void BattleInfoWindowPrefab()
-	{
-		BattleInfoWindow window = Asset("BattleInfoWindow").GetComponent<BattleInfoWindow>();
-		Widgets(window);
-		GameObject main = Part<Transform>(window.gameObject, "MainWindowGroup").gameObject;
-		for (int p = 1; p <= 4; p++)
-		{
-			GameObject player = Part<Transform>(main, "Player" + p).gameObject;
-			for (int i = 1; i <= 6; i++)
-			{
-				Part<UISprite>(player, "Item " + i);
-				Part<UISprite>(player, "Enchantment " + i);
-			}
-			for (int i = 1; i <= 2; i++)
-				Part<UISprite>(player, "Miracel " + i);
 		}
 	}
 
@@ -319,7 +285,6 @@ public class BattleJobTests2 : BattleTest
 			MissionScene.Mission(301, MissionInfo.Type.Dungeon, true, 16);
 			ClGlobal.Start();
 			StagePrefabs();
-			BattleInfoWindowPrefab();
 			new GameObject("Spawn1").transform.position = new Vector3(10f, 0f, 10f);
 		});
 		Application.LoadLevel("Mission");
@@ -413,7 +378,7 @@ public class BattleJobTests2 : BattleTest
 			new float[] { 5f, 5f, 5f, 5f });
 		GameObject targets = Asset("SimpleTargetHeroTreasure");
 		targets.AddComponent<UIAnchor>();
-		Widgets(targets.AddComponent<UiSimpleTargetHero>());
+		MissionScene.Widgets(targets.AddComponent<UiSimpleTargetHero>());
 		Part<Transform>(targets, "EnemyChamp");
 		stage.missionTime = 10;
 		RewardScene();
@@ -426,7 +391,7 @@ public class BattleJobTests2 : BattleTest
 		boxes.goldBoxLabel = Part<UILabel>(counter, "Gold");
 		GameObject limit = Asset("_GameResultUI/LimitTimer");
 		limit.AddComponent<UIAnchor>();
-		Widgets(limit.AddComponent<LimitTimer>());
+		MissionScene.Widgets(limit.AddComponent<LimitTimer>());
 
 		GameObject spawn = new GameObject("Spawn point Blue");
 		spawn.tag = "BlueHeroSpawnArea";
@@ -564,7 +529,7 @@ public class BattleJobTests2 : BattleTest
 			portal.transform.parent = portals.transform;
 			portal.transform.position = new Vector3(x, 0f, 10f);
 			ClDungeonPortalEffect effect = portal.AddComponent<ClDungeonPortalEffect>();
-			Widgets(effect, true);
+			MissionScene.Widgets(effect, true);
 			new GameObject("dungeon portal").transform.parent = portal.transform;
 		}
 		portals.AddComponent<ClDungeonPortalManager>();
@@ -786,7 +751,7 @@ public class BattleJobTests2 : BattleTest
 		GameObject dialog = new GameObject("_Dialog");
 		dialog.active = false;
 		UIDialogRoot root = dialog.AddComponent<UIDialogRoot>();
-		Widgets(root, true);
+		MissionScene.Widgets(root, true);
 		foreach (string side in new string[] { "Dialog - Left", "Dialog - Right" })
 		{
 			GameObject box = Child(dialog, side);

@@ -154,7 +154,21 @@ public static class MissionScene
 		AssetChild(targetBox, "_OptionButtonPos");
 		AssetChild(targetBox, "_BattleInfoButtonPos");
 		Asset("OptionWindow").AddComponent<OptionWindow>();
-		Asset("BattleInfoWindow").AddComponent<BattleInfoWindow>();
+		// The battle statistics window: its widgets, and the four players' item, enchantment and miracle slots.
+		BattleInfoWindow battleInfo = Asset("BattleInfoWindow").AddComponent<BattleInfoWindow>();
+		Widgets(battleInfo);
+		GameObject battleInfoMain = AssetChild(battleInfo.gameObject, "MainWindowGroup");
+		for (int p = 1; p <= 4; p++)
+		{
+			GameObject player = AssetChild(battleInfoMain, "Player" + p);
+			for (int i = 1; i <= 6; i++)
+			{
+				AssetChild(player, "Item " + i).AddComponent<UISprite>();
+				AssetChild(player, "Enchantment " + i).AddComponent<UISprite>();
+			}
+			for (int i = 1; i <= 2; i++)
+				AssetChild(player, "Miracel " + i).AddComponent<UISprite>();
+		}
 		AssetChild(Asset("_SetupUI"), "SetupWindow").AddComponent<SetupWindow_ingame>();
 
 		foreach (string timer in new string[] { "SpawnBlueTimer", "SpawnRedTimer" })
@@ -189,6 +203,20 @@ public static class MissionScene
 			HpBar(AssetChild(heroBar, "HpBarProcess")).AddComponent<HeroHpBarProcess>();
 			foreach (string kind in new string[] { "MinionHpBar_", "TurretHpBar_" })
 				HpBar(Asset(kind + team)).AddComponent<MiniHpBarManager>();
+		}
+	}
+
+	// A window's widgets (its sprite, label, slider and group fields), one child each, as the window's prefab or scene
+	// object holds them.
+	public static void Widgets(MonoBehaviour window, bool inScene = false)
+	{
+		foreach (System.Reflection.FieldInfo field in window.GetType().GetFields())
+		{
+			if (field.GetValue(window) != null || !(typeof(UIWidget).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(UISlider) || field.FieldType == typeof(GameObject)))
+				continue;
+			GameObject child = inScene ? new GameObject(field.Name) : AssetChild(window.gameObject, field.Name);
+			child.transform.parent = window.transform;
+			field.SetValue(window, field.FieldType == typeof(GameObject) ? (object)child : child.AddComponent(field.FieldType));
 		}
 	}
 
