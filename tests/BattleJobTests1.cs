@@ -40,6 +40,7 @@ public class BattleJobTests1 : BattleTest
 		Assert.Equal(ETeamType.TT_BLUE, hero.teamType);
 		Assert.Contains(hero, game.listChampTeamBlue);
 		Assert.Equal(500f, hero.HP);
+		NoErrors();
 	}
 
 	[Fact]

@@ -108,14 +108,6 @@ public class BattleJobTests2 : BattleTest
 		}
 	}
 
-	// No script has thrown so far (the engine logs a script's exception and goes on, as Unity does).
-	void NoErrors()
-	{
-		string all = log.ToString();
-		int at = all.IndexOf("Error: ", StringComparison.Ordinal);
-		Assert.True(at < 0, at < 0 ? "" : all.Substring(at, Math.Min(3000, all.Length - at)));
-	}
-
 	[Fact]
 	public void B14_PathfindingAndMovement()
 	{

@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Xunit;
 
 public abstract class BattleTest : GameTest
 {
@@ -22,6 +23,14 @@ public abstract class BattleTest : GameTest
 	{
 		base.Dispose();
 		Console.SetOut(console);
+	}
+
+	// No script has thrown so far (the engine logs a script's exception and goes on, as Unity does).
+	protected void NoErrors()
+	{
+		string all = log.ToString();
+		int at = all.IndexOf("Error: ", StringComparison.Ordinal);
+		Assert.True(at < 0, at < 0 ? "" : all.Substring(at, Math.Min(3000, all.Length - at)));
 	}
 
 	protected static ClGame game { get { return ClGame.Instance(); } }
