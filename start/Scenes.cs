@@ -101,7 +101,10 @@ public static partial class Scenes
 		return hero;
 	}
 
-	/// <summary>The main menu scene ("UI Main"): the menu root with the collection's buttons, and the page root the returning HQ routes through.</summary>
+	/// <summary>
+	/// The main menu scene ("UI Main"): the menu root with the collection's buttons, the page root, and the scene's HQ
+	/// that routes the returning game to its page.
+	/// </summary>
 	public static void MainMenu()
 	{
 		GameObject menu = new GameObject("_UI Main Menu");
@@ -128,6 +131,8 @@ public static partial class Scenes
 		Wire(collection, "_HQPage", hq.GetComponent<UIPage>());
 
 		new GameObject("Title Network").AddComponent<UITitleNetwork>();
+		// The scene's own HQ: the one kept from the boot stays, this one shows the page the game mode returns to.
+		new GameObject("_HQ").AddComponent<HQ>();
 	}
 
 	/// <summary>The loading scene, which loads the chosen mission: the three matchup layouts it fills, its progress bar and label.</summary>

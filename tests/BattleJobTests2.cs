@@ -506,6 +506,7 @@ public class BattleJobTests2 : BattleTest
 		rewards.SendMessage("NextWindow");
 		RunSeconds(2f);
 		Assert.Equal("UI Main", Application.loadedLevelName);
+		Assert.Equal("HQ", PageOnTop());                                // back to the collection's HQ
 		// The gold won is the player's and is saved.
 		Assert.Equal(savedGold + battleGold, hq.playerData.gold);
 		Assert.Equal(hq.playerData.gold, PlayerPrefs.GetInt("Collection player gold"));

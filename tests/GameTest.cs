@@ -50,6 +50,16 @@ public abstract class GameTest : IDisposable
 		collection.SendMessage("OnHQ");
 	}
 
+	/// <summary>The main menu page in front: pages are hidden far back, popups stack nearer.</summary>
+	protected static string PageOnTop()
+	{
+		Transform top = null;
+		foreach (Transform page in GameObject.Find("_UI Menues").transform.FindChild("Main Pages"))
+			if (top == null || page.localPosition.z < top.localPosition.z)
+				top = page;
+		return top.name;
+	}
+
 	/// <summary>A new object of the given name under the parent (a root object when the parent is null).</summary>
 	internal static GameObject Child(GameObject parent, string name)
 	{

@@ -124,7 +124,7 @@ public class MenuRuleTests : GameTest
 	{
 		Boot();
 		Missions(4);
-		Host.RegisterScene("UI Main", () => { Scenes.MainMenu(); Child(null, "_HQ").AddComponent<HQ>(); });
+		Host.RegisterScene("UI Main", Scenes.MainMenu);
 
 		Application.LoadLevel("UI Main");
 		Host.Frame();
@@ -174,16 +174,6 @@ public class MenuRuleTests : GameTest
 	static GameObject OptionWindow()
 	{
 		return Child(null, "OptionWindow").AddComponent<OptionWindow>().gameObject;
-	}
-
-	/// <summary>The main menu page in front: pages are hidden far back, popups stack nearer.</summary>
-	static string PageOnTop()
-	{
-		Transform top = null;
-		foreach (Transform page in GameObject.Find("_UI Menues").transform.FindChild("Main Pages"))
-			if (top == null || page.localPosition.z < top.localPosition.z)
-				top = page;
-		return top.name;
 	}
 
 	// --- Dialogue and cut-scenes (B23, M27) ---
