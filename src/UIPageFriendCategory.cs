@@ -134,6 +134,7 @@ public class UIPageFriendCategory : UIPage
             {
                 NGUITools.DestroyImmediate(list.gameObject);
             }
+            FriendList_6th.Clear();
             
             
             int inviteCount = 0;

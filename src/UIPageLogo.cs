@@ -251,5 +251,6 @@ public class UIPageLogo : UIPage
             } else
                 return;
         }
+        _nextPage.Show(UIPageRoot.ActivateOption.ShowOnly);
     }
 }

@@ -47,9 +47,9 @@ public class UIPageNick : UIPage
             return;
         }
         
-        if (HQ.instance)
+        if (HQ.instance && !isNicknameRetry)
         {
-            // HQ state is reset before the new nickname is stored.
+            // A new account's HQ state is reset before its nickname is stored.
             HQ.instance.Reset();
         }
 

@@ -46,6 +46,7 @@ public class NetworkJobTests : GameTest
 		string taken = Unique("Bo");
 		Register(taken);
 		Register(taken);
+		HQ.instance.collectionPlayerData.gold = 777;
 		HQ.instance.Save();
 		Host.ResetWorld();
 		BootNetworked();
@@ -63,6 +64,24 @@ public class NetworkJobTests : GameTest
 		nick.SendMessage("OnSubmit");
 		Until(() => Application.loadedLevelName == "UI Main");
 		Assert.Equal(mine, HQ.instance.nickname);
+		Assert.Equal(777, HQ.instance.collectionPlayerData.gold);      // a returning player keeps what they had
+	}
+
+	[Fact]
+	public void LoginOfAnUnknownPlayerShowsTheNicknamePage()
+	{
+		// A saved nickname and a guid the server doesn't know: once the logos fade, the login is answered "player not
+		// found" and the player picks a nickname, on the company-logo build and on a publisher-splash build.
+		foreach (CustomBuild.BuildConfigType build in new[] { CustomBuild.BuildConfigType.GoogleGlobal, CustomBuild.BuildConfigType.SK_Light })
+		{
+			Host.ResetWorld();
+			PlayerPrefs.SetString("CEC nickname", Unique("Lu"));
+			PlayerPrefs.SetString("net guid", Guid.NewGuid().ToString("N"));
+			Boot(build);
+			NicknamePage(out UIPageNick nick);
+			Until(() => nick.isActive, 600);
+			Assert.Equal("Boot", Application.loadedLevelName);
+		}
 	}
 
 	[Fact]
@@ -310,6 +329,26 @@ public class NetworkJobTests : GameTest
 		Host.Frame();
 		Assert.Equal(guest.Nickname, row._name.text);
 		Assert.True(row._BuffPic.gameObject.active);
+	}
+
+	[Fact]
+	public void FriendListPagesPastSixFriends()
+	{
+		Boot(CustomBuild.BuildConfigType.GoogleGlobal, splash: false);    // no splash login midway
+		Player me = Register(Unique("Jo"));
+		for (int i = 0; i < 7; i++)
+			MakeFriends(me, Register(Unique("Kit")));
+		LoginAs(me);
+		FriendScene scene = BuildFriendScene();
+
+		// Each friend the list brings rebuilds the page: six rows show, the seventh on the next page.
+		ClNetwork.Instance().WebRequestGetFriendList();
+		Until(() => HQ.instance._friendDatas.Count == 7);
+		Assert.Equal(6, scene.Friends.FriendList_6th.Count);
+		scene.Friends.OnDown();
+		Assert.Single(scene.Friends.FriendList_6th);
+		scene.Friends.OnUp();
+		Assert.Equal(6, scene.Friends.FriendList_6th.Count);
 	}
 
 	[Fact]
