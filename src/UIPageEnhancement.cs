@@ -474,6 +474,7 @@ public class UIPageEnhancement : UIPage
 				_dialogPage.Show(UIPageRoot.ActivateOption.ShowPopup);
 			}
 		}
+		HQ.instance.Save();
 
 		_playerInventory.Rebuild();
 		

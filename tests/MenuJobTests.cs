@@ -948,6 +948,11 @@ public class MenuJobTests : GameTest
 			Assert.True(hq.collectionPlayerData.HasHero(HeroID.AncientDoll));
 			Assert.True(hq.achievementInfos[10].isClear);
 			Assert.Empty(player.inventory.FindItems(ItemType.Quest));
+			// All of it saved: a reload finds the doll unlocked and owned, its parts gone.
+			hq.Load();
+			Assert.Equal(1, hq.unlockAncientDoll);
+			Assert.True(hq.collectionPlayerData.HasHero(HeroID.AncientDoll));
+			Assert.Empty(hq.collectionPlayerData.inventory.FindItems(ItemType.Quest));
 		}
 		finally
 		{
