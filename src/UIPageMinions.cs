@@ -196,6 +196,7 @@ public class UIPageMinions : UIPage
 		// Uses the price from the most recent selection. Gold is added before the unit is removed.
 		HQ.instance.playerData.gold += price;
 		HQ.instance.playerData.RemoveMinion(_selectedMinionUI.minionData);
+		HQ.instance.Save();
 		
 		OnRefresh();
 	}

@@ -20,6 +20,7 @@ public class UIPageTurret : UIPage
     {
         HQ.instance.playerData.SaveTurrets();
         HQ.instance.playerData.SaveInventory();
+        HQ.instance.playerData.SaveDefault();
     }
     
     /// <summary>
