@@ -1058,7 +1058,7 @@ public class HQ : MonoBehaviour
 		foreach ( ItemData item in itemStorage )
 		{
 			_collectionPlayerData.inventory.AddItem ( item );
-			_quickMatchPlayerData.inventory.AddItem(item);
+			_quickMatchPlayerData.inventory.AddItem(new ItemData(item.ID) { rank = item.rank, enchantment = item.enchantment, amount = item.amount });
 		}
 
 		if ( _complatedCampaignCount <= 0 )
@@ -1099,7 +1099,7 @@ public class HQ : MonoBehaviour
 						item.amount = turretData.GetUpgradeCount ( tempTurretDataTurretData );
 						
 						_collectionPlayerData.inventory.AddItem ( item );
-						_quickMatchPlayerData.inventory.AddItem ( item );
+						_quickMatchPlayerData.inventory.AddItem ( new ItemData ( item.ID ) { amount = item.amount } );
 					}
 				}
 			}

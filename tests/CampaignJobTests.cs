@@ -571,6 +571,8 @@ public class CampaignJobTests : GameTest
 		hq.gameMode = GameMode.Campaign;
 		hq.campaignPlayerData.gold = 700;
 		hq.campaignPlayerData.GetTurretData(TurretID.StandardTurret).Upgrade(TurretData.UpgradePart.Offense, 2);
+		hq.campaignPlayerData.AddTurretData(TurretID.PoisonTurret);
+		hq.campaignPlayerData.GetTurretData(TurretID.PoisonTurret).Upgrade(TurretData.UpgradePart.Offense, 3);
 
 		// The last battle won: rewards move to the collection, and the battle marks the campaign finished.
 		hq.CompleteCampaign();
@@ -585,8 +587,13 @@ public class CampaignJobTests : GameTest
 		Assert.True(rewarded.HasStrategy(StrategyID.BootCamp));
 		Assert.Equal(2, rewarded.GetMinionDatas().Length);
 		Assert.Equal(4, rewarded.GetTurretDatas().Length);
-		Assert.Equal(2, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.Amplifier)).amount);
+		Assert.Equal(5, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.Amplifier)).amount);
 		Assert.Equal(10, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.HealthPotion)).amount);
+		// The quick-match inventory gets the same rewards, counted once.
+		PlayerData quickMatch = new PlayerData("QuickMatch");
+		quickMatch.Load();
+		Assert.Equal(5, quickMatch.inventory.GetItem(quickMatch.inventory.FindSlot(ItemID.Amplifier)).amount);
+		Assert.Equal(10, quickMatch.inventory.GetItem(quickMatch.inventory.FindSlot(ItemID.HealthPotion)).amount);
 		Assert.Equal(1, hq.complatedCampaignCount);
 		Assert.Empty(hq.campaignPlayerData.GetHeroDatas());
 
