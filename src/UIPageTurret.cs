@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Turret shop list. Turret ownership and inventory are saved when the page is disabled.
+/// Turret shop list. Turret ownership, inventory and gold are saved when the page is disabled.
 /// </summary>
 public class UIPageTurret : UIPage
 {
