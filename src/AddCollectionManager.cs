@@ -26,6 +26,9 @@ public class AddCollectionManager : MonoBehaviour
 
 	public List<UIAtlas> _atlas;
 	
+	bool additemBaseZSet;
+	float additemBaseZ;
+	
 	public enum CURRENTWINDOWSTYLE
 	{
 		COMPLETE_CAMPAIGN = -2,
@@ -237,6 +240,9 @@ public class AddCollectionManager : MonoBehaviour
 		additemImage.atlas = _atlas[atlasIdx];
 		additemImage.spriteName = collectName;
 		additemImage.transform.localScale = new Vector3(160,160,1); 
+		Vector3 basePos = additemImage.transform.localPosition;
+		if (!additemBaseZSet) { additemBaseZ = basePos.z; additemBaseZSet = true; }
+		basePos.z = additemBaseZ; additemImage.transform.localPosition = basePos;
 	}
 	
 	void ClickOkProcess()
