@@ -60,9 +60,9 @@ public class BattleInfo_Click_Item : MonoBehaviour {
                         return;
                     Item_Show_Tooltip(itemDatas[index - 1]);
                 }
-                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 8) < itemSpells.Length))
+                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 7) < itemSpells.Length))
                 {
-                    if (itemSpells[index-7] == null && itemSpells[index-8] == null)
+                    if (itemSpells[index-7] == null)
                         return;
                     Item_Show_Tooltip(itemSpells[index-7]);
                 }
@@ -90,9 +90,9 @@ public class BattleInfo_Click_Item : MonoBehaviour {
                             return;
                         Item_Show_Tooltip(itemDatas[index - 1]);
                     }
-                    else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 8) < itemSpells.Length))
+                    else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 7) < itemSpells.Length))
                     {
-                        if (itemSpells[index - 7] == null && itemSpells[index - 8] == null)
+                        if (itemSpells[index - 7] == null)
                             return;
                         Item_Show_Tooltip(itemSpells[index - 7]);
                     }
@@ -121,9 +121,9 @@ public class BattleInfo_Click_Item : MonoBehaviour {
                             return;
                         Item_Show_Tooltip(itemDatas[index - 1]);
                     }
-                    else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 8) < itemSpells.Length))
+                    else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 7) < itemSpells.Length))
                     {
-                        if (itemSpells[index - 7] == null && itemSpells[index - 8] == null)
+                        if (itemSpells[index - 7] == null)
                             return;
                         Item_Show_Tooltip(itemSpells[index - 7]);
                     }
@@ -150,9 +150,9 @@ public class BattleInfo_Click_Item : MonoBehaviour {
                         return;
                     Item_Show_Tooltip(itemDatas[index - 1]);
                 }
-                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 8) < itemSpells.Length))
+                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 7) < itemSpells.Length))
                 {
-                    if (itemSpells[index - 7] == null && itemSpells[index - 8] == null)
+                    if (itemSpells[index - 7] == null)
                         return;
                     Item_Show_Tooltip(itemSpells[index - 7]);
                 }
@@ -177,9 +177,9 @@ public class BattleInfo_Click_Item : MonoBehaviour {
                         return;
                     Item_Show_Tooltip(itemDatas[index - 1]);
                 }
-                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 8) < itemSpells.Length))
+                else if ((index == 7 && (index - 7) < itemSpells.Length) || (index == 8 && (index - 7) < itemSpells.Length))
                 {
-                    if (itemSpells[index - 7] == null && itemSpells[index - 8] == null)
+                    if (itemSpells[index - 7] == null)
                         return;
                     Item_Show_Tooltip(itemSpells[index - 7]);
                 }
