@@ -46,9 +46,18 @@ public class BuffData
 	/// </returns>
 	public bool _isleftBuffData()
 	{
-		// True only within the same month: when the received day and the current day are the same,
-		// or the current day is one later and its clock time is still earlier. A buff from the
-		// last day of a month or year always reads as expired the next day.
+		// True when the received day and the current day are the same, or the current day is one
+		// later and its clock time is still earlier. A buff from the last day of a month or year
+		// is checked first against the next calendar day.
+		DateTime now = DateTime.Now;
+		if ((_year == now.Year || _year + 1 == now.Year) && now.Day == 1)
+		{
+			DateTime received = new DateTime(_year, _month, _day);
+			if (received.AddDays(1) == now.Date && (_hour > now.Hour || (_hour == now.Hour && _min > now.Minute)))
+			{
+				return true;
+			}
+		}
 		if (_year == DateTime.Now.Year)
 		{
 			if (_month == DateTime.Now.Month)
