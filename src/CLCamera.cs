@@ -372,7 +372,7 @@ public class ClCamera : MonoBehaviour
 		myTransform.LookAt(targetPos);
 		
 		// 死亡中断 行動不能時にカメラのLockが解除はなるのでまた設定。
-		if( game.isEditorMode == false && game.currentControlUnit.IsDead() && game.missionInfo.type != MissionInfo.Type.Dungeon )
+		if( game.isEditorMode == false && game.currentControlUnit != null && game.currentControlUnit.IsDead() && game.missionInfo.type != MissionInfo.Type.Dungeon )
 		{
 			lookAtTarget = LOOKAT.LOOKAT_NONE;
 		}
