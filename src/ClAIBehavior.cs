@@ -56,7 +56,7 @@ public class ClAIBehavior
         // Death always resets the owner to a None behavior, whatever the current state is.
         if (eventType == EEventType.EVT_DIED)
         {
-            owner.controller.SetBehavior(new ClAIBehaviorNone(currentBehavior.owner, true));
+            owner.controller.SetBehavior(new ClAIBehaviorNone(owner, true));
             return true;
         }
 
