@@ -95,6 +95,7 @@ public class ClAIStateMoveTo : ClAIState
 				{
 					owner.controller.SendEvent(EEventType.EVT_PATH_BLOCKED);
 					owner.isPathBlocked = true;
+					arrivedToDestination = false;
 					break;
 				}
 			}
