@@ -1616,8 +1616,8 @@ public class ClChamp : ClMobileUnit
         GameObject steelKnightObj = null;
 
         // With no nexus for the team the knight spawns 1 unit behind the controlled hero. The
-        // knight attacks toward the red nexus if there is one, and otherwise follows this hero at
-        // a distance of 3.
+        // knight attacks toward the opposing nexus if there is one, and otherwise follows this
+        // hero at a distance of 3.
         if (targetNexus)
         {
             steelKnightObj = gameInstance.SpawnUnit(EUnitID.UIDM_PlayerUnit_1, teamType, targetNexus.spawnPos, Quaternion.identity);
@@ -1633,8 +1633,8 @@ public class ClChamp : ClMobileUnit
 
         ClAIBehavior behavior;
 
-        if (ClGame.Instance().redNexus != null) {
-            behavior = new ClAIBehaviorAttackMove(steelUnitEntity, ClGame.Instance().redNexus);
+        if (otherNexus != null) {
+            behavior = new ClAIBehaviorAttackMove(steelUnitEntity, otherNexus);
         } else {
             behavior = new ClAIBehaviorFollow(steelUnitEntity, this, 3f, new List<ClUnit>());
         }
