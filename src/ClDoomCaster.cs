@@ -307,6 +307,7 @@ public class ClDoomCaster : ClChampRanged
                                 game.listNeutral.Remove(deadUnit);
 
                             deadUnit.teamType = teamType;
+                            outerSpaceVictims.Remove(deadUnit);
 
                             if (deadUnit.teamType == ETeamType.TT_BLUE)
                             {
