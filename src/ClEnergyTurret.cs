@@ -69,6 +69,9 @@ public class ClEnergyTurret : ClTurret
 		List<ClUnit> nearUnits = energySphere.GetUnitsInSphere(attackRange + unitRadius + 4);
 		foreach (ClUnit unit in nearUnits)
 		{
+			if (unit == null)
+				continue;
+
 			float dist = (unit.myTransform.position - myTransform.position).magnitude - unitRadius - unit.unitRadius;
 			if (dist > attackRange)
 				continue;
