@@ -174,7 +174,7 @@ public partial class ClGame : MonoBehaviour {
 
 					Placement ep = HQ.instance.enemyPlacement;
 
-					if(HQ.instance.enemyPlacement.GetHero(Placement.CampType.HQ) != null)
+					if(ep != null && ep.GetHero(Placement.CampType.HQ) != null)
 					{
 						if (ep != null)
 						{
@@ -533,8 +533,7 @@ public partial class ClGame : MonoBehaviour {
 			Vector3 dungeonRangedSpawnPos = currentControlUnit.myTransform.position
 			+ (-currentControlUnit.myTransform.right + -currentControlUnit.myTransform.forward) * 1f;
 			
-			// The melee minion is respawned when it is missing or dead. The ranged minion is
-			// respawned only when its reference is null.
+			// The melee minion and the ranged minion are each respawned when missing or dead.
 			if (dungeonMelee == null || dungeonMelee.unitState == EUnitState.US_DEAD)
 			{
 				DestroyUnit(dungeonMelee);
@@ -549,7 +548,7 @@ public partial class ClGame : MonoBehaviour {
 				dungeonMelee = champObject.GetComponent<ClUnit>();
 			}
 			
-			if (dungeonRanged == null)
+			if (dungeonRanged == null || dungeonRanged.unitState == EUnitState.US_DEAD)
 			{
 				DestroyUnit(dungeonRanged);
 				MinionID rangedID = ClHelper.GetRangedByCurrentSelectedClan();
