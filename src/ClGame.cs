@@ -508,7 +508,7 @@ public partial class ClGame : MonoBehaviour {
 					// Pads the list with copies of the first turret until it matches the tile
 					// count. With 5 tiles and 2 owned turrets, 3 copies of turret 0 are added. If
 					// the player owns more turrets than tiles, count is negative, nothing is
-					// added, and turrets[i] below runs past the end of the tile array.
+					// added, and the turrets beyond the last tile are not built.
 					int count = turrets.Length - addList.Count;
 
 					for( int j=0; j<count; j++ )
@@ -544,6 +544,11 @@ public partial class ClGame : MonoBehaviour {
 				// tile.
 				foreach (TurretData turretCur in addList)
 				{
+					if (i >= turrets.Length)
+					{
+						break;
+					}
+
 					int range = turretCur.GetUpgradeCount( TurretData.UpgradePart.Range );
 					int offense = turretCur.GetUpgradeCount( TurretData.UpgradePart.Offense );
 					int defense = turretCur.GetUpgradeCount( TurretData.UpgradePart.Defense );
