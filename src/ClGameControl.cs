@@ -209,7 +209,7 @@ public class ClGameControl : MonoBehaviour {
 			el = (1 << 12) | (1 << 14) | (1 << 17) | (1 << 22);
 			nl = 1 << 16;
 			al = (1 << 13) | (1 << 15) | (1 << 18);
-			ol = 1 << 22;
+			ol = 1 << 23;
 		}
 
 		if (game.selectedSkillStatus == ESkillUIStatus.ST_GROUND_READY ||
