@@ -62,7 +62,7 @@ public class ClGriffin : ClChamp
 		}
 
 		// 스킬 첫번째가 켜져있는데 마나가 다 떨어지면 
-		if (arraySkillStatus[0].level > 0)
+		if (arraySkillStatus[0].level > 0 && (bHolyLance || toggleSkillState[0]))
 		{
 			if (SP < GetValManaCost(0, arraySkillStatus[0].level-1)
 			    || unitState == EUnitState.US_DEAD)
