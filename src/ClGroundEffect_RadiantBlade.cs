@@ -102,7 +102,7 @@ public class ClGroundEffect_RadiantBlade : ClGroundEffect
 		
 		if (target) {
 			// Removes every entry for this target, covering duplicates from repeated enters.
-			for (int i = 0; i < listRadiantInfo.Count; i++) {
+			for (int i = listRadiantInfo.Count - 1; i >= 0; i--) {
 				RadiantEffectInfo info = (RadiantEffectInfo)listRadiantInfo [i];
 				if (info.targetID == target.ID) {
 					listRadiantInfo.Remove (info);
