@@ -154,10 +154,10 @@ public class ClHarpooner : ClChampRanged
 					}
 					else
 					{
-						// ADAdd gets the running total added each hit, so the amount added to
-						// ADAdd grows faster than sumAddAD, which is all that is later subtracted.
+						// ADAdd gets the same increment as sumAddAD each hit, so subtracting
+						// sumAddAD later removes exactly what was added.
 						sumAddAD += curAD * 2f;
-						ADAdd += sumAddAD;
+						ADAdd += curAD * 2f;
 						StandardTick = 3f;
 					}
 				}
@@ -172,6 +172,7 @@ public class ClHarpooner : ClChampRanged
 			{
 				ADAdd -= sumAddAD;
 				sumAddAD = 0f;
+				Prevtarget = value;
 				StandardTick = 3f;
 			}
 		}
