@@ -328,7 +328,7 @@ public class ClHelper
 		if(HQ.instance.database.GetItem(itemID).isGain == true)
 			return itemData;
 		
-		// 획득 불가능한 아이템이면 다시 구하기
-        return GetItem(itemID, rank, amount);
+		// 획득 불가능한 아이템이면 null 반환
+        return null;
 	}
 }
