@@ -19,12 +19,14 @@ public class ClHeroSpawnLaserManager : MonoBehaviour {
 	
 	public void FireLaser(Transform target) {
 		foreach (ClHeroSpawnLaser script in listHeroSpawnLaser) {
-			// If one laser already tracks the target, the method returns. Lasers earlier in the
-			// list have already been retargeted and the sound does not start.
+			// If one laser already tracks the target, the method returns before any laser is
+			// retargeted and the sound does not start.
 			if (script.HaveTarget(target) == true) {
 				return;
 			}
-			
+		}
+		
+		foreach (ClHeroSpawnLaser script in listHeroSpawnLaser) {
 			script.FireLaser(target);
 		}
 
