@@ -1108,7 +1108,7 @@ public class ClItemBonus
                         int waitLoopSpawnID = myId;     // 초기값은 나 자신
                         int bonusHeroID = 0;
 
-                        if (heroDatas.Length > 1)
+                        if (System.Array.Exists(heroDatas, h => (int)h.ID != myId && (int)h.ID != teamAiId))
                         {
                             // 나자신이거나 팀Ai 일경우 루프
                             while (myId == waitLoopSpawnID || teamAiId == waitLoopSpawnID)
