@@ -318,6 +318,7 @@ public class ClProjectile : MonoBehaviour
 			// Anywhere at height 1 or lower counts as landing and triggers the area blast.
 			if( myTransform.position.y <= 1 ) {
 				OnCollisionEnter_GroundProjectile();
+				break;
 			}
 		}
 		myTransform.localScale = Vector3.zero;
@@ -355,20 +356,19 @@ public class ClProjectile : MonoBehaviour
 		game.dicUnits.TryGetValue (ownerID, out parent);
 		if (parent) {
 
+			Vector3 adjustPos = myTransform.position;
+			adjustPos.y = 0.1f;
 			if (explosionEffect != null) {
-				Vector3 adjustPos = myTransform.position;
-				adjustPos.y = 0.1f;
 				ParticleHelper.StartParticleEffect (null, explosionEffect, adjustPos);
-
-				// Area damage is applied only when an explosion effect is set, because it sits
-				// inside that check.
-				parent.GetAreaUnit (adjustPos, 0, GroundProjectil_Area, GroundProjectil_UnitType, GroundProjectil_TeamType,
-					delegate(ClUnit unit, float dist) {
-						unit.TakePhysicalDamage(PhysicalDamage, parent, false);
-						unit.TakeMagicalDamage(MagicalDamage, parent, false);
-					}
-				);
 			}
+
+			// Area damage is applied around the landing point.
+			parent.GetAreaUnit (adjustPos, 0, GroundProjectil_Area, GroundProjectil_UnitType, GroundProjectil_TeamType,
+				delegate(ClUnit unit, float dist) {
+					unit.TakePhysicalDamage(PhysicalDamage, parent, false);
+					unit.TakeMagicalDamage(MagicalDamage, parent, false);
+				}
+			);
 			
 			if (explosionSound) {
 				StartCoroutine (PlayExplosionSound ());
