@@ -82,6 +82,7 @@ public class ClSirena : ClChampRanged
 				ProcessSkillEffect(2, true, unit.myTransform);
 			});
 			ProcessSkillEffect(3, false);
+			hypnoticMusicTick = 0;
 		}
 		
 		base.AnimEventAnimEnd (param);
