@@ -528,7 +528,7 @@ public class FBManager : MonoBehaviourGUI
 	}
 	
 	/// <summary>
-	/// The reply must contain id, name and email; the ID is stored and passed to the game server,
+	/// The reply must contain id and name, email may be absent; the ID is stored and passed to the game server,
 	/// whose answer arrives in Res_AttachFacebookID.
 	/// </summary>
 	static void GraphRequest_Me()
@@ -546,7 +546,7 @@ public class FBManager : MonoBehaviourGUI
 					Hashtable actual_result = result as Hashtable;
 					userFB_ID = actual_result["id"].ToString();
 					userFB_Name = actual_result["name"].ToString();
-					userFB_Email = actual_result["email"].ToString();
+					userFB_Email = actual_result["email"] != null ? actual_result["email"].ToString() : string.Empty;
 				
 					Debug.Log("ID: " + userFB_ID);
 					Debug.Log("Name: " + userFB_Name);
