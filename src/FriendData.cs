@@ -93,6 +93,8 @@ public class FriendData
 		{
 			if (friendlist._FBid == ID)
 			{
+				if ((friendlist._friend_Type == FriendsType.Friends || friendlist._friend_Type == FriendsType.Search) && friendlist.nickname != null)
+					return friendlist.nickname;
 				return friendlist._FBname;
 			}
 		}
