@@ -456,6 +456,7 @@ public class HQ : MonoBehaviour
 		
 		_collectionPlayerData.Load();
 
+		_quickMatchPlayerData.Load();
 		_unlockAncientDoll = PlayerPrefs.GetInt(CEC_UNLOCK_ANCIENT_DOLL, 0);
 
 		_raidPlacement = new PlayerPlacement("Raid", _collectionPlayerData);
