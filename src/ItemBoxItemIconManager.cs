@@ -340,6 +340,8 @@ public class ItemBoxItemIconManager : MonoBehaviour
                                     itemIcon.UnBlockSprite();
                             }
                         }
+                        else
+                            itemIcon.UnBlockSprite();
                     }
                     else
                         itemIcon.UnBlockSprite();
