@@ -53,7 +53,7 @@ public class SoundManager : MonoBehaviour {
 				celBgSoundDB = go.GetComponent<CelBgSoundDB>();
 			}
 		}
-		else if( transform.parent.name != "_HQ" )
+		else if( transform.parent == null || transform.parent.name != "_HQ" )
 		{
 			Destroy(gameObject);	
 		}
@@ -143,7 +143,10 @@ public class SoundManager : MonoBehaviour {
 		if( audio )
 		{
 			if( immediate )
+			{
+				StopAllCoroutines();
 				audio.Stop();
+			}
 			else
 			{
 				StopAllCoroutines();
