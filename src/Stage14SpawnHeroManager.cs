@@ -26,6 +26,7 @@ public class Stage14SpawnHeroManager : MonoBehaviour {
 	public float spawnDelayTime = 15;
 	
 	bool spawnEffectOn;
+	bool bossSpawned;
 	
 	void FixedUpdate () 
 	{
@@ -59,6 +60,8 @@ public class Stage14SpawnHeroManager : MonoBehaviour {
 	{
 		// Only the unit the player controls sets off the spawn.
 		if( ClGame.Instance().currentControlUnit.gameObject != other.gameObject )	return;
+		if( bossSpawned == true )	return;
+		bossSpawned = true;
 		
 		
 		if( SoundManager.Instance() )
