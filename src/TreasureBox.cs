@@ -87,6 +87,7 @@ public class TreasureBox : MonoBehaviour
 	void CheckAllMonsterDead()
 	{
 		ClGame game = ClGame.Instance();
+		bool allDead = true;
 		// The last hit on each monster is credited every frame, then cleared so it is not counted
 		// twice.
 		foreach( TreasureBoxMonster monster in spawnBoxMonsterList )
@@ -99,10 +100,11 @@ public class TreasureBox : MonoBehaviour
 			monster.unit.lastAttacker = null;
 			monster.unit.lastHitPoint = 0;
 			
-			// Stops at the first living monster; monsters after it are not scored until the next
-			// frame.
-			if( monster.IsDead() == false )	return;
+			// A living monster keeps the box closed; every monster is still scored this frame.
+			if( monster.IsDead() == false )	allDead = false;
 		}
+		
+		if( allDead == false )	return;
 		
 		OpenBox();
 		
