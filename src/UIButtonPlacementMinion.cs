@@ -52,11 +52,11 @@ public class UIButtonPlacementMinion : MonoBehaviour
 					string id = _minionData.ID.ToString();
 					_illustration.alpha = 1.0f;
 					_illustration.spriteName = Utilities.CheckSpriteName(_illustration, id, "no_illustrations");
+					Utilities.SetActive(_informationButton, true);
 				}
 				else
 				{
-					// The information button is hidden for an empty slot but never shown again
-					// here when the slot fills.
+					// The information button is hidden for an empty slot.
 					Utilities.SetActive(_informationButton, false);
 					_illustration.alpha = 0.0f;
 				}
@@ -154,7 +154,7 @@ public class UIButtonPlacementMinion : MonoBehaviour
 	
 	private void OnInformation()
 	{
-		MinionData minionData = HQ.instance.playerData.placement.GetMinion(_camp, _slot);
+		MinionData minionData = HQ.instance.gameMode == GameMode.Raid ? HQ.instance.raidPlayerPlacement.GetMinion(_camp, _slot) : HQ.instance.playerData.placement.GetMinion(_camp, _slot);
 		if (minionData != null)
 		{
 			_minionInformationPage.Set(minionData);
