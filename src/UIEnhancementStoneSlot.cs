@@ -48,6 +48,11 @@ public class UIEnhancementStoneSlot : UIItemSlot
 	/// </summary>
 	protected override ItemData Replace(ItemData itemData)
 	{
+		if (itemData != null && _itemData != null && _itemData.ID != itemData.ID)
+		{
+			return itemData;
+		}
+		
 		if (itemData != null)
 		{
 			int totalAmount = itemData.amount;
