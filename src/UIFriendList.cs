@@ -337,6 +337,7 @@ public class UIFriendList : MonoBehaviour
             {
                 friData = Fri;
                 HQ.instance._friendDatas.Remove(ID);
+                break;
             }
         }
         return friData;
