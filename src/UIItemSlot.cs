@@ -89,11 +89,15 @@ public abstract class UIItemSlot : MonoBehaviour
                     targetItemSlot.GetItemData() != null && IsContainable(targetItemSlot.GetItemData()) == false)
                 {
                     // On a refused drop the item is handed back to its own inventory. When it has
-                    // no inventory it is dropped from both slots, because the source slot was
-                    // emptied when the drag began.
+                    // no inventory it goes back into this source slot, which was emptied when the
+                    // drag began.
                     if (_draggedItem.inventory != null)
                     {
                         _draggedItem.inventory.AddItem(_draggedItem);
+                    }
+                    else
+                    {
+                        Replace(_draggedItem);
                     }
                 }
                 else
