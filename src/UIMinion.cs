@@ -50,12 +50,16 @@ public class UIMinion : MonoBehaviour
 
             UIDatabase.Clan clan = HQ.instance.database.FindClan(_minionData.ID);
             // A minion counts as a mercenary only in Campaign when its clan differs from the
-            // compensation clan. Once cleared, the flag is never set back to true on a later
-            // Rebuild.
+            // compensation clan. The flag and the tag are set again on every Rebuild.
             if (HQ.instance.gameMode != GameMode.Campaign || clan.ID == HQ.instance.campaignCompensationClanID)
             {
                 _isMercenary = false;
                 _mercenary.alpha = 0;
+            }
+            else
+            {
+                _isMercenary = true;
+                _mercenary.alpha = 1;
             }
 
 			
