@@ -194,6 +194,7 @@ public class UIPageArenaProfile : UIPage
     }
 
     // 승리 횟수
+    [RPC]
     void Rec_Arena_wincount(uint win)
     {
         // Zero leaves win_gamecount at its reset value of 0, so the win rate still comes out
@@ -211,6 +212,7 @@ public class UIPageArenaProfile : UIPage
     }
 
     // 무승부 횟수
+    [RPC]
     void Rec_Arena_drawcount(uint draw)
     {
         if(draw > 0)
