@@ -84,6 +84,13 @@ public class UIPageFriend : UIPage
     {
     }
 
+    private void OnDestroy()
+    {
+        ClNetwork.Instance().Rec_FriendInvite -= new ClNetwork.Callback_Rec_FriendInvite(Rec_FriendInvite);
+        ClNetwork.Instance().Rec_FriendBuffs -= new ClNetwork.Callback_RecFriendBuffs(Rec_FriendBuff);
+        ClNetwork.Instance().Rec_FriendGifts -= new ClNetwork.Callback_RecFriendGifts(Rec_FriendGift);
+    }
+
     public void OnFacebookFriend()
     {
         
