@@ -132,6 +132,8 @@ public class UIPageFriendCategory : UIPage
 
             foreach (UIFriendList list in _FriendLists)
             {
+                ClNetwork.Instance().Res_SendFriendGift -= new ClNetwork.Callback_ResSendFriendGift(list.Res_SendFriendGift);
+                ClNetwork.Instance().Res_SendFriendBuff -= new ClNetwork.Callback_ResSendFriendBuff(list.Res_SendFriendBuff);
                 NGUITools.DestroyImmediate(list.gameObject);
             }
             FriendList_6th.Clear();
