@@ -42,8 +42,10 @@ public class UIPageHeroes : UIPage
 
     private void OnDisablePage()
     {
-        foreach (Transform child in _grid.transform)
+        for (int i = _grid.transform.GetChildCount() - 1; i >= 0; i--)
         {
+            Transform child = _grid.transform.GetChild(i);
+            child.parent = null;
             Destroy(child.gameObject);
         }
         _panel.ResetPosition();
