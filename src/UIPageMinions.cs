@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Barracks list of owned units. Selecting a unit opens training, or in dismiss mode opens a sale
@@ -103,8 +104,15 @@ public class UIPageMinions : UIPage
 	
 	void OnDisablePage()
 	{
+		var children = new List<Transform>();
 		foreach (var t in _grid.transform)
-			Destroy((t as Transform).gameObject);
+			children.Add(t as Transform);
+		foreach (var c in children)
+		{
+			c.gameObject.SetActiveRecursively(false);
+			c.parent = null;
+			Destroy(c.gameObject);
+		}
 		
 		_panel.ResetPosition();
 	}
