@@ -51,6 +51,10 @@ public class UIPagePlacementSpells : UIPage {
     {
         if (_template != null)
         {
+            if (_grid == null)
+            {
+                _grid = Utilities.FindComponent<UIGrid>(transform, "Grid");
+            }
             List<ItemData> spellItems = new List<ItemData>();
             ItemData[] selectedBattleSpells = HQ.instance.playerData.placement.GetSpells(Placement.CampType.HQ);
             foreach (ItemData itemData in HQ.instance.playerData.inventory.FindItems(ItemType.Spell))
