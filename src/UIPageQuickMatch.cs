@@ -27,6 +27,7 @@ public class UIPageQuickMatch : UIPage
     /// Ready count from both peers; 2 loads the match.
     /// </summary>
     private int _intPeerReady = 0;
+    private bool _hasPressedStart = false;
 
     public override void OnInit()
     {
@@ -65,7 +66,7 @@ public class UIPageQuickMatch : UIPage
 
     private void CheckState()
     {
-        Utilities.SetActive(_startButton, true);
+        Utilities.SetActive(_startButton, !_hasPressedStart);
         Utilities.SetActive(_giveUpButton, true);
 
                  
@@ -131,6 +132,7 @@ public class UIPageQuickMatch : UIPage
         HQ.instance.gameMode = GameMode.Main;
         HQ.instance.Save();
         _intPeerReady = 0;
+        _hasPressedStart = false;
     }
 
     void OnStart()
@@ -139,6 +141,7 @@ public class UIPageQuickMatch : UIPage
         // both pressing gives 2 everywhere.
         networkView.RPC("startPvPGame", RPCMode.All, 1);
         // Start hides after the press so one player cannot count twice.
+        _hasPressedStart = true;
         Utilities.SetActive(_startButton, false);
         if (_intPeerReady == 1)
         {
