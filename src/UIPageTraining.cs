@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Training page: the player picks a ticket type (normal or max), then a unit whose rank is below
@@ -132,9 +133,20 @@ public class UIPageTraining : UIPage
 		}
 	}
 	
+	private void ClearGrid()
+	{
+		List<Transform> children = new List<Transform>();
+		foreach (Transform child in _grid.transform) {
+			children.Add(child);
+		}
+		foreach (Transform child in children) {
+			child.parent = null;
+			GameObject.Destroy(child.gameObject);
+		}
+	}
+
 	/// <summary>
-	/// Adds one button per minion and does not clear the grid first, so it relies on OnDisablePage
-	/// or Rebuild_UnitChoose having emptied it.
+	/// Clears the grid, then adds one button per minion.
 	/// </summary>
 	public void OnUnitChoose()
 	{
@@ -143,6 +155,7 @@ public class UIPageTraining : UIPage
 
 
 		if (_grid != null && _template != null) {
+			ClearGrid();
 			MinionData[] minionDatas = HQ.instance.playerData.GetMinionDatas();
 			for (int i = 0; i < minionDatas.Length; ++i) {
 
@@ -168,9 +181,7 @@ public class UIPageTraining : UIPage
 		// The panel stays inactive while the buttons are replaced, and the scroll is reset so it
 		// is not left past the end of a shorter list.
 		_panel.gameObject.SetActiveRecursively(false);
-		foreach (Transform child in _grid.transform) {
-			GameObject.Destroy(child.gameObject);
-		}
+		ClearGrid();
 		_panel.ResetPosition();
 
 
