@@ -41,8 +41,9 @@ public class UITitleNetwork : MonoBehaviour
 		}
 		
 		// GameObject.Find returns null when no active object is named "MessageBox". GetComponent
-		// would then throw before the null check runs.
-		UIPageMessageBox _msg_box = GameObject.Find("MessageBox").GetComponent<UIPageMessageBox>();
+		// is then skipped and no message is shown.
+		GameObject _msg_obj = GameObject.Find("MessageBox");
+		UIPageMessageBox _msg_box = _msg_obj != null ? _msg_obj.GetComponent<UIPageMessageBox>() : null;
 		if( _msg_box != null)
 		{
 			_msg_box.setMessageType("network_required");
