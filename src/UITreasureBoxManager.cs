@@ -51,6 +51,7 @@ public class UITreasureBoxManager : MonoBehaviour {
 		
 		_goldCount = 0;
 		_boxOpenCount = 0;
+		_boxUIs.Clear();
 		
 		// Boxes are added as copies of the template under the grid, and the grid is repositioned
 		// once afterwards.
@@ -65,6 +66,7 @@ public class UITreasureBoxManager : MonoBehaviour {
 			UITreasureBox boxControl = box.GetComponent<UITreasureBox>();
 			
 			boxControl.Init(this, boxes[i]);
+			_boxUIs.Add(boxes[i]);
 		}
 		
 		_grid.Reposition();
@@ -72,8 +74,8 @@ public class UITreasureBoxManager : MonoBehaviour {
 		_goldCount = baseGold;
 		_gold.text = GetGoldText();
 		
-		// With no boxes there is nothing to open, so the OK button starts hidden.
-		Utilities.SetActive(_OKButton, (boxes.Length > 0) );
+		// With no boxes there is nothing to open, so the OK button starts shown.
+		Utilities.SetActive(_OKButton, (boxes.Length == 0) );
 	}
 	
 	public void OpenBox (int addGold) {
