@@ -71,6 +71,9 @@ public class ClSplashTurret : ClTurret
         System.Collections.Generic.List<ClUnit> units = sphere.GetUnitsInSphere(damageApplyRadius, teamType);
         foreach (ClUnit unit in units)
         {
+            if (unit == null)
+                continue;
+
             // Splash deals half of curAD as true damage, e.g. 164 AD gives 82 per unit hit.
             float damage = curAD * 0.5f;
 
