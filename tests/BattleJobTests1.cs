@@ -304,6 +304,18 @@ public class BattleJobTests1 : BattleTest
 		RunSeconds(4.5f);
 		Assert.Equal(hp - 4 * tick, ogre.HP, 2);
 		Assert.Equal(200f, other.HP);
+
+		// A shell with no explosion effect still blasts where it lands, hitting what stands in its area once.
+		hp = ogre.HP;
+		Vector3 landing = ogre.myTransform.position;
+		ClProjectile shell = game.SpawnGroundProjectile("projectile/pele fire ball", pele, landing + new Vector3(0f, 3f, 0f), landing, (int)pele.GetProjectileLayer(), false);
+		shell.PhysicalDamage = 50f;
+		shell.GroundProjectil_Area = 3f;
+		shell.GroundProjectil_UnitType = EUnitType.UT_LIFE;
+		shell.GroundProjectil_TeamType = pele.OppositeTeamAndNeutral;
+		RunSeconds(1f);
+		Assert.Equal(hp - 50f, ogre.HP, 2);
+		Assert.Equal(200f, other.HP);
 	}
 
 	[Fact]

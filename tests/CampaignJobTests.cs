@@ -562,6 +562,9 @@ public class CampaignJobTests : GameTest
 		castle.level = 3;
 		collection.AddBuildingData(castle);
 		collection.Save();
+		PlayerData storedQuickMatch = new PlayerData("QuickMatch");
+		storedQuickMatch.gold = 50;
+		storedQuickMatch.Save();
 		Boot(CustomBuild.BuildConfigType.Default, CampaignScene.Fill);
 		HQ hq = HQ.instance;
 		hq.campaignCompensationClanID = ClanID.Eternian;
@@ -589,9 +592,10 @@ public class CampaignJobTests : GameTest
 		Assert.Equal(4, rewarded.GetTurretDatas().Length);
 		Assert.Equal(5, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.Amplifier)).amount);
 		Assert.Equal(10, rewarded.inventory.GetItem(rewarded.inventory.FindSlot(ItemID.HealthPotion)).amount);
-		// The quick-match inventory gets the same rewards, counted once.
+		// The quick-match data, loaded at boot with its stored gold, gets the same rewards, counted once.
 		PlayerData quickMatch = new PlayerData("QuickMatch");
 		quickMatch.Load();
+		Assert.Equal(750, quickMatch.gold);
 		Assert.Equal(5, quickMatch.inventory.GetItem(quickMatch.inventory.FindSlot(ItemID.Amplifier)).amount);
 		Assert.Equal(10, quickMatch.inventory.GetItem(quickMatch.inventory.FindSlot(ItemID.HealthPotion)).amount);
 		Assert.Equal(1, hq.complatedCampaignCount);
@@ -651,6 +655,8 @@ public class CampaignJobTests : GameTest
 		Assert.False(pages.start.active);
 		Host.Step(5);
 		Assert.Equal("Boot", Application.loadedLevelName);
+		// Start stays hidden while the page refreshes, so one player cannot press it twice.
+		Assert.False(pages.start.active);
 
 		// The profile reads the player's own name; no peer sends the records.
 		pages.title.SendMessage("OnProfile");

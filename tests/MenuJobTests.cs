@@ -940,6 +940,9 @@ public class MenuJobTests : GameTest
 			// The Ancient Doll: part C as the target, B where the stones go, A where the scroll goes.
 			DragTo(StoreSlotAt(e.inventory, parts[2]), e.targetSlot);
 			DragTo(StoreSlotAt(e.inventory, parts[1]), e.stoneSlot);
+			// Stones dropped on part B are turned back: the slot keeps the part, the stones stay in the inventory.
+			DragTo(StoreSlotAt(e.inventory, player.inventory.FindSlot(ItemID.EnhancementStone)), e.stoneSlot);
+			Assert.Equal(3, hq.GetEnhancementStoneCount());
 			DragTo(StoreSlotAt(e.inventory, parts[0]), e.scrollSlot);
 			Assert.True(e.button.active);
 			e.page.SendMessage("OnUpgrade");
