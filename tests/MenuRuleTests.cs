@@ -1,4 +1,4 @@
-// Rules the menu, save and dialogue jobs rest on (issue 12's slips): each test fails on the slip it covers.
+// Rules the menu, save and dialogue jobs rest on: each test fails on the slip it covers.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
