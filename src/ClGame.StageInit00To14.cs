@@ -23,10 +23,7 @@ public partial class ClGame : MonoBehaviour {
 		gameStageInit[11] = new GameStageInit( StageInit_11 ); 	//holy
 		gameStageInit[12] = new GameStageInit( StageInit_12 ); 	//two towers
 		gameStageInit[13 ] = new GameStageInit( StageInit_13 );	//witch tower
-		// This key comes from a field rather than a literal. If that field equals any other key in
-		// this method, one of the two entries replaces the other, depending on which assignment
-		// runs later.
-		gameStageInit[preCalcSightRange] = new GameStageInit( StageInit_15 );
+		gameStageInit[15] = new GameStageInit( StageInit_15 );
 		
 		gameStageInit[16] = new GameStageInit( StageInit_16 );
 		//world boss map

@@ -98,7 +98,7 @@ public partial class ClGame : MonoBehaviour
 
 		nexusInfo = new NexusInfo();
 		nexusInfo.InitPlaceInfo( 12, 12, EUnitID.UIDS_AzraelTemple, ETeamType.TT_RED );
-		nexusInfo.InitSpawnInfo( 5.0f, preCalcSightRange, preCalcSightRange, 225.0f );
+		nexusInfo.InitSpawnInfo( 5.0f, 15, 15, 225.0f );
 		nexusInfo.InitSpawnWaveInfo( 1, 6 );
 		nexusInfo.spawnNumPerWave[ 0 ] = 5;
 		nexusInfo.spawnUnitID[ 0, 0 ] = EUnitID.UIDM_DrAtrahasis_1;

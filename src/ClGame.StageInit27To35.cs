@@ -382,9 +382,7 @@ public partial class ClGame : MonoBehaviour
 
 		Ninfo = new NexusInfo();
 		Ninfo.InitPlaceInfo(9, 12, EUnitID.UIDS_DarkNexus, ETeamType.TT_RED);
-		// preCalcSightRange is used here as a y map coordinate, so the spawn position follows that
-		// member's value.
-		Ninfo.InitSpawnInfo(5.0f, 9,preCalcSightRange, 225.0f);                                         // spawn unit
+		Ninfo.InitSpawnInfo(5.0f, 9,15, 225.0f);                                         // spawn unit
 		Ninfo.InitSpawnWaveInfo(1, 6);
 		Ninfo.spawnNumPerWave[0] = 5;
 		Ninfo.spawnUnitID[0,0] = EUnitID.UIDM_DrAtrahasis_1;
@@ -433,7 +431,7 @@ public partial class ClGame : MonoBehaviour
 		
 		Ninfo = new NexusInfo();
 		Ninfo.InitPlaceInfo(9, 12, EUnitID.UIDS_DarkNexus, ETeamType.TT_RED);
-		Ninfo.InitSpawnInfo(5.0f, 9,preCalcSightRange, 225.0f);                                         // spawn unit
+		Ninfo.InitSpawnInfo(5.0f, 9,15, 225.0f);                                         // spawn unit
 		Ninfo.InitSpawnWaveInfo(1, 6);
 		Ninfo.spawnNumPerWave[0] = 5;
 		Ninfo.spawnUnitID[0,0] = EUnitID.UIDM_DrAtrahasis_1;
@@ -504,10 +502,8 @@ public partial class ClGame : MonoBehaviour
 		
 		//red
 		Ninfo = new NexusInfo();
-		// Both the building's y and the spawn y come from preCalcSightRange. This keeps the spawn
-		// point on the same row as the building, three cells over in x.
-		Ninfo.InitPlaceInfo(10, preCalcSightRange, EUnitID.UIDS_DarkNexus, ETeamType.TT_RED);
-		Ninfo.InitSpawnInfo(5.0f, 13,preCalcSightRange, 225.0f);                                         // spawn unit
+		Ninfo.InitPlaceInfo(10, 15, EUnitID.UIDS_DarkNexus, ETeamType.TT_RED);
+		Ninfo.InitSpawnInfo(5.0f, 13,15, 225.0f);                                         // spawn unit
 		Ninfo.InitSpawnWaveInfo(1, 6);
 		Ninfo.spawnNumPerWave[0] = 5;
 		Ninfo.spawnUnitID[0,0] = EUnitID.UIDM_DrAtrahasis_1;
@@ -522,9 +518,7 @@ public partial class ClGame : MonoBehaviour
 		Ninfo.spawnDelay[0,4] = fSpawnDelayB;
 		si.listNexusInfo.Add(Ninfo);
 		
-		// The turret's x comes from preCalcSightRange, so its position moves whenever that value
-		// changes.
-		AddTurret(ref si, preCalcSightRange, 16, EUnitID.UIDT_StandardTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ); 
+		AddTurret(ref si, 15, 16, EUnitID.UIDT_StandardTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ); 
 
 		//2nd
 		Ninfo = new NexusInfo();

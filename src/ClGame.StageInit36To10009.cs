@@ -289,12 +289,12 @@ public partial class ClGame : MonoBehaviour {
 
 		//아군 베이스캠프
 		newInfo = new NexusInfo();
-		newInfo.InitPlaceInfo(50, ClGame.preCalcSightRange,
+		newInfo.InitPlaceInfo(50, 15,
 							  EUnitID.UIDS_EternianCastle,
 							  ETeamType.TT_BLUE);
 
 		newInfo.InitSpawnInfo(5.0f,
-							  47, ClGame.preCalcSightRange,
+							  47, 15,
 							  45.0f);
 
 		newInfo.InitSpawnWaveInfo(1, 6);
@@ -323,7 +323,7 @@ public partial class ClGame : MonoBehaviour {
 							  EUnitID.UIDS_DarkNexus,
 							  ETeamType.TT_RED);
 		newInfo.InitSpawnInfo(5.0f,
-							  9, ClGame.preCalcSightRange,
+							  9, 15,
 							  225.0f);
 
 		newInfo.InitSpawnWaveInfo(1, 6);
@@ -342,7 +342,7 @@ public partial class ClGame : MonoBehaviour {
 		newInfo.spawnDelay[0, 4] = champSpawnDelay;
 
 		si.listNexusInfo.Add(newInfo);
-		AddTurret(ref si, 14, ClGame.preCalcSightRange, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
+		AddTurret(ref si, 14, 15, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
 		AddTurret(ref si, 19, 20, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
 
 
@@ -416,12 +416,12 @@ public partial class ClGame : MonoBehaviour {
 
 		//아군 베이스캠프
 		newInfo = new NexusInfo();
-		newInfo.InitPlaceInfo(50, ClGame.preCalcSightRange,
+		newInfo.InitPlaceInfo(50, 15,
 							  EUnitID.UIDS_EternianCastle,
 							  ETeamType.TT_BLUE);
 
 		newInfo.InitSpawnInfo(5.0f,
-							  47, ClGame.preCalcSightRange,
+							  47, 15,
 							  45.0f);
 
 		newInfo.InitSpawnWaveInfo(1, 6);
@@ -450,7 +450,7 @@ public partial class ClGame : MonoBehaviour {
 							  EUnitID.UIDS_DarkNexus,
 							  ETeamType.TT_RED);
 		newInfo.InitSpawnInfo(5.0f,
-							  9, ClGame.preCalcSightRange,
+							  9, 15,
 							  225.0f);
 
 		newInfo.InitSpawnWaveInfo(1, 6);
@@ -469,7 +469,7 @@ public partial class ClGame : MonoBehaviour {
 		newInfo.spawnDelay[0, 4] = champSpawnDelay;
 
 		si.listNexusInfo.Add(newInfo);
-		AddTurret(ref si, 14, ClGame.preCalcSightRange, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
+		AddTurret(ref si, 14, 15, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
 		AddTurret(ref si, 19, 20, EUnitID.UIDT_EnergyTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
 
 
@@ -543,12 +543,12 @@ public partial class ClGame : MonoBehaviour {
 
 		//아군 베이스캠프
 		newInfo = new NexusInfo();
-		newInfo.InitPlaceInfo(50, ClGame.preCalcSightRange,
+		newInfo.InitPlaceInfo(50, 15,
 							  EUnitID.UIDS_EternianCastle,
 							  ETeamType.TT_BLUE);
 
 		newInfo.InitSpawnInfo(5.0f,
-							  47, ClGame.preCalcSightRange,
+							  47, 15,
 							  45.0f);
 
 		newInfo.InitSpawnWaveInfo(1, 6);
@@ -666,7 +666,7 @@ public partial class ClGame : MonoBehaviour {
 		newInfo.spawnDelay[0, 4] = champSpawnDelay;
 
 		si.listNexusInfo.Add(newInfo);
-		AddTurret(ref si, 12, ClGame.preCalcSightRange, EUnitID.UIDT_StandardTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
+		AddTurret(ref si, 12, 15, EUnitID.UIDT_StandardTurret, ETeamType.TT_RED, TurretInfo.CAMPTYPE.HQ);
 	}
 	void StageInit_10006(ref StageInfo si)
 	{
@@ -773,7 +773,7 @@ public partial class ClGame : MonoBehaviour {
 
 		//적 본진
 		newInfo = new NexusInfo();
-		newInfo.InitPlaceInfo(16, ClGame.preCalcSightRange,
+		newInfo.InitPlaceInfo(16, 15,
 							  EUnitID.UIDS_DarkNexus,
 							  ETeamType.TT_RED);
 

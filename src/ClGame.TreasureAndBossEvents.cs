@@ -321,7 +321,7 @@ public partial class ClGame : MonoBehaviour {
             GameObject champObj = SpawnUnit(unitID, ETeamType.TT_RED, respawnPoint[index].position, respawnPoint[index].rotation);
             ClChamp clChamp = champObj.GetComponent<ClUnit>() as ClChamp;
 
-            for (int i = 1; i < preCalcSightRange; ++i)
+            for (int i = 1; i < 15; ++i)
             {
                 clChamp.LevelUpProcess();
             }
@@ -784,7 +784,7 @@ public partial class ClGame : MonoBehaviour {
             }
             else if (randomNum < (rareValue += 0.2f))
             {
-                treasureBoxData.itemData = ClHelper.GetRandomItem(ItemType.Spell, 0, ClGame.preCalcSightRange);
+                treasureBoxData.itemData = ClHelper.GetRandomItem(ItemType.Spell, 0, 15);
             }
             else if (randomNum < (rareValue += 0.15f))
             {

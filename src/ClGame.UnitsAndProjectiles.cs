@@ -427,7 +427,7 @@ public partial class ClGame : MonoBehaviour {
 			unit.insideFogReveal = true; 
 		} 
 		else if (teamType == ETeamType.TT_RED) {
-			child.layer = preCalcSightRange;
+			child.layer = 15;
 			listUnitTeamRed.Add(unit);
 			if (unitType == UNIT_TYPE.HERO) {
 				child.layer = 13;

@@ -901,9 +901,7 @@ public partial class ClGame : MonoBehaviour {
 		AddTurret(ref si, 24, 24, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
 		AddTurret(ref si, 32, 24, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
 		AddTurret(ref si, 24, 32, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
-		// The constant preCalcSightRange (15) is used here as a tile coordinate; changing the
-		// sight constant would move these two turrets.
-		AddTurret(ref si, 32, preCalcSightRange, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
-		AddTurret(ref si, preCalcSightRange, 32, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
+		AddTurret(ref si, 32, 15, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
+		AddTurret(ref si, 15, 32, EUnitID.UIDT_SplashTurret, ETeamType.TT_RED, 10 ,10, 10, TurretInfo.CAMPTYPE.HQ);
 	}
 }
