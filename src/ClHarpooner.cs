@@ -149,7 +149,6 @@ public class ClHarpooner : ClChampRanged
 					// Once the stack exceeds AD it stops growing and only the timer is refreshed.
 					if (sumAddAD > AD)
 					{
-						curAD = curAD;
 						StandardTick = 3f;
 					}
 					else
