@@ -283,6 +283,7 @@ public class UIPageEnhancement : UIPage
 				else
 				{
 					HQ.instance.playerData.inventory.AddItem(_enhancementStoneSlot.ReplaceItem(null));
+					_enhancementStoneItemData = null;
 				}
 			}
 			else
@@ -290,6 +291,7 @@ public class UIPageEnhancement : UIPage
 				if (_enhancementStoneItemData.ID == ItemID.AncientDoll_AI_Parts_B)
 				{
 					HQ.instance.playerData.inventory.AddItem(_enhancementStoneSlot.ReplaceItem(null));
+					_enhancementStoneItemData = null;
 				}
 				else
 				{

@@ -937,8 +937,16 @@ public class MenuJobTests : GameTest
 			Assert.Equal(2, player.inventory.GetItem(ItemID.Sword).rank);
 			Assert.Equal(50, player.gold);
 
-			// The Ancient Doll: part C as the target, B where the stones go, A where the scroll goes.
+			// Stones refused by part C's stone slot go back to the inventory; closing the page gives back
+			// no second copy.
 			DragTo(StoreSlotAt(e.inventory, parts[2]), e.targetSlot);
+			DragTo(StoreSlotAt(e.inventory, player.inventory.FindSlot(ItemID.EnhancementStone)), e.stoneSlot);
+			e.root.ShowPage("Enhancement", UIPageRoot.ActivateOption.Hide);
+			Assert.Equal(3, hq.GetEnhancementStoneCount());
+			e.root.ShowPage("Enhancement", UIPageRoot.ActivateOption.ShowPopup);
+
+			// The Ancient Doll: part C as the target, B where the stones go, A where the scroll goes.
+			DragTo(StoreSlotAt(e.inventory, player.inventory.FindSlot(ItemID.AncientDoll_AI_Parts_C)), e.targetSlot);
 			DragTo(StoreSlotAt(e.inventory, parts[1]), e.stoneSlot);
 			// Stones dropped on part B are turned back: the slot keeps the part, the stones stay in the inventory.
 			DragTo(StoreSlotAt(e.inventory, player.inventory.FindSlot(ItemID.EnhancementStone)), e.stoneSlot);
