@@ -107,6 +107,7 @@ public partial class ClGame : MonoBehaviour {
 						attacker_champ = deathUnit.candidateKillerUnit as ClChamp;
 						attacker_champ.GetGold(addGold, deathUnit);
 						attacker_champ.GetEXP(addExp);
+						attacker = attacker_champ;
 
 						if(attacker_champ.unitID == EUnitID.UIDC_Grim) {
 							(attacker_champ as ClGrim).OnKilledUnit(deathUnit);
@@ -130,6 +131,7 @@ public partial class ClGame : MonoBehaviour {
 
 						attacker_champ.GetGold(addGold, deathUnit);
 						attacker_champ.GetEXP(addExp);
+						attacker = attacker_champ;
 
 						if(attacker_champ.unitID == EUnitID.UIDC_Grim) {
 							(attacker_champ as ClGrim).OnKilledUnit(deathUnit);
@@ -163,6 +165,7 @@ public partial class ClGame : MonoBehaviour {
 					
 					attacker_champ.GetGold(addGold, deathUnit);
 					attacker_champ.GetEXP(addExp);
+					attacker = attacker_champ;
 
 					if(attacker_champ.unitID == EUnitID.UIDC_Grim) {
 						(attacker_champ as ClGrim).OnKilledUnit(deathUnit);
@@ -182,8 +185,8 @@ public partial class ClGame : MonoBehaviour {
 		if(deathUnit.unitType == EUnitType.UT_TURRET ) {
 			if(deathUnit.teamType == ETeamType.TT_BLUE) {
 				foreach(ClChamp unit in listChampTeamRed) {
-					// The attacker is skipped because it was already paid above, so it is not paid
-					// twice.
+					// The champion paid in full above (attacker now points at it, also for a summon's
+					// owner or a forced executor) is skipped, so it is not paid twice.
 					if(unit != attacker) {
 						unit.GetGold(addGold, null);
 						unit.GetEXP(addExp);
@@ -235,8 +238,8 @@ public partial class ClGame : MonoBehaviour {
 			// near champs
 			if(deathUnit.teamType == ETeamType.TT_BLUE) {
 				foreach(ClChamp champ in listChampTeamRed) {
-					// Dead champions and the attacker get no shared experience; the attacker
-					// already got the full amount.
+					// Dead champions and the champion paid in full above (attacker now points at it)
+					// get no shared experience.
 					if(champ.unitState != EUnitState.US_DEAD && champ != attacker) {
 						// Edge-to-edge distance: centre distance minus both radii. For example,
 						// centres 5 apart with radii 1 and 0.5 give 3.5, which is then compared to

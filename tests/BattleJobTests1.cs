@@ -335,6 +335,15 @@ public class BattleJobTests1 : BattleTest
 		Assert.Equal(150f + pele.curAP, elemental.HPMax, 3);
 		Assert.Equal(EBehaviorType.BT_ATTACKMOVE, elemental.controller.currentBehavior.CurrentBehaviorType());
 
+		// A minion it kills pays Pele once: no share of the experience on top, as she is the one paid in full.
+		ClMinion second = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, Field + new Vector3(0f, 0f, -2f));
+		float exp = pele.exp;
+		second.TakeTrueDamage(second.HP + 1f, elemental);
+		float gain = pele.exp - exp;
+		pele.GetEXP(second.giveExp);
+		Assert.True(gain > 0f);
+		Assert.Equal(gain, pele.exp - exp - gain, 3);
+
 		// Its time runs out after six seconds: it dies and bursts for 80 on the enemies near it, then leaves the field.
 		RunSeconds(5.5f);
 		Assert.NotEqual(EUnitState.US_DEAD, elemental.unitState);
