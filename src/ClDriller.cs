@@ -210,7 +210,7 @@ public class ClDriller : ClChamp {
 
             // In the last second it resurfaces at once if a spot was chosen; otherwise it waits
             // until under 0.1 s remains.
-            if (checkSkill_4_inground == true && checkSkill_4_Tick >= 0f && checkSkill_4_Tick <= 1f){
+            if (checkSkill_4_inground == true && checkSkill_4_Tick <= 1f){
                 if ( select_ground == true && checkSkill_4_select_ground == true ) {
                     if (game.currentControlUnit == (ClUnit)this) {
                         game.selectedSkillStatus = ESkillUIStatus.ST_NONE;

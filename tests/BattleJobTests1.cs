@@ -247,6 +247,33 @@ public class BattleJobTests1 : BattleTest
 		Assert.Equal(200f, ally.HP);
 	}
 
+	[Fact]
+	public void DrillerResurfacesWhenALongFrameEndsItsBurrow()
+	{
+		Mission(1, () =>
+		{
+			StagePrefabs();
+			ClDriller prefab = Prefab<ClDriller>(EUnitID.UIDC_Driller, 500f, 30f, 10f, 4f);
+			Skills(prefab, new string[] { "precise drilling", "mega drill", "crunch mode", "tunneling" },
+				new SkillType[] { SkillType.ST_TARGET, SkillType.ST_GROUND, SkillType.ST_SELF_BUFF, SkillType.ST_GROUND },
+				new float[] { 2f, 6f, 1f, 9f });
+			Clips(prefab, "idle", 1f, "run", 1f, "attack", 1f, "dead", 1f, "tunneling", 1f, "tunneling out", 1f);
+		});
+		ClDriller driller = Spawn<ClDriller>(EUnitID.UIDC_Driller, ETeamType.TT_RED, Field);
+		driller.arraySkillStatus[3].level = 1;
+		driller.AnimEventSkill(400);
+		RunSeconds(3.8f);
+		Assert.Equal(-2f, driller.myTransform.position.y);
+
+		// One frame long enough to take the last 0.1 s and more at once still brings it up.
+		float step = Host.FrameStep;
+		Host.FrameStep = 0.3f;
+		try { Host.Frame(); } finally { Host.FrameStep = step; }
+		Run(2);
+		Assert.NotEqual(-2f, driller.myTransform.position.y);
+		Assert.NotEqual(EUnitState.US_DONT, driller.unitState);
+	}
+
 	// Pele at the field's edge facing +z, with her growing fire held at nothing.
 	static ClChamp Pele()
 	{
