@@ -187,6 +187,13 @@ public class UICutScene : MonoBehaviour
     public void Stop()
     {
         _isPlay = false;
+
+        // A running tween is stopped too, so its OnComplete cannot restart the stopped scene.
+        iTween.Stop(this.gameObject);
+        if (_index >= 0 && events[_index].target != null)
+        {
+            iTween.Stop(events[_index].target);
+        }
         _index = -1;
 
         this.StopAllCoroutines();
@@ -235,9 +242,9 @@ public class UICutScene : MonoBehaviour
             }
             else
             {
-                // The instant path uses target directly, unlike the tween path, which falls back
-                // to this object when target is null.
-                sceneEvent.target.transform.position = sceneEvent.destination.position;
+                // Like the tween path, the instant path falls back to this object when target is
+                // null.
+                (sceneEvent.target != null ? sceneEvent.target : this.gameObject).transform.position = sceneEvent.destination.position;
             }
         }
 
@@ -263,7 +270,7 @@ public class UICutScene : MonoBehaviour
             }
             else
             {
-                sceneEvent.target.transform.rotation = sceneEvent.destination.rotation;
+                (sceneEvent.target != null ? sceneEvent.target : this.gameObject).transform.rotation = sceneEvent.destination.rotation;
             }
         }
 
@@ -405,7 +412,7 @@ public class UICutScene : MonoBehaviour
         }
         else
         {
-            sceneEvent.target.transform.localScale = sceneEvent.scale;
+            (sceneEvent.target != null ? sceneEvent.target : this.gameObject).transform.localScale = sceneEvent.scale;
         }
 
         return true;

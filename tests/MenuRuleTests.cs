@@ -249,12 +249,17 @@ public class MenuRuleTests : GameTest
 	}
 
 	[Fact]
-	public void CutSceneScalesToTheEventsScaleWhetherInstantOrSkipped()
+	public void CutSceneEventsReachTheirEndWhetherInstantOrSkipped()
 	{
 		GameObject banner = Child(null, "Banner"), logo = Child(null, "Logo");
+		Transform mark = Child(null, "Mark").transform;
+		mark.position = new Vector3(4f, 0f, 0f);
 		UICutScene cutScene = Child(null, "Cut Scene").AddComponent<UICutScene>();
 		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.ScaleTo, target = banner, scale = new Vector3(2f, 2f, 1f) });
 		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.ScaleTo, target = logo, scale = new Vector3(3f, 3f, 1f), timeSec = 2f });
+		// Events without a target move, turn and scale the cut scene's own object, skipped or not.
+		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.MoveTo, destination = mark, timeSec = 2f });
+		cutScene.events.Add(new UICutScene.SceneEvent { type = UICutScene.EventType.ScaleTo, scale = new Vector3(5f, 5f, 1f) });
 		cutScene.Init();
 
 		cutScene.Play();
@@ -262,6 +267,20 @@ public class MenuRuleTests : GameTest
 		Host.Step(5);
 		cutScene.Skip();
 		Assert.Equal(new Vector3(3f, 3f, 1f), logo.transform.localScale);
+		Assert.Equal(mark.position, cutScene.transform.position);
+		Assert.Equal(new Vector3(5f, 5f, 1f), cutScene.transform.localScale);
+		Assert.False(cutScene.isPlay);
+
+		// Stopped in the middle of a tween, a scene stays stopped: it does not start over.
+		UICutScene stopped = Child(null, "Stopped Cut Scene").AddComponent<UICutScene>();
+		stopped.events.AddRange(cutScene.events.GetRange(0, 2));
+		stopped.Init();
+		stopped.Play();
+		Host.Step(5);
+		stopped.Stop();
+		banner.transform.localScale = Vector3.one;
+		Host.Step(90);
+		Assert.Equal(Vector3.one, banner.transform.localScale);
 	}
 
 	// --- Minion training preview (M18) ---
