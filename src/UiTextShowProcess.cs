@@ -168,13 +168,15 @@ public class UiTextShowProcess : MonoBehaviour {
 	
 	private IEnumerator ShowProcess()
 	{
+		// The spawn position is kept, so the text goes on from there if the target is destroyed.
+		// It is read before the wait, while the target still exists.
+		Vector3 backUpPos = Get3dobjectPosition();
+
 		// Waits one frame before starting, so the label shows at its first position before moving.
 		yield return null;
 		
 		float alphaDelayDeltaTime = 0;
 		float offset = 0;
-		// The spawn position is kept, so the text goes on from there if the target is destroyed.
-		Vector3 backUpPos = Get3dobjectPosition();
 		
 		if(useFadeInOut)
 		{
