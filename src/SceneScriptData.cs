@@ -157,11 +157,10 @@ public class SceneScriptData : MonoBehaviour
 				// before the generic ending events further down, so they play first.
 				dicClanScriptDatas[clanRelease](ref scriptOpeningData, SCRIPTTYPE._Opening_);
 				dicClanScriptDatas[clanRelease](ref scriptEndingData, SCRIPTTYPE._Ending_);
-				// Stage 4 copies boss lines into the opening here in a clan war. Outside HQ the
-				// same call is made in the else branch, and in HQ without a clan war it is not
-				// made at all.
-				Stage4UniqueScriptEventForOpening();
 			}
+			// Stage 4 copies boss lines into the opening here, after any clan lines. Outside HQ
+			// the same call is made in the else branch.
+			Stage4UniqueScriptEventForOpening();
 			
 			// Only these three stages have ronin variants. They are the same keys that
 			// InitRoninScript registers in dicRoninScript.

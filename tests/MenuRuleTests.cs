@@ -249,6 +249,31 @@ public class MenuRuleTests : GameTest
 	}
 
 	[Fact]
+	public void StageFourOpeningTakesTheFirstBossLinesInACampaignToo()
+	{
+		Boot(database: db => db._clans.Add(new UIDatabase.Clan(ClanID.Eternian)));
+		Missions(-1);
+		HQ.instance.missionIndex = 4;
+		PlayerData player = HQ.instance.playerData;
+		player.placement.SetHero(Placement.CampType.HQ, player.AddHeroData(HeroID.DragonKnight));
+		Game(4);
+		SceneScriptData data = Child(null, "SceneScriptData").AddComponent<SceneScriptData>();
+		data.scriptOpeningData = new List<UIDialogRoot.Script>();
+		data.scriptBossLevelData = new List<UIDialogRoot.Script>();
+		data.scriptEndingData = new List<UIDialogRoot.Script>();
+		data.eventDatasOpening.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
+		for (int i = 0; i < 5; i++)
+			data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
+		data.eventDatasEnding.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
+		Host.Frame();
+		SceneScriptData.Instance().CreateScript();
+
+		// The opening gains the first three boss lines, the ending the rest in place of its last line.
+		Assert.Equal(4, data.scriptOpeningData.Count);
+		Assert.Equal(2, data.scriptEndingData.Count);
+	}
+
+	[Fact]
 	public void CutSceneEventsReachTheirEndWhetherInstantOrSkipped()
 	{
 		GameObject banner = Child(null, "Banner"), logo = Child(null, "Logo");
