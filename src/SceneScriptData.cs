@@ -985,8 +985,8 @@ public class SceneScriptData : MonoBehaviour
 			// calcurate moveTargetPos 		=> Set Different position
 			List<Vector3> listMoveTargetPos = new List<Vector3>();
 			// Random points within 2.3 units of the target are drawn until there is one point per
-			// mover, each at least unitDistance from every other point. If unitDistance is too
-			// large to fit the circle, this loop does not finish.
+			// mover, each at least unitDistance from every other point. Each refused point narrows
+			// unitDistance by 1%, so a group too wide for the circle still gets its points.
 			while( listMoveTargetPos.Count < childrenCnt )
 			{
 				Vector3 newTargetPos = Random.insideUnitSphere * (float)2.3f + eventValue.actorMoveToPos;
@@ -1004,7 +1004,7 @@ public class SceneScriptData : MonoBehaviour
 				}
 				
 				if( isDistanceNear )
-					;
+					unitDistance *= 0.99f;
 				else
 					listMoveTargetPos.Add( newTargetPos );
 			}

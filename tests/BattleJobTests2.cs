@@ -813,6 +813,21 @@ public class BattleJobTests2 : BattleTest
 		Assert.True(dialog.isDone);
 		Assert.False(game.isWaitForStart);
 		Assert.NotNull(game.currentControlUnit);
+
+		// A band of units too wide to stand apart in the small circle around its goal still gets its places.
+		GameObject band = new GameObject("Ogre Band");
+		for (int i = 0; i < 3; i++)
+		{
+			ClMinion ogre = Spawn<ClMinion>(EUnitID.UIDM_Ogre, ETeamType.TT_RED, new Vector3(12f + i, 0f, 12f));
+			ogre.unitRadius = 2f;
+			ogre.transform.parent = band.transform;
+		}
+		UIDialogRoot.Script line = null;
+		UIDialogRoot.ScriptEventValue move = new UIDialogRoot.ScriptEventValue();
+		move.animationActor = EventData.ANIMATION_ACTOR.ACTOR_IN_ACTORGROUP;
+		move.actorGroupObjectName = "Ogre Band";
+		move.actorMoveToPos = new Vector3(12f, 0f, 14f);
+		Assert.True(System.Threading.Tasks.Task.Run(() => SceneScriptData.Instance().PlayScriptAndEvent_ActorMove(ref line, move)).Wait(10000));
 		NoErrors();
 	}
 
