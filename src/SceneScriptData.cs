@@ -969,15 +969,14 @@ public class SceneScriptData : MonoBehaviour
 			
 			// setting unitdistance
 			int childrenCnt = 1;
-			// The spacing is twice the largest unit radius among the children. It only grows when
-			// a radius is larger than the current spacing.
+			// The spacing is twice the largest unit radius among the children.
 			float unitDistance = 0.0f;	// unitRadius * 2
 			foreach( Transform actor in actorGroup.transform)
 			{
 				clUnit = actor.GetComponent<ClUnit>();
 				if( clUnit)
 				{
-					if( unitDistance < clUnit.unitRadius )
+					if( unitDistance < clUnit.unitRadius * 2f )
 						unitDistance = clUnit.unitRadius * 2f;
 				}
 				++childrenCnt;
