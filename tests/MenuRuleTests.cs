@@ -217,20 +217,26 @@ public class MenuRuleTests : GameTest
 		Assert.Equal("Three", DialogText(dialog, "Left"));
 	}
 
-	[Fact]
-	public void BossDialogueIsRebuiltNotDoubledAfterALanguageChange()
+	/// <summary>A campaign battle at the stage, started from HQ with a hero placed, and its scene scripts with no lines yet.</summary>
+	static SceneScriptData CampaignScripts(int stageID)
 	{
 		Boot(database: db => db._clans.Add(new UIDatabase.Clan(ClanID.Eternian)));
 		Missions(-1);
-		HQ.instance.missionIndex = 5;
+		HQ.instance.missionIndex = stageID;
 		PlayerData player = HQ.instance.playerData;
 		player.placement.SetHero(Placement.CampType.HQ, player.AddHeroData(HeroID.DragonKnight));
-		Game(5);
-		GameObject scripts = Child(null, "SceneScriptData");
-		SceneScriptData data = scripts.AddComponent<SceneScriptData>();
+		Game(stageID);
+		SceneScriptData data = Child(null, "SceneScriptData").AddComponent<SceneScriptData>();
 		data.scriptOpeningData = new List<UIDialogRoot.Script>();
 		data.scriptBossLevelData = new List<UIDialogRoot.Script>();
 		data.scriptEndingData = new List<UIDialogRoot.Script>();
+		return data;
+	}
+
+	[Fact]
+	public void BossDialogueIsRebuiltNotDoubledAfterALanguageChange()
+	{
+		SceneScriptData data = CampaignScripts(5);
 		data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
 		data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.ENEMY_HERO });
 		Host.Frame();
@@ -251,16 +257,7 @@ public class MenuRuleTests : GameTest
 	[Fact]
 	public void StageFourOpeningTakesTheFirstBossLinesInACampaignToo()
 	{
-		Boot(database: db => db._clans.Add(new UIDatabase.Clan(ClanID.Eternian)));
-		Missions(-1);
-		HQ.instance.missionIndex = 4;
-		PlayerData player = HQ.instance.playerData;
-		player.placement.SetHero(Placement.CampType.HQ, player.AddHeroData(HeroID.DragonKnight));
-		Game(4);
-		SceneScriptData data = Child(null, "SceneScriptData").AddComponent<SceneScriptData>();
-		data.scriptOpeningData = new List<UIDialogRoot.Script>();
-		data.scriptBossLevelData = new List<UIDialogRoot.Script>();
-		data.scriptEndingData = new List<UIDialogRoot.Script>();
+		SceneScriptData data = CampaignScripts(4);
 		data.eventDatasOpening.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
 		for (int i = 0; i < 5; i++)
 			data.eventDatasBossLevelEvent.Add(new EventData { haveEvent = false, useActor = true, actor = EventData.SCRIPTACTOR.HERO });
